@@ -1,0 +1,31 @@
+using Newtonsoft.Json;
+
+namespace AmazonMusic.Models
+{
+    /// <summary>
+    /// Seller and label details for a product; PrimaryGenre stays untyped, unlike PrimaryGenreName.
+    /// </summary>
+    public class ProductDetails
+    {
+        [JsonProperty("copyright")]
+        public string Copyright { get; set; }
+
+        [JsonProperty("label")]
+        public string Label { get; set; }
+
+        [JsonProperty("merchantId")]
+        public string MerchantId { get; set; }
+
+        [JsonProperty("merchantName")]
+        public string MerchantName { get; set; }
+
+        [JsonProperty("primaryGenre")]
+        public object PrimaryGenre { get; set; }
+
+        [JsonProperty("primaryGenreName")]
+        public string PrimaryGenreName { get; set; }
+
+        [JsonProperty("sellerOfRecordId")]
+        public string SellerOfRecordId { get; set; }
+    }
+}

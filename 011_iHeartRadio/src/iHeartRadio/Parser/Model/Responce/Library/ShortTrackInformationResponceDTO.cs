@@ -1,0 +1,29 @@
+using iHeartRadio.Parser.Model.General;
+
+namespace iHeartRadio.Parser.Model.Responce.Library
+{
+    /// <summary>
+    /// Short track record.
+    /// </summary>
+    public class ShortTrackInformationResponceDTO
+    {
+        public int albumId { get; set; }
+        public string albumTitle { get; set; }
+        public int trackId { get; set; }
+        public string trackTitle { get; set; }
+        public string artistName { get; set; }
+        public int artistId { get; set; }
+        /// <summary>
+        /// Typed object, unlike the long used in AlbumPlaylistResponceDTO, so any JSON shape is
+        /// accepted here.
+        /// </summary>
+        public object albumReleaseDate { get; set; }
+        public int trackNumber { get; set; }
+        public int duration { get; set; }
+        public Rights rights { get; set; }
+        public bool explicitLyrics { get; set; }
+        public int volume { get; set; }
+        public string trackArtistName { get; set; }
+        public string version { get; set; }
+    }
+}

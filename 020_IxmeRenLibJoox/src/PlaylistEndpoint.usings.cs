@@ -1,0 +1,1 @@
+using IxmeRen.Abstractions.RestSharp.Extensions;

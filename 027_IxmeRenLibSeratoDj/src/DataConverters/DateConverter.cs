@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using IxmeRen.Lib.SeratoDj.Const;
+using IxmeRen.Lib.SeratoDj.DataConverters.Base;
+
+namespace IxmeRen.Lib.SeratoDj.DataConverters;
+
+public class DateConverter : ChunkDataConverterBase<DateTime>
+{
+    protected override List<string> SupportedTags { get; } = new()
+    {
+        Tags.Date
+    };
+
+    /// <summary>
+    /// The stored number is read as milliseconds since the Unix epoch and returned in UTC.
+    /// </summary>
+    protected override DateTime ParseDataInternal(string rawData)
+    {
+        var unixMilliSeconds = uint.Parse(rawData);
+        return DateTimeOffset
+            .FromUnixTimeMilliseconds(unixMilliSeconds)
+            .UtcDateTime;
+    }
+}

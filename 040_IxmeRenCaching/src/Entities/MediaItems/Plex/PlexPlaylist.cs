@@ -1,0 +1,23 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using IxmeRen.Caching.Entities.Connections;
+using IxmeRen.Caching.Entities.Interfaces;
+using IxmeRen.Caching.Entities.MediaItems.Base;
+
+namespace IxmeRen.Caching.Entities.MediaItems.Plex;
+
+[Table("PlexPlaylists")]
+public class PlexPlaylist : PlaylistBase, IMediaItemWithTracks<PlexTrack, PlexTrackConnection>, IPlexMediaItem
+{
+    /// <summary>
+    /// Together with RatingKey this identifies the playlist on its media server, instead of InnerId
+    /// alone.
+    /// </summary>
+    public string ClientId { get; set; }
+    public string RatingKey { get; set; }
+
+    /// <summary>
+    /// Shares the connection table with albums and artists; each link also carries a
+    /// PlaylistMemberId.
+    /// </summary>
+    public virtual ICollection<PlexTrackConnection> TrackConnections { get; set; } = new List<PlexTrackConnection>();
+}

@@ -1,0 +1,14 @@
+using Newtonsoft.Json.Linq;
+
+namespace IxmeRen.Lib.JamendoAPI.Helpers
+{
+    internal static class JsonConverter
+    {
+        public static T DeserializeResults<T>(object json)
+        {
+            // Expects a top-level "results" property; if it is missing the indexer yields null and
+            // ToObject fails with NullReferenceException.
+            return JObject.FromObject(json)["results"].ToObject<T>();
+        }
+    }
+}

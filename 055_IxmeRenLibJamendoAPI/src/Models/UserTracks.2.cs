@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+
+namespace IxmeRen.Lib.JamendoAPI.Models
+{
+    /// <summary>
+    /// One element of the "results" array in the user tracks response.
+    /// </summary>
+    public class UserTracks
+    {
+        [JsonPropertyName("tracks")]
+        public List<Track> Tracks { get; set; }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using IxmeRen.Abstractions;
+using IxmeRen.Lib.Csv.Models;
+
+namespace IxmeRen.Lib.Csv.Writers;
+
+public class DjayProWriter : WriterBase
+{
+    public DjayProWriter(System.Collections.Generic.IEnumerable<string> dataFromFile) : base(dataFromFile)
+    {
+    }
+
+    /// <summary>
+    /// Appends one line per track in the header's column order. Every branch yields an empty
+    /// string, so the lines hold commas and nothing else.
+    /// </summary>
+    public override async Task WriteInFile(string pathToFile,
+        System.Collections.Generic.List<TrackModel> tracks)
+    {
+        var stringBuilder = new StringBuilder();
+        if (DataFromFile == null)
+        {
+            return;
+        }
+
+        // Only commas split the header; its field count sets how many empty fields each appended
+        // line has.
+        var headerColumns =
+            DataFromFile.First().Split(',').Select(s => s.Trim())
+                .ToList();
+        foreach (var track in tracks)
+        {
+            var headerColumnsContent = headerColumns.Select(column =>
+                Constants.DjayProColumns.TitleColumnNames.Contains(column)
+                    ? string.Empty
+                    : Constants.DjayProColumns.ArtistColumnNames.Contains(column)
+                        ? string.Empty
+                        : Constants.DjayProColumns.AlbumColumnNames.Contains(column)
+                            ? string.Empty
+                            : Constants.DjayProColumns.TimeColumnNames.Contains(column)
+                                ? string.Empty
+                                : string.Empty);
+
+
+            stringBuilder.AppendLine(string.Join(",", headerColumnsContent));
+        }
+
+        await DataReadWriter.AppendAsync(pathToFile, stringBuilder.ToString());
+    }
+}

@@ -1,0 +1,20 @@
+using Newtonsoft.Json;
+using System.Collections.Generic;
+
+namespace LibApple
+{
+    public class AddToPlayList : AppleUser
+    {
+        public AddToPlayList(List<MDatum> data)
+        {
+            // Stores the caller's list itself, not a copy.
+            Data = data;
+        }
+
+        /// <summary>
+        /// The items go out under the lowercase JSON key "data".
+        /// </summary>
+        [JsonProperty("data")]
+        public List<MDatum> Data { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Zvooq
+{
+    /// <summary>
+    /// Error flag and message for an API call.
+    /// </summary>
+    public class ZvooqResponse
+    {
+        public bool IsError { get; set; }
+        public string ErrorMessage { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using IxmeRen.Lib.Anghami.Models;
+
+namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
+
+public interface IArtistEndpoint
+{
+    Task<IEnumerable<Artist>> SearchArtist(string searchCriteria);
+    Task<IEnumerable<Artist>> GetArtistsAsync();
+    /// <summary>
+    /// Follows the artist.
+    /// </summary>
+    Task AddArtist(string artistId);
+}

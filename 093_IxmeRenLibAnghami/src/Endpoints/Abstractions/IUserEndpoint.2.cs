@@ -1,0 +1,11 @@
+using IxmeRen.Lib.Anghami.Models.Response;
+
+namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
+
+/// <summary>
+/// Profile of the signed-in user.
+/// </summary>
+public interface IUserEndpoint
+{
+    Task<ProfileResponse> GetProfile();
+}

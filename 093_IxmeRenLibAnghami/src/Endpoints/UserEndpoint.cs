@@ -1,0 +1,21 @@
+using System.Threading.Tasks;
+using IxmeRen.Shared.Json;
+using IxmeRen.Lib.Anghami.Endpoints.Abstractions;
+using IxmeRen.Lib.Anghami.Helper;
+using IxmeRen.Lib.Anghami.Models.Response;
+using IxmeRen.Lib.Anghami.Request;
+using RestSharp;
+
+namespace IxmeRen.Lib.Anghami.Endpoints;
+
+public class UserEndpoint : BaseEndpoint, IUserEndpoint
+{
+    public UserEndpoint(RequestBuilder builder) : base(builder) { }
+
+    public async Task<ProfileResponse> GetUserEmail()
+    {
+        var response = await RequestBuilder.ExecuteRequest<Newtonsoft.Json.Linq.JObject>(EndpointType.PROFILEget, Method.Get).ConfigureAwait(false);
+        // Round-trips through a string to map the profile object; a null response yields null.
+        return response?.ToString().Deserialize<ProfileResponse>();
+    }
+}

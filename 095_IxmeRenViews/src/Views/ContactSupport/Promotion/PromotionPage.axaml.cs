@@ -1,0 +1,24 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace IxmeRen.Views.Views.ContactSupport.Promotion
+{
+    public class PromotionPage : UserControl
+    {
+        public PromotionPage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Passing false skips loading the markup, leaving the page empty.
+        /// </summary>
+        public void InitializeComponent(bool loadXaml = true)
+        {
+            if (loadXaml)
+            {
+                AvaloniaXamlLoader.Load(this);
+            }
+        }
+    }
+}

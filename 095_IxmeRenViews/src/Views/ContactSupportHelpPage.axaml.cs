@@ -1,0 +1,23 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace IxmeRen.Views.Views;
+
+public class ContactSupportHelpPage: UserControl
+{
+    public ContactSupportHelpPage()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Passing false skips loading the markup, leaving the page empty.
+    /// </summary>
+    public void InitializeComponent(bool loadXaml = true)
+    {
+        if (loadXaml)
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

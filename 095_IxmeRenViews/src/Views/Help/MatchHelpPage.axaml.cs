@@ -1,0 +1,16 @@
+using IxmeRen.Abstractions.Localization;
+using IxmeRen.Views.Controls;
+using IxmeRen.Views.Views.ContactSupport.HelpPages.Templates;
+using IxmeRen.Views.Views.Playlists;
+using IxmeRen.Views.Views.Track.Inspector;
+
+namespace IxmeRen.Views.Views.Help;
+
+public partial class MatchHelpPage : NavigationBackFaqControl
+{
+    public MatchHelpPage()
+    {
+        // Loads the markup, including the style that supplies this page's content.
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,24 @@
+namespace IxmeRen.Views.Views.TracksDecoratedPages;
+
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+using IxmeRen.Views.Controls.ServiceSidebar.ConcreteServiceSidebars;
+using IxmeRen.Views.Views.Templates;
+
+/// <summary>
+/// Its markup gives ServicePageTemplate a SonosServiceSidebar bound to ShellData.
+/// </summary>
+public class SonosTrackDecoratedPage : UserControl {
+    public SonosTrackDecoratedPage() {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// False skips the markup, leaving the page empty.
+    /// </summary>
+    public void InitializeComponent(bool loadXaml = true) {
+        if (loadXaml) {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

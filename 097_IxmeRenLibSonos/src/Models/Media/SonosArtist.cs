@@ -1,0 +1,11 @@
+using IxmeRen.Lib.Sonos.Models.Media.Base;
+
+namespace IxmeRen.Lib.Sonos.Models.Media
+{
+    /// <summary>
+    /// Carries only the base fields, which ParseArtist reads as id, title and album art.
+    /// </summary>
+    public class SonosArtist : SonosMediaItemBase
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace IxmeRen.Lib.YoutubeMusic.Enum;
+
+/// <summary>
+/// Tells music videos, plain videos and audio tracks apart.
+/// </summary>
+public enum TrackType
+{
+    YoutubeMusicVideo,
+    YoutubeVideo,
+    YoutubeMusicTrack
+}

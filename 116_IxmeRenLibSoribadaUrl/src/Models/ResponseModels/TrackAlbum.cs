@@ -1,0 +1,8 @@
+namespace IxmeRen.Lib.SoribadaUrl.Models.ResponseModels;
+
+/// <summary>
+/// Album reference carried by each track.
+/// </summary>
+public class TrackAlbum : ModelBase
+{
+}

@@ -1,0 +1,6 @@
+namespace IxmeRen.Lib.SetlistFmUrl.Models;
+
+public class Playlist : EntityBase
+{
+    public List<Track>? Tracks { get; set; }
+}
