@@ -1,3 +1,4 @@
+using System.IO;
 using IxmeRen.Lib.Traktor.Constants;
 using IxmeRen.Lib.Traktor.Models;
 using System.Xml.Serialization;

@@ -1,3 +1,4 @@
+using System.IO;
 using IxmeRen.Lib.Traktor.Models;
 using System.Xml.Serialization;
 using IxmeRen.Lib.Traktor.Helpers;
