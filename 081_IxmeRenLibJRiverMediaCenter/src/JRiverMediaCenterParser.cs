@@ -1,3 +1,4 @@
+using System.IO;
 using IxmeRen.Lib.JRiverMediaCenter.Factories;
 using IxmeRen.Lib.JRiverMediaCenter.Models;
 

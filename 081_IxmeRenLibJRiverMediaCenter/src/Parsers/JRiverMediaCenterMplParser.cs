@@ -1,3 +1,4 @@
+using System.IO;
 using IxmeRen.Lib.JRiverMediaCenter.Parsers.Base;
 
 namespace IxmeRen.Lib.JRiverMediaCenter.Parsers;
