@@ -1,8 +1,9 @@
+using System.IO;
 using System.Xml;
 using ATL;
 using IxmeRen.Abstractions.Extensions;
 using IxmeRen.Lib.Ableton.Models;
-using IxmeRen.Shared.Sentry.IxmeRenLogger;
+using static IxmeRen.Shared.Sentry.IxmeRenLogger;
 
 namespace IxmeRen.Lib.Ableton.TrackParsers;
 

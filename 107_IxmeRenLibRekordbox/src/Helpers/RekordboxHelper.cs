@@ -1,3 +1,4 @@
+using System.IO;
 using IxmeRen.Abstractions.Extensions;
 using IxmeRen.Lib.Rekordbox.Models;
 using System.Globalization;

@@ -1,3 +1,4 @@
+using System.IO;
 using IxmeRen.Lib.Rekordbox.Helpers;
 using IxmeRen.Lib.Rekordbox.Models;
 using IxmeRen.Lib.Rekordbox.Models.CollectionChangeResult;
