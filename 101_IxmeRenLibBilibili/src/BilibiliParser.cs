@@ -93,7 +93,7 @@ public static class BilibiliParser
         // Validation reads a single JSON object starting at the marker and ignores the script text
         // after it.
         if (index < 0 || !JsonValidator.TryValidateSingle(
-                html[index..], JsonToken.StartObject, out json!))
+                html[index..], out json!))
             throw new WrongUrlException("Failed to read "
                 + StateVariable + " out of the page", path);
 
