@@ -29,7 +29,7 @@ namespace Discogs
         {
             string authUrl = "https://discogs.com/oauth/authorize?oauth_token=";
 
-            var response = SendOAuthRequest(Method.GET, "oauth/request_token");
+            var response = SendOAuthRequest(Method.Get, "oauth/request_token");
 
             // The body is form-encoded, e.g. "oauth_token=abc&oauth_token_secret=xyz&...", so
             // field 0 is the token and field 1 its secret; this relies on that order.
@@ -55,7 +55,7 @@ namespace Discogs
 
             // The request-token secret is passed as the signature part, so PLAINTEXT signs as
             // "consumersecret&tokensecret".
-            var response = SendOAuthRequest(Method.POST, "oauth/access_token", new[] { "oauth_token=\"" + authToken[0] + "\", ", "oauth_verifier=\"" + verifierKey + "\"" }, authToken[1]);
+            var response = SendOAuthRequest(Method.Post, "oauth/access_token", new[] { "oauth_token=\"" + authToken[0] + "\", ", "oauth_verifier=\"" + verifierKey + "\"" }, authToken[1]);
 
             if (response.StatusCode == HttpStatusCode.OK)
             {
@@ -72,12 +72,12 @@ namespace Discogs
                 return user;
             }
 
-            response = SendAuthenticatedRequest(Method.GET, "oauth/identity", user.accessToken);
+            response = SendAuthenticatedRequest(Method.Get, "oauth/identity", user.accessToken);
             if (response.StatusCode != HttpStatusCode.OK)
             {
                 // A failed identity call gets one retry after a one second pause before giving up.
                 Thread.Sleep(1000);
-                response = SendAuthenticatedRequest(Method.GET, "oauth/identity", user.accessToken);
+                response = SendAuthenticatedRequest(Method.Get, "oauth/identity", user.accessToken);
 
                 if (response.StatusCode != HttpStatusCode.OK)
                 {
@@ -96,7 +96,7 @@ namespace Discogs
 
         public List<Playlist> GetPlaylists()
         {
-            var response = SendAuthenticatedRequest(Method.GET, "users/" + User.username + "/lists", User.accessToken);
+            var response = SendAuthenticatedRequest(Method.Get, "users/" + User.username + "/lists", User.accessToken);
             JObject obj = JObject.Parse(response.Content);
 
             return JsonConvert.DeserializeObject<List<Playlist>>(obj["lists"].ToString());
@@ -104,13 +104,13 @@ namespace Discogs
 
         public List<Release> GetReleases(string idPlaylist)
         {
-            var response = SendAuthenticatedRequest(Method.GET, "lists/" + idPlaylist, User.accessToken);
+            var response = SendAuthenticatedRequest(Method.Get, "lists/" + idPlaylist, User.accessToken);
             JObject obj = JObject.Parse(response.Content);
 
             return JsonConvert.DeserializeObject<List<Release>>(obj["items"].ToString());
         }
 
-        private IRestResponse SendAuthenticatedRequest(Method method, string url, string[] accessToken,
+        private RestResponse SendAuthenticatedRequest(Method method, string url, string[] accessToken,
             string[] extraHeaders = null)
         {
             List<string> authHeaders = new List<string>();
@@ -124,7 +124,7 @@ namespace Discogs
             return SendOAuthRequest(method, url, authHeaders.ToArray(), accessToken[1]);
         }
 
-        private IRestResponse SendOAuthRequest(Method method, string url, string[] extraAuthHeaders = null,
+        private RestResponse SendOAuthRequest(Method method, string url, string[] extraAuthHeaders = null,
             string signature = "")
         {
             var auth = "OAuth oauth_consumer_key=\"" + key + "\", "
@@ -145,12 +145,12 @@ namespace Discogs
             }
 
             RestClient client = new RestClient("https://api.discogs.com/" + url);
-            var request = new RestRequest(method);
+            var request = new RestRequest("", method);
             request.AddHeader("content-type", "application/x-www-form-urlencoded");
             request.AddHeader("user-agent", this.useragent);
             request.AddHeader("authorization", auth);
 
-            IRestResponse response = client.Execute(request);
+            RestResponse response = client.Execute(request);
 
             return response;
         }
