@@ -13,7 +13,7 @@ using RestSharp;
 
 namespace IxmeRen.Lib.Anghami.Endpoints;
 
-public class PlaylistEndpoint : BaseEndpoint, IPlaylistEndpoint
+public partial class PlaylistEndpoint : BaseEndpoint, IPlaylistEndpoint
 {
     public PlaylistEndpoint(RequestBuilder builder) : base(builder) { }
 

@@ -9,7 +9,7 @@ using RestSharp;
 
 namespace IxmeRen.Lib.Anghami.Endpoints;
 
-public class TrackEndpoint : BaseEndpoint, ITrackEndpoint
+public partial class TrackEndpoint : BaseEndpoint, ITrackEndpoint
 {
     public TrackEndpoint(RequestBuilder builder) : base(builder) { }
 

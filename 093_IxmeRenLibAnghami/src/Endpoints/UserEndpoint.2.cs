@@ -11,15 +11,11 @@ namespace IxmeRen.Lib.Anghami.Endpoints;
 /// All request building, sending and parsing goes through the RequestBuilder passed to the base
 /// class.
 /// </summary>
-public class UserEndpoint : BaseEndpoint, IUserEndpoint
+public partial class UserEndpoint : BaseEndpoint, IUserEndpoint
 {
-    public UserEndpoint(RequestBuilder builder) : base(builder)
-    {
-
-    }
     public Task<ProfileResponse> GetProfile()
     {
         // Profile is sent as POST with a null payload, so the request carries no parameters.
-        return RequestBuilder.ExecuteRequest<ProfileResponse>(EndpointType.GETprofile, Method.POST, null);
+        return RequestBuilder.ExecuteRequest<ProfileResponse>(EndpointType.GETprofile, Method.Post, null);
     }
 }

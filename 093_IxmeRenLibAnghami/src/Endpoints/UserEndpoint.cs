@@ -8,13 +8,13 @@ using RestSharp;
 
 namespace IxmeRen.Lib.Anghami.Endpoints;
 
-public class UserEndpoint : BaseEndpoint, IUserEndpoint
+public partial class UserEndpoint : BaseEndpoint, IUserEndpoint
 {
     public UserEndpoint(RequestBuilder builder) : base(builder) { }
 
     public async Task<ProfileResponse> GetUserEmail()
     {
-        var response = await RequestBuilder.ExecuteRequest<Newtonsoft.Json.Linq.JObject>(EndpointType.PROFILEget, Method.Get).ConfigureAwait(false);
+        var response = await RequestBuilder.ExecuteRequest<Newtonsoft.Json.Linq.JObject>(EndpointType.GETprofile, Method.Get).ConfigureAwait(false);
         // Round-trips through a string to map the profile object; a null response yields null.
         return response?.ToString().Deserialize<ProfileResponse>();
     }

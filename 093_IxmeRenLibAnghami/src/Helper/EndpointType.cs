@@ -16,5 +16,9 @@ public enum EndpointType
     LIKEalbum,
     followARTIST,
     GETlyrics,
-    GETprofile
+    GETprofile,
+    GETplaylistlibrary,
+    GETuserplaylists,
+    LIKEsong,
+    PLAYLISTcreate
 }

@@ -4,7 +4,7 @@ using IxmeRen.Lib.Anghami.Models;
 
 namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 
-public interface IAlbumEndpoint
+public partial interface IAlbumEndpoint
 {
     /// <summary>
     /// Likes the album for the current user.

@@ -4,7 +4,7 @@ using IxmeRen.Lib.Anghami.Models;
 
 namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 
-public interface IArtistEndpoint
+public partial interface IArtistEndpoint
 {
     Task<IEnumerable<Artist>> SearchArtist(string searchCriteria);
     Task<IEnumerable<Artist>> GetArtistsAsync();

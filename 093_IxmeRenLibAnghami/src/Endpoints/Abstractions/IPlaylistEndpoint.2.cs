@@ -2,7 +2,7 @@ using IxmeRen.Lib.Anghami.Models;
 
 namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 
-public interface IPlaylistEndpoint
+public partial interface IPlaylistEndpoint
 {
     /// <summary>
     /// Returns the id of the new playlist, used when adding tracks to it.

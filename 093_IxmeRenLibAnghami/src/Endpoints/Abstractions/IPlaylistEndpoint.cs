@@ -5,7 +5,7 @@ using IxmeRen.Lib.Anghami.Models.Response;
 
 namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 
-public interface IPlaylistEndpoint
+public partial interface IPlaylistEndpoint
 {
     Task<CreatedPlaylistResponse> CreatePlaylistAsync(string playlistName, string playlistDescription);
     /// <summary>

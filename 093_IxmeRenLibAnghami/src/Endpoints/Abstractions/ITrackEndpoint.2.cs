@@ -5,7 +5,7 @@ namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 /// <summary>
 /// Track search plus the account's favorites, changed in batches of ids.
 /// </summary>
-public interface ITrackEndpoint
+public partial interface ITrackEndpoint
 {
     Task<IEnumerable<Track>> SearchTracks(string searchCriteria);
     Task<IEnumerable<Track>> GetTracksAsync();

@@ -4,7 +4,7 @@ using IxmeRen.Lib.Anghami.Models;
 
 namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 
-public interface ITrackEndpoint
+public partial interface ITrackEndpoint
 {
     Task<IEnumerable<Track>> SearchTrack(string searchCriteria);
     /// <summary>

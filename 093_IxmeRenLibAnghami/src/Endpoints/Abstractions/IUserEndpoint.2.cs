@@ -5,7 +5,7 @@ namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 /// <summary>
 /// Profile of the signed-in user.
 /// </summary>
-public interface IUserEndpoint
+public partial interface IUserEndpoint
 {
     Task<ProfileResponse> GetProfile();
 }

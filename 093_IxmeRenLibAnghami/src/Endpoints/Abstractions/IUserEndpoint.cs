@@ -3,7 +3,7 @@ using IxmeRen.Lib.Anghami.Models.Response;
 
 namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 
-public interface IUserEndpoint
+public partial interface IUserEndpoint
 {
     /// <summary>
     /// Returns only the e-mail from the profile.
