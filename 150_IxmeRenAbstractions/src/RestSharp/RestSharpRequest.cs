@@ -21,7 +21,7 @@ namespace IxmeRen.Abstractions.RestSharp
         /// <summary>
         /// A request for the absolute URL, GET unless another method is given.
         /// </summary>
-        public static RestRequest RequestPrepare(string url, Method method = Method.Get)
+        public static RestRequest RequestPrepare(this string url, Method method = Method.Get)
             => new(url, method);
 
         /// <inheritdoc cref="RequestPrepare(string, Method)"/>
