@@ -1,7 +1,7 @@
 // Stand-in for the native browser engine under IxmeRen.NativeWebView (a renderer, which is not rebuilt here). It
-#pragma warning disable CS0067 // the stand-in raises no messages and requests no resources
 // shows the address it is sent to instead of the page, reports the navigation and then the page as not loaded, since
 // no engine renders it; it posts no messages and requests no resources.
+#pragma warning disable CS0067 // the stand-in raises no messages and requests no resources
 using System;
 using System.Threading.Tasks;
 using Avalonia.Controls;
