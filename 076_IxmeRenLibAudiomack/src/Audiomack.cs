@@ -321,7 +321,7 @@ namespace IxmeRen.Lib.Audiomack
                     {
                         string json = reader.ReadToEnd();
 
-                        if (!JsonValidator.TryValidateSingle(json, ref validated))
+                        if (!JsonValidator.TryValidateSingle(json, out validated))
                         {
                             throw new FailedHttpRequestException(exception);
                         }
