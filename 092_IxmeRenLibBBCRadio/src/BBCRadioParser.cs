@@ -3,7 +3,6 @@ using HtmlAgilityPack;
 using IxmeRen.Abstractions.Extensions;
 using IxmeRen.Abstractions.RestSharp;
 using IxmeRen.Lib.BBCRadio.Exceptions;
-using IxmeRen.Lib.BBCRadio.Helpers;
 using IxmeRen.Lib.BBCRadio.Models;
 using IxmeRen.Lib.BBCRadio.Models.ResponseModels;
 using RestSharp;
