@@ -1,3 +1,4 @@
+using System.Net.Http;
 using AngleSharp;
 using AngleSharp.Dom;
 using AngleSharp.Html.Dom;

@@ -13,7 +13,7 @@ namespace IxmeRen.Lib.BeatSource.ClientBase
 	/// All calls share one lazily created client, default header set and stored login token from
 	/// RequestBase.
 	/// </summary>
-	public sealed class Request : RequestBase
+	public sealed partial class Request : RequestBase
 	{
 		public static Task<T> ApiAction<T>(Uri uri, Method method, object? body = null, Dictionary<string, string?>? parameters = null)
 		{

@@ -43,7 +43,7 @@ namespace IxmeRen.Lib.BeatSource.UrlParser
 
             // Relative path; Request.ApiAction resolves it against its own base address.
             var loginUrl = new Uri("/api/auth/login/", UriKind.Relative);
-            var loginResponse = await Request.ApiAction<LoginResponse>(loginUrl, Method.POST, content, loginHeaders);
+            var loginResponse = await Request.ApiAction<LoginResponse>(loginUrl, Method.Post, content, loginHeaders);
             // Stored token is sent as a Bearer header on every later page request, so LoginAsync
             // must run before ParseAsync.
             Token = loginResponse.access_token;
@@ -56,7 +56,7 @@ namespace IxmeRen.Lib.BeatSource.UrlParser
                     { "Authorization",$"Bearer {Token}"}
                 };
 
-            var content = await Request.HtmlAction(new Uri(url), Method.GET, parameters, headers);
+            var content = await Request.HtmlAction(new Uri(url), Method.Get, parameters, headers);
             return content;
         }
 

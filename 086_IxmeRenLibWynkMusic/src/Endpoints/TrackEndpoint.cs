@@ -33,7 +33,7 @@ public class TrackEndpoint : BaseEndpoint, ITrackEndpoint
 
             LikedSongsResponseModel responce = await WynkApiClient
                 .ApiActionAsync<LikedSongsResponseModel>(uri, 
-                    RestSharp.Method.GET,
+                    RestSharp.Method.Get,
                     GetHeaders(code)
                     )
                 .ConfigureAwait(false);
@@ -75,7 +75,7 @@ public class TrackEndpoint : BaseEndpoint, ITrackEndpoint
 
         string code  = HMACSHA1(url, UserInfo.AccessToken);
 
-        return WynkApiClient.ApiActionAsync<SearchResultResponseModel>(url2, RestSharp.Method.POST,
+        return WynkApiClient.ApiActionAsync<SearchResultResponseModel>(url2, RestSharp.Method.Post,
             new[] { addSongsToMyPlaylist }, GetHeaders(code));
 
     }
@@ -91,7 +91,7 @@ public class TrackEndpoint : BaseEndpoint, ITrackEndpoint
         string                               code     = HMACSHA1(url, UserInfo.AccessToken);
 
         var responce = await WynkApiClient.ApiActionAsync<SearchItemResponseModel>(uri, 
-            RestSharp.Method.GET, 
+            RestSharp.Method.Get, 
             GetHeaders(code)
         ).ConfigureAwait(false);
 

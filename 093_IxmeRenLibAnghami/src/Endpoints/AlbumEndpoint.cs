@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using IxmeRen.Shared.Json;
+using Newtonsoft.Json.Linq;
 using IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 using IxmeRen.Lib.Anghami.Helper;
 using IxmeRen.Lib.Anghami.Models;
