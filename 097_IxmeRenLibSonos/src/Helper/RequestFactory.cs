@@ -19,7 +19,7 @@ public static class RequestFactory
     {
         return endpoint.RequestPrepare(Method.Post)
             .AddHeader(SoapAction.HeaderName, action.HeaderValue)
-            .AddStringBody(CreateBody(action, arguments), "text/xml; charset=\"utf-8\"");
+            .AddStringBody(CreateBody(action, arguments), "text/xml");
     }
 
     /// <summary>

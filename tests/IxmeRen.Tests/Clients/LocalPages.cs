@@ -5,14 +5,16 @@ using System.Text;
 namespace IxmeRen.Tests.Clients;
 
 /// <summary>
-/// Serves fixed pages on 127.0.0.1 (path without query -> body) and keeps the requested URLs.
+/// Serves fixed pages on 127.0.0.1 (path without query -> body) and keeps the requests it got.
 /// </summary>
 public sealed class LocalPages : IDisposable
 {
     private readonly HttpListener _listener = new();
     private readonly Dictionary<string, string> _pages;
 
-    public List<Uri> Requests { get; } = new();
+    public record Request(Uri Url, string Method, System.Collections.Specialized.NameValueCollection Headers, string Body);
+
+    public List<Request> Requests { get; } = new();
     public string BaseUrl { get; }
 
     public LocalPages(Dictionary<string, string> pages)
@@ -36,7 +38,11 @@ public sealed class LocalPages : IDisposable
             try { context = await _listener.GetContextAsync(); }
             catch (Exception) { return; }
 
-            lock (Requests) Requests.Add(context.Request.Url!);
+            using (var reader = new StreamReader(context.Request.InputStream))
+            {
+                var request = new Request(context.Request.Url!, context.Request.HttpMethod, context.Request.Headers, await reader.ReadToEndAsync());
+                lock (Requests) Requests.Add(request);
+            }
             var found = _pages.TryGetValue(context.Request.Url!.AbsolutePath, out var body);
             var bytes = Encoding.UTF8.GetBytes(body ?? "");
             context.Response.StatusCode = found ? 200 : 404;

@@ -29,7 +29,7 @@ public class SubredditTests
         Assert.Equal("listentothis", subreddit.Name);
         Assert.Equal("https://styles.redditmedia.com/icon.png?a=1&b=2", subreddit.Image);
         Assert.Equal(["Artist - Song", "Other - Tune"], subreddit.Posts);
-        var listing = server.Requests.Single(x => x.AbsolutePath.EndsWith(".json"));
+        var listing = server.Requests.Single(x => x.Url.AbsolutePath.EndsWith(".json")).Url;
         Assert.Equal("/r/listentothis/top.json", listing.AbsolutePath);
         Assert.Contains("t=Month", listing.Query);
         Assert.Contains("limit=25", listing.Query);
@@ -42,7 +42,7 @@ public class SubredditTests
 
         await SubredditParser.GetSubredditResponseAsync(server.BaseUrl + "/r/listentothis/", RedditSearchTerm.Upvote);
 
-        var listing = Assert.Single(server.Requests);
+        var listing = Assert.Single(server.Requests).Url;
         Assert.Equal("/r/listentothis/hot.json", listing.AbsolutePath);
         Assert.Equal("?limit=25", listing.Query);
     }
