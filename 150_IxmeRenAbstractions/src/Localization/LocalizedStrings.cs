@@ -6,7 +6,7 @@ namespace IxmeRen.Abstractions.Localization;
 
 /// <summary>
 /// The strings that the views bind to through LocalizationProvider.Localization: groups ("Strings.X"), keys of
-/// the root ("ServiceTitle") and the root indexer ("[SourceServiceTitle]", "[RawLocalizedValues].[Application_Continue]").
+/// the root ("ServiceTitle") and the root indexer ("[SourceServiceTitle]", "[RawLocalizedValues][Application_Continue]").
 /// </summary>
 public sealed class LocalizedStrings : INotifyPropertyChanged
 {
