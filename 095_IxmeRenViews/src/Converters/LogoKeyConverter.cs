@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using Avalonia;
 using Avalonia.Data.Converters;
+using IxmeRen.Abstractions.OnlineProviders;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.ViewModels.Base;
 

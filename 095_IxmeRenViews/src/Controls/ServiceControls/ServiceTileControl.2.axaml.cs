@@ -1,5 +1,6 @@
 using Avalonia;
 using Avalonia.Controls;
+using IxmeRen.Abstractions.OnlineProviders;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.ViewModels.Base;
 using ReactiveUI;

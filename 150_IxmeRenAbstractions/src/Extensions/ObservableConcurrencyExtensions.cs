@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 namespace IxmeRen.Abstractions.Extensions;
 
-public static class ObservableExtensions
+public static class ObservableConcurrencyExtensions
 {
     /// <summary>
     /// Starts the asynchronous action for each value, with at most maxConcurrency of them running

@@ -4,7 +4,7 @@ using Avalonia.VisualTree;
 
 namespace IxmeRen.Abstractions.Extensions;
 
-public static class VisualExtensions
+public static class VisualTreeSearchExtensions
 {
     /// <summary>
     /// The nearest ancestor of type T with this Name, or null.
