@@ -9,15 +9,9 @@ namespace IxmeRen.Abstractions.Providers;
 /// </summary>
 public static class MainWindowProvider
 {
-    private static Window _mainWindow;
-
     /// <summary>
-    /// The window set here, else the main window of the running desktop application.
+    /// The main window of the running desktop application, or null outside one.
     /// </summary>
     public static Window MainWindow
-    {
-        get => _mainWindow ??
-               (Application.Current?.ApplicationLifetime as IClassicDesktopStyleApplicationLifetime)?.MainWindow;
-        set => _mainWindow = value;
-    }
+        => (Application.Current?.ApplicationLifetime as IClassicDesktopStyleApplicationLifetime)?.MainWindow;
 }
