@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using IxmeRen.Lib.YoutubeMusic.Models.ResponseModels;
+using IxmeRen.Lib.YouTube.Core.Models.ResponseModels.YouTubeMusic;
 
 namespace IxmeRen.Lib.YouTube.Models.ResponseModels
 {
