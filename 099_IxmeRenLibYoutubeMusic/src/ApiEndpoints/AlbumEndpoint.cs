@@ -54,7 +54,7 @@ namespace IxmeRen.Lib.YoutubeMusic.ApiEndpoints
                                                                          TextConstants.BaseUrl + "like/like",
                                                                          new AddAlbumContext(id),
                                                                          UserInfo,
-                                                                         useCache: true));
+                                                                         appendAdditionalParams: true));
 
         public async Task<IEnumerable<YoutubeTrack>> GetAlbumTracksAsync(string albumId)
         {
@@ -129,8 +129,8 @@ namespace IxmeRen.Lib.YoutubeMusic.ApiEndpoints
                                      request,
                                      new BrowseContext(browseId),
                                      UserInfo,
-                                    useCache: true,
-                                    elevateExceptions: false))
+                                    appendAdditionalParams: true,
+                                    validateResponse: false))
                    .SelectTokens("$..playlistId").First()
                   .ToString();
         }
@@ -150,8 +150,8 @@ namespace IxmeRen.Lib.YoutubeMusic.ApiEndpoints
                           TextConstants.BaseUrl + "browse",
                           new BrowseContext(browseId),
                           UserInfo,
-                          useCache: true,
-                          elevateExceptions: false);
+                          appendAdditionalParams: true,
+                          validateResponse: false);
 
             var contents = temperatures?.Contents?.SingleColumnBrowseResultsRenderer?.Tabs?.ElementAtOrDefault(0)
                                         ?.TabRenderer?.Content?.SectionListRenderer?.Contents;
@@ -188,8 +188,8 @@ namespace IxmeRen.Lib.YoutubeMusic.ApiEndpoints
                               request,
                               new BrowseContext(LikedAlbumsId),
                               UserInfo,
-                              useCache: false,
-                              elevateExceptions: false);
+                              appendAdditionalParams: false,
+                              validateResponse: false);
 
                 musicResponsiveListItemRender = moreTemperatures?.ContinuationContents?.GridContinuation;
 
@@ -267,7 +267,7 @@ namespace IxmeRen.Lib.YoutubeMusic.ApiEndpoints
             return Request.PostAsync(TextConstants.BaseUrl + "like/removelike",
                                     new RemoveAlbumContext(albumId),
                                     UserInfo,
-                                    useCache: true);
+                                    appendAdditionalParams: true);
         }
 
         private Task RemoveUploadedAlbum(string albumId)
@@ -275,7 +275,7 @@ namespace IxmeRen.Lib.YoutubeMusic.ApiEndpoints
             return Request.PostAsync(TextConstants.BaseUrl + "music/delete_privately_owned_entity",
                                     new DeleteUploadedEntityContext(albumId),
                                     UserInfo,
-                                    useCache: true);
+                                    appendAdditionalParams: true);
         }
     }
 }

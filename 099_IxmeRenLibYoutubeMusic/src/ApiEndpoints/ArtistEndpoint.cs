@@ -120,7 +120,7 @@ public class ArtistEndpoint : LibraryEndpoint, IArtistEndpoint
 
             var continuationResponse = await Request.PostWithDeserializationToAsync<Temperatures>(url,
                 new BaseContext("WEB_REMIX", "1.20230731.00.00"),
-                UserInfo, isWeb: false).ConfigureAwait(false);
+                UserInfo, appendAdditionalParams: false).ConfigureAwait(false);
 
             // A continuation page without shelf contents adds nothing, but its token is still
             // read, so paging can go on past an empty page.

@@ -99,6 +99,32 @@ public static class Utils
     }
 
     /// <summary>
+    /// A carousel item as a track: list rows are read as rows, song tiles through their play
+    /// button. Tiles of albums or playlists carry no video id.
+    /// </summary>
+    public static YoutubeTrack? ParseTrack(GridRendererItem item)
+    {
+        if (item?.MusicResponsiveListItemRenderer != null)
+            return ParseTrack(item.MusicResponsiveListItemRenderer, TrackType.YoutubeMusicTrack);
+
+        var tile = item?.MusicTwoRowItemRenderer;
+        if (tile == null)
+            return null;
+
+        var details = SubtitleParts(tile);
+        var watchEndpoint = OverlayEndpoint(tile.ThumbnailOverlay)?.WatchEndpoint;
+        return new YoutubeTrack
+        {
+            Id = watchEndpoint?.VideoId,
+            Title = tile.Title?.Runs?.FirstOrDefault()?.Text,
+            Artist = ArtistNames(details),
+            ImageUrl = ImageUrl(tile.ThumbnailRenderer),
+            Type = ToTrackType(watchEndpoint?.WatchEndpointMusicSupportedConfigs?.WatchEndpointMusicConfig
+                ?.MusicVideoType, TrackType.YoutubeMusicTrack)
+        };
+    }
+
+    /// <summary>
     /// Library album tiles. Id is the album's playlist id from the play overlay; the subtitle holds
     /// type, artists and year.
     /// </summary>
@@ -108,8 +134,7 @@ public static class Utils
         .Where(r => r != null)
         .Select(r =>
         {
-            var details = Parts(r.Subtitle?.Runs?.Select(s =>
-                new Part(s.Text, s.NavigationEndpoint?.BrowseEndpoint?.BrowseId, PageTypeOf(s.NavigationEndpoint?.BrowseEndpoint))));
+            var details = SubtitleParts(r);
             var browseId = r.NavigationEndpoint?.BrowseEndpoint?.BrowseId
                            ?? r.Title?.Runs?.FirstOrDefault()?.NavigationEndpoint?.BrowseEndpoint?.BrowseId;
             return new YoutubeAlbum
@@ -239,6 +264,10 @@ public static class Utils
             .SelectMany(c => c?.MusicResponsiveListItemFlexColumnRenderer?.Text?.Runs ?? new List<PurpleRun>())
             .Select(r => new Part(r.Text, r.NavigationEndpoint?.BrowseEndpoint?.BrowseId,
                 PageTypeOf(r.NavigationEndpoint?.BrowseEndpoint))));
+
+    private static List<Part> SubtitleParts(MusicTwoRowItemRenderer tile) =>
+        Parts(tile.Subtitle?.Runs?.Select(s =>
+            new Part(s.Text, s.NavigationEndpoint?.BrowseEndpoint?.BrowseId, PageTypeOf(s.NavigationEndpoint?.BrowseEndpoint))));
 
     private static List<Part> Parts(IEnumerable<Part>? parts) =>
         (parts ?? Enumerable.Empty<Part>())
