@@ -1,3 +1,4 @@
+using System.IO;
 using System.Net;
 using IxmeRen.Abstractions.RestSharp;
 using IxmeRen.Abstractions.RestSharp.Extensions;
@@ -88,7 +89,7 @@ public abstract class Request
     public Task<RestResponse> PostFileAsync(string url, (string Key, string Filename) file, UserData userInfo, Dictionary<string, string> headers)
     {
         RestRequest request = CreateAuthRequest(url, Method.Post, userInfo, headers)
-                              .AddFile(file.Key, file.Filename, ContentType.FormUrlEncoded);
+                              .AddFile(file.Key, file.Filename, "application/x-www-form-urlencoded");
 
         return RequestHandler.RetryPolicy.ExecuteAsync(() => request.ApiActionRaw());
     }
