@@ -83,7 +83,7 @@ public static class Utils
             Id = watchEndpoint?.VideoId ?? OverlayEndpoint(item.Overlay)?.WatchEndpoint?.VideoId,
             Title = titleRun?.Text,
             Artist = ArtistNames(details),
-            Album = details.FirstOrDefault(p => p.PageType == "MUSIC_PAGE_TYPE_ALBUM")?.Text,
+            Album = details.FirstOrDefault(p => p.PageType?.Contains("ALBUM") == true)?.Text,
             Duration = item.FixedColumns?.FirstOrDefault()?.MusicResponsiveListItemFixedColumnRenderer?.Text?.Runs
                            ?.FirstOrDefault()?.Text
                        ?? details.LastOrDefault(p => DurationRegex.IsMatch(p.Text))?.Text,
@@ -256,8 +256,8 @@ public static class Utils
         ?? new List<PurpleRun>();
 
     /// <summary>
-    /// The second column's runs without the separators; runs after the first column's title on
-    /// further columns (album column of library rows) are added.
+    /// The runs of every column after the title column (library rows keep the album in a third
+    /// column), without the separators.
     /// </summary>
     private static List<Part> Details(MusicResponsiveListItemRenderer item) =>
         Parts((item.FlexColumns ?? new List<FlexColumn>()).Skip(1)
