@@ -1,4 +1,3 @@
-using IxmeRen.Lib.YouTube.Core.Models.ResponseModels.YouTubeMusic;
 using IxmeRen.Lib.YoutubeMusic.Models.RequestModels.Contexts.Base;
 using Newtonsoft.Json;
 
@@ -11,11 +10,11 @@ namespace IxmeRen.Lib.YoutubeMusic.Models.RequestModels.Contexts;
 public class LikeContext : BaseContext
 {
     [JsonProperty("target")]
-    public AddToPlaylistEndpoint Target { get; }
+    public LikeTarget Target { get; }
 
     protected LikeContext(string playlistId, string videoId) : base(MusicClientName, MusicClientVersion)
     {
-        Target = new AddToPlaylistEndpoint { PlaylistId = playlistId, VideoId = videoId };
+        Target = new LikeTarget { PlaylistId = playlistId, VideoId = videoId };
     }
 
     public static LikeContext ForVideo(string videoId) => new(null, videoId);
@@ -39,4 +38,16 @@ public class RemoveAlbumContext : LikeContext
     public RemoveAlbumContext(string playlistId) : base(playlistId, null)
     {
     }
+}
+
+/// <summary>
+/// What a like names: only the id that is set is sent.
+/// </summary>
+public class LikeTarget
+{
+    [JsonProperty("playlistId", NullValueHandling = NullValueHandling.Ignore)]
+    public string PlaylistId { get; set; }
+
+    [JsonProperty("videoId", NullValueHandling = NullValueHandling.Ignore)]
+    public string VideoId { get; set; }
 }
