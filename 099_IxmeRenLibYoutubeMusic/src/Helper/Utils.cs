@@ -154,11 +154,11 @@ public static class Utils
     /// <summary>
     /// Artist rows of the library pages. Library artists link their page as "MPLA" + channel id,
     /// so the prefix is cut; subscriptions (isYoutubeArtists) show the subscriber count, library
-    /// artists a song count, which is not kept.
+    /// artists a song count, which is not kept. Rows that link no page are dropped.
     /// </summary>
     public static List<YoutubeArtist> ParseArtists(IEnumerable<MusicResponsiveListItemRenderer> items,
         bool isYoutubeArtists) =>
-        items.Where(i => i != null).Select(i => ParseArtist(i, isYoutubeArtists)).ToList();
+        items.Where(i => i != null).Select(i => ParseArtist(i, isYoutubeArtists)).Where(a => a.Id != null).ToList();
 
     /// <summary>
     /// Channels of the account switcher. The e-mail is the header of the account's section (or of
