@@ -1,3 +1,4 @@
+using System.Threading;
 using IxmeRen.Shared.SearchEngine.Interfaces;
 using IxmeRen.Shared.SearchEngine.SearchResults;
 using IxmeRen.Shared.SearchEngine.StringProcessing;
@@ -42,7 +43,7 @@ namespace IxmeRen.Shared.SearchEngine
 					// A non-empty first result is returned at once unless the Default setting
 					// option is required; when it is, the fallback steps still run but each one
 					// passes a non-empty result through unchanged.
-					if (searchResult.ResultItems.Count != 0 && !await base.SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.Default))
+					if (searchResult.ResultItems.Count != 0 && !await base.SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.None))
 						return searchResult;
 
 					// Order matters: every step below acts only on an empty result, so the first
@@ -74,7 +75,7 @@ namespace IxmeRen.Shared.SearchEngine
 
 		private async Task<ISearchResult<IAlbum>> AdvancedAlbumSearchAsync(ISearchResult<IAlbum> searchResult, CancellationToken token)
 		{
-			if (searchResult.ResultItems.Count == 0 && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.ExceptCharactersSearch))
+			if (searchResult.ResultItems.Count == 0 && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.AdvancedSearch))
 			{
 				// Each pattern is tried on the original title and artist, not on the previous
 				// stripped query, so the removals never stack; the first pattern that yields
@@ -95,7 +96,7 @@ namespace IxmeRen.Shared.SearchEngine
 
 		private async Task<ISearchResult<IAlbum>> NoFeatFindOriginalAlbumSearchAsync(ISearchResult<IAlbum> searchResult, CancellationToken token)
 		{
-			if (searchResult.ResultItems.Count == 0 && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.SearchFeatAlbums))
+			if (searchResult.ResultItems.Count == 0 && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.NoFeatFindOriginal))
 				searchResult = await RegexReplaceSearchAlbumsAsync(searchResult, @"feat.+|Feat.+", token).ConfigureAwait(continueOnCapturedContext: false);
 
 			return searchResult;
@@ -105,7 +106,7 @@ namespace IxmeRen.Shared.SearchEngine
 		{
 			if (searchResult.ResultItems.Count == 0
 				&& !string.IsNullOrEmpty(searchResult.OriginalSearchItem.Title)
-				&& await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.AdvancedSearchWithoutArtist))
+				&& await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.SearchAlbumWithoutArtist))
 			{
 				// The last fallback searches on the title alone; skipped when the title is empty,
 				// since there is nothing to query.

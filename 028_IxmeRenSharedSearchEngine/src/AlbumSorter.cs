@@ -1,3 +1,4 @@
+using System.Threading;
 using IxmeRen.Shared.SearchEngine.Interfaces;
 using IxmeRen.Shared.SearchEngine.Models;
 using IxmeRen.Shared.SearchEngine.StringProcessing;

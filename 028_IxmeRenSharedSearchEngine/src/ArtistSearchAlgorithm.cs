@@ -1,3 +1,4 @@
+using System.Threading;
 using IxmeRen.Shared.SearchEngine.Interfaces;
 using IxmeRen.Shared.SearchEngine.SearchResults;
 using IxmeRen.Shared.SharedAbstractions.Interfaces.MusicItems;

@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using IxmeRen.Shared.SearchEngine.Enums;
@@ -20,13 +21,13 @@ public class TrackSearchAlgorithm : SearchAlgorithmBase<ITrackSearcher, ITrack>
     private static readonly Dictionary<SettingsOptionType, string[]> RemoveableWords = new Dictionary<SettingsOptionType, string[]>
     {
         {
-            SettingsOptionType.Remove_Edit, new[] { "Edit", "(Edit)", "-Edit", "- Edit" }
+            SettingsOptionType.SkipEdit, new[] { "Edit", "(Edit)", "-Edit", "- Edit" }
         },
         {
-            SettingsOptionType.Remove_EP, new[] { "EP", "(EP)", "-EP", "- EP" }
+            SettingsOptionType.SkipEP, new[] { "EP", "(EP)", "-EP", "- EP" }
         },
         {
-            SettingsOptionType.Remove_Mix_Cut, new[] { "Mix Cut", "(Mix Cut)", "-Mix Cut", "- Mix Cut" }
+            SettingsOptionType.SkipMixCut, new[] { "Mix Cut", "(Mix Cut)", "-Mix Cut", "- Mix Cut" }
         },
         {
             SettingsOptionType.Remove_HQ, new[] { "HQ", "[HQ]", "(HQ)", "-HQ", "- HQ" }
@@ -68,7 +69,7 @@ public class TrackSearchAlgorithm : SearchAlgorithmBase<ITrackSearcher, ITrack>
             && !string.IsNullOrEmpty(StringNormalization.Normalize(track.Title))
             && 
             (!string.IsNullOrEmpty(StringNormalization.Normalize(track.Artist))
-            || await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.TrackAlbumSearchSkipEmptyArtist)))
+            || await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.TransferIfArtistEmpty)))
         {
             ISearchResult<ITrack>? searchResult = null;
             try
@@ -117,7 +118,7 @@ public class TrackSearchAlgorithm : SearchAlgorithmBase<ITrackSearcher, ITrack>
     private async Task<ISearchResult<ITrack>> AutoRetryTrackSearchAsync(ISearchResult<ITrack> searchResult, CancellationToken token)
     {
         if (searchResult.ResultItems.Count == 0
-            && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.RemoveRemix))
+            && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.AutoRetry))
         {
             var track = searchResult.OriginalSearchItem;
             var words = await GetDeleteWords();
@@ -139,7 +140,7 @@ public class TrackSearchAlgorithm : SearchAlgorithmBase<ITrackSearcher, ITrack>
         CancellationToken token)
     {
         if (searchResult.ResultItems.Count == 0
-            && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.TrackSearchExtended))
+            && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.AdvancedSearch))
         {
             var track = searchResult.OriginalSearchItem;
             
@@ -181,7 +182,7 @@ public class TrackSearchAlgorithm : SearchAlgorithmBase<ITrackSearcher, ITrack>
         CancellationToken token)
     {
         if (searchResult.ResultItems.Count == 0
-            && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.NonLatinSongsSearch))
+            && await SettingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.AdvancedSearchNonLatinSongs))
         {
             var track = searchResult.OriginalSearchItem;
             
@@ -213,7 +214,7 @@ public class TrackSearchAlgorithm : SearchAlgorithmBase<ITrackSearcher, ITrack>
         if (searchResult.ResultItems.Count == 0
             && await
                 SettingsProvider
-                    .IsSettingOptionRequiredAsync(SettingsOptionType.TransferTrackWithoutFeaturingArtist))
+                    .IsSettingOptionRequiredAsync(SettingsOptionType.NoFeatFindOriginal))
         {
             var track = searchResult.OriginalSearchItem;
             // Cuts from the first "feat" or "Feat" to the end, in both title and artist, so "Song

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using IxmeRen.Shared.SearchEngine.Enums;
-using IxmeRen.Shared.SearchEngine.Extensions;
+using IxmeRen.Shared.SearchEngine.Helpers;
 using IxmeRen.Shared.SearchEngine.Helpers;
 using IxmeRen.Shared.SearchEngine.Interfaces;
 using IxmeRen.Shared.SearchEngine.StringProcessing;
@@ -69,11 +69,11 @@ public class TrackSorter : SorterBase
                                    && await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.SkipNotMatchedAlbums),
             SkipNotMatchedArtists = !sortExtension.HasFlag(SortTracksExtension.IngoreArtist)
                                     && await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.SkipNotMatchedArtists),
-            SkipNotMatchedTracks = await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.SkipNotMatchedNames),
+            SkipNotMatchedTracks = await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.SkipNotMatchedTracks),
             SkipNotMatchedIsrcTracks = await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.SkipNotMatchedIsrcTracks),
             TransferIfArtistEmpty = await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.TransferIfArtistEmpty),
-            TransferOnlyExplicit = await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.TransferOnlyExplicit),
-            TransferOnlyClean = await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.TransferOnlyClean),
+            TransferOnlyExplicit = await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.TransferOnlyExplicitVersions),
+            TransferOnlyClean = await _settingsProvider.IsSettingOptionRequiredAsync(SettingsOptionType.TransferOnlyCleanVersions),
         };
         
         // Runs after the settings are read, so the helper can still change any option before

@@ -23,24 +23,24 @@ public class SortPriorityHelper
     /// </summary>
     private static readonly List<TrackVersionModel> TrackVersions = new List<TrackVersionModel>
     {
-        new TrackVersionModel(new List<string> { "explicit version", "explicit" }, TrackKeywords.Explicit, 0, SettingsOptionType.Sort_Tracks_Report_Explicit),
+        new TrackVersionModel(new List<string> { "explicit version", "explicit" }, TrackKeywords.Explicit, 0, SettingsOptionType.TransferOnlyCleanVersions),
 
-        new TrackVersionModel(new List<string> { "remastered", "remaster" }, TrackKeywords.Remastered, 1, SettingsOptionType.Sort_Tracks_Report_Remastered),
-        new TrackVersionModel(new List<string> { "mix", "remix" }, TrackKeywords.Mixed, 2, SettingsOptionType.Sort_Tracks_Report_Mix),
-        new TrackVersionModel(new List<string> { "acoustic" }, TrackKeywords.Acoustic, 3, SettingsOptionType.Sort_Tracks_Report_Acoustic),
-        new TrackVersionModel(new List<string> { "live" }, TrackKeywords.Live, 4, SettingsOptionType.Sort_Tracks_Report_Live),
-        new TrackVersionModel(new List<string> { "radio" }, TrackKeywords.Radio, 5, SettingsOptionType.Sort_Tracks_Report_Radio),
-        new TrackVersionModel(new List<string> { "instrumental", "instr" }, TrackKeywords.Instrumental, 6, SettingsOptionType.Sort_Tracks_Report_Instrumental),
-        new TrackVersionModel(new List<string> { "cover" }, TrackKeywords.Cover, 7, SettingsOptionType.Sort_Tracks_Report_Cover),
-        new TrackVersionModel(new List<string> { "edit" }, TrackKeywords.Edit, 8, SettingsOptionType.Sort_Tracks_Report_Edit),
-        new TrackVersionModel(new List<string> { "extended play", "extended" }, TrackKeywords.ExtendedPlay, 9, SettingsOptionType.Sort_Tracks_Report_Extended),
-        new TrackVersionModel(new List<string> { "mixcut", "mix cut" }, TrackKeywords.MixCut, 10, SettingsOptionType.Sort_Tracks_Report_MixCut),
-        new TrackVersionModel(new List<string> { "karaoke" }, TrackKeywords.Karaoke, 11, SettingsOptionType.Sort_Tracks_Report_Karaoke),
-        new TrackVersionModel(new List<string> { "12 inch", "12", "twelve inch" }, TrackKeywords.Inch, 12, SettingsOptionType.Sort_Tracks_Report_Inch),
-        new TrackVersionModel(new List<string> { "bonus track" }, TrackKeywords.BonusTrack, 13),
-        new TrackVersionModel(new List<string> { "alternate version", "alternate" }, TrackKeywords.Alternate, 14),
-        new TrackVersionModel(new List<string> { "freestyle" }, TrackKeywords.Freestyle, 15),
-        new TrackVersionModel(new List<string> { "collection" }, TrackKeywords.Collection, 16),
+        new TrackVersionModel(new List<string> { "remastered", "remaster" }, TrackKeywords.Remastered, 1, SettingsOptionType.NoOriginalFindRemaster),
+        new TrackVersionModel(new List<string> { "mix", "remix" }, TrackKeywords.Remix, 2, SettingsOptionType.NoOriginalFindRemix),
+        new TrackVersionModel(new List<string> { "acoustic" }, TrackKeywords.Acoustic, 3, SettingsOptionType.NoOriginalFindAcoustic),
+        new TrackVersionModel(new List<string> { "live" }, TrackKeywords.Live, 4, SettingsOptionType.NoOriginalFindLive),
+        new TrackVersionModel(new List<string> { "radio" }, TrackKeywords.Radio, 5, SettingsOptionType.NoOriginalFindRadio),
+        new TrackVersionModel(new List<string> { "instrumental", "instr" }, TrackKeywords.Instrumental, 6, SettingsOptionType.NoOriginalFindInstumental),
+        new TrackVersionModel(new List<string> { "cover" }, TrackKeywords.Cover, 7, SettingsOptionType.NoOriginalFindCover),
+        new TrackVersionModel(new List<string> { "edit" }, TrackKeywords.Edit, 8, SettingsOptionType.SkipEdit),
+        new TrackVersionModel(new List<string> { "extended play", "extended" }, TrackKeywords.ExtendedPlay, 9, SettingsOptionType.SkipEP),
+        new TrackVersionModel(new List<string> { "mixcut", "mix cut" }, TrackKeywords.MixCut, 10, SettingsOptionType.SkipMixCut),
+        new TrackVersionModel(new List<string> { "karaoke" }, TrackKeywords.Karaoke, 11, SettingsOptionType.SkipKaraoke),
+        new TrackVersionModel(new List<string> { "12 inch", "12", "twelve inch" }, TrackKeywords.TwelveInchVersions, 12, SettingsOptionType.SkipTwelveInchVersions),
+        new TrackVersionModel(new List<string> { "bonus track" }, TrackKeywords.BonusTrackVersion, 13),
+        new TrackVersionModel(new List<string> { "alternate version", "alternate" }, TrackKeywords.AlternateVersion, 14),
+        new TrackVersionModel(new List<string> { "freestyle" }, TrackKeywords.FreeStyleVersion, 15),
+        new TrackVersionModel(new List<string> { "collection" }, TrackKeywords.CollectionVersion, 16),
     };
 
     private static readonly int NoneVersionPriority = 0;
@@ -86,9 +86,9 @@ public class SortPriorityHelper
             return true;
         }
 
-        if (optionType == SettingsOptionType.Sort_Tracks_Report_Explicit ||
-            optionType == SettingsOptionType.Sort_Tracks_Report_Inch ||
-            optionType == SettingsOptionType.Sort_Tracks_Report_Karaoke)
+        if (optionType == SettingsOptionType.TransferOnlyCleanVersions ||
+            optionType == SettingsOptionType.SkipTwelveInchVersions ||
+            optionType == SettingsOptionType.SkipKaraoke)
         {
             return !await _settingsProvider.IsSettingOptionRequiredAsync(optionType);
         }

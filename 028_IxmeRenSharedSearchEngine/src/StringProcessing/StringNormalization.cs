@@ -65,7 +65,7 @@ namespace IxmeRen.Shared.SearchEngine.StringProcessing
             return text;
         }
 
-        public static (Sentence, Sentence) Normalize(Sentence first, Sentence second)
+        public static (Sentence, Sentence) Normalize(this Sentence first, Sentence second)
         {
             // Transliterates both sides only when exactly one is ASCII, so two scripts that match
             // are compared as is.

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Conventions;
 using Microsoft.Extensions.Logging;
+using IxmeRen.Caching.Const;
 using IxmeRen.Caching.Entities;
 using IxmeRen.Caching.Entities.Abstract;
 using IxmeRen.Caching.Entities.Connections;
@@ -41,7 +43,7 @@ public class CacheDbContext : DbContext
     protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
     {
         // Pooling is off, so the database file is released once each connection closes.
-        optionsBuilder.UseSqlite("Filename=LibraryCache.db; Pooling=False;");
+        optionsBuilder.UseSqlite($"Filename={Paths.CacheDbPath}; Pooling=False;");
         // Navigation properties load on first access, which needs them to be virtual on every
         // entity.
         optionsBuilder.UseLazyLoadingProxies();
@@ -49,6 +51,11 @@ public class CacheDbContext : DbContext
         optionsBuilder.EnableSensitiveDataLogging(true);
         optionsBuilder.LogTo(Console.WriteLine, LogLevel.Debug);
     }
+
+    // Each hierarchy is one table named in OnModelCreating (or after its DbSet); the [Table] names
+    // on the subclasses would split them into tables of their own.
+    protected override void ConfigureConventions(ModelConfigurationBuilder configurationBuilder)
+        => configurationBuilder.Conventions.Remove(typeof(RelationalTableAttributeConvention));
 
     protected override void OnModelCreating(ModelBuilder builder)
     {

@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using IxmeRen.Shared.Json;
 using IxmeRen.SettingsProviders.Models;

@@ -44,11 +44,11 @@ namespace IxmeRen.Shared.Json.Converters
                 // The cast to int[] only holds for enums whose underlying type is int; other
                 // underlying types make this cast throw. Defined members must match exactly, so
                 // combined flag values are rejected.
-                if (((int[])Enum.GetValues(enumType!)).Contains(value))
+                if (((int[])System.Enum.GetValues(enumType!)).Contains(value))
                 {
                     // Parsing the number's text gives a boxed value of the enum type itself, not a
                     // boxed int.
-                    return Enum.Parse(enumType!, value.ToString());
+                    return System.Enum.Parse(enumType!, value.ToString());
                 }
 
                 throw GetDeserializationException(

@@ -1,0 +1,10 @@
+using IxmeRen.Shared.SharedAbstractions.Interfaces.MusicItems;
+
+namespace IxmeRen.Shared.SearchEngine.Interfaces;
+
+/// <summary>
+/// Searches one service for tracks; each music service's client implements it.
+/// </summary>
+public interface ITrackSearcher : IMusicItemSearcher<ITrack>
+{
+}
