@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 namespace IxmeRen.MessageBoxManager.Base;
 
 
-internal class MsBoxWindowBase<U, T, R> : IMsBoxWindow<T> where U : Window where R : IResult<T>
+internal partial class MsBoxWindowBase<U, T, R> : IMsBoxWindow<T> where U : Window where R : IResult<T>
 {
     private readonly U _window;
     private readonly R _result;

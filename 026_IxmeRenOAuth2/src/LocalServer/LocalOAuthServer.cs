@@ -1,3 +1,4 @@
+using System.Threading;
 using IxmeRen.OAuth2.LocalServer.Controllers;
 using IxmeRen.OAuth2.LocalServer.Models;
 using Unosquare.Labs.EmbedIO;

@@ -1,3 +1,4 @@
+using System.Net.Http;
 namespace IxmeRen.Network.Services;
 
 public static class InternetConnectionService 
