@@ -30,7 +30,7 @@ public class TrackSearchAlgorithm : SearchAlgorithmBase<ITrackSearcher, ITrack>
             SettingsOptionType.SkipMixCut, new[] { "Mix Cut", "(Mix Cut)", "-Mix Cut", "- Mix Cut" }
         },
         {
-            SettingsOptionType.Remove_HQ, new[] { "HQ", "[HQ]", "(HQ)", "-HQ", "- HQ" }
+            SettingsOptionType.SkipHQ, new[] { "HQ", "[HQ]", "(HQ)", "-HQ", "- HQ" }
         },
     };
 

@@ -18,6 +18,10 @@ namespace IxmeRen.Shared.Settings.Enums
         AdvancedSearch = 2,
         SearchAlbumWithoutArtist = 3,
         AdvancedSearchNonLatinSongs = 4,
+        /// <summary>
+        /// Searches again with non-Latin titles, artists and albums translated into English.
+        /// </summary>
+        MachineTranslation = 5,
 
         #region Find
 
@@ -64,6 +68,7 @@ namespace IxmeRen.Shared.Settings.Enums
         SkipEdit = 307,
         SkipMixCut = 308,
         SkipNotMatchedIsrcTracks = 309,
+        SkipHQ = 310,
 
         #endregion
 
