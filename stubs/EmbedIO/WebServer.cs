@@ -76,7 +76,14 @@ public class WebServer : IDisposable
         }
         finally
         {
-            context.Close();
+            try
+            {
+                context.Close();
+            }
+            catch (Exception)
+            {
+                // The listener was stopped while this answer was being written.
+            }
         }
     }
 
