@@ -16,13 +16,12 @@ using System.Xml;
 
 namespace IxmeRen.Lib.Plex.API
 {
-    public sealed class LocalFilesAPI
+    public sealed partial class LocalFilesApi
     {
-        private readonly User _currentUser;
+        private User _currentUser => CurrentUser;
 
-        public LocalFilesAPI(User currentUser)
+        public LocalFilesApi(User currentUser) : this(new UserContainer { User = currentUser })
         {
-            _currentUser = currentUser;
         }
 
         /// <summary>
@@ -75,30 +74,6 @@ namespace IxmeRen.Lib.Plex.API
             }
 
             return libraryAlbums;
-        }
-
-        /// <summary>
-        ///  Returns a list of the servers assigned the user's Plex account
-        /// </summary>
-        public async Task<List<Resources>> GetServerInResources()
-        {
-            var postParameter = new Dictionary<string, string>()
-            {
-                {"includeHttps","1"},
-                {"includeRelay","1"},
-                {"X-Plex-Client-Identifier", EndPoints.Client },
-                {"X-Plex-Token", _currentUser.AuthToken }
-            };
-            var serversResult = await Request.Request.GetAsync(EndPoints.Resources.Get, postParameter);
-            var resources = new List<Resources>();
-            if (!string.IsNullOrEmpty(serversResult))
-            {
-                resources = JsonConvert.DeserializeObject<List<Resources>>(serversResult);
-            }
-
-            // Keeps only resources whose Provides list includes "server", dropping other
-            // registered resource types.
-            return resources.Where(x => Contains.Check(x.Provides, "server")).ToList();
         }
 
         /// <summary>
@@ -184,12 +159,12 @@ namespace IxmeRen.Lib.Plex.API
             return itemsRoot.MediaContainer.Metadata;
         }
 
-        private async Task<List<LocalTracks>> GetTracksInLocalAlbum(Connection url, string key)
+        private async Task<List<LocalTrack>> GetTracksInLocalAlbum(Connection url, string key)
         {
             var itemsRoot = await GetInLibrary<RootLocalTracks>(url, key, new Dictionary<string, string>());
             // A response without a MediaContainer becomes an empty list, so the Tracks.Count check
             // in GetLocalMusic never sees null.
-            return itemsRoot.MediaContainer?.Metadata ?? new List<LocalTracks>();
+            return itemsRoot.MediaContainer?.Metadata ?? new List<LocalTrack>();
         }
 
         private async Task<T> GetInLibrary<T>(Connection url, string endPointPart, Dictionary<string, string> parameters) where T : new()

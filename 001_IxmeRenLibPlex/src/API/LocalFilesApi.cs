@@ -29,7 +29,7 @@ using Connection = IxmeRen.Lib.Plex.Models.ResourceModels.Connection;
 
 namespace IxmeRen.Lib.Plex.API
 {
-    public sealed class LocalFilesApi : ApiBase
+    public sealed partial class LocalFilesApi : ApiBase
     {
         private readonly List<LocalTrack> _localTracks = new();
         private readonly Dictionary<MediaItemIdentifier, Playlist> _playlistByKey = new();

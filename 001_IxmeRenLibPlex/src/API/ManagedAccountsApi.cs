@@ -1,3 +1,4 @@
+using System.IO;
 using System.Xml.Serialization;
 using IxmeRen.Lib.Plex.Data;
 using IxmeRen.Lib.Plex.Helper;
