@@ -2,7 +2,9 @@ using IxmeRen.Abstractions;
 using IxmeRen.Abstractions.Extensions;
 using IxmeRen.Lib.Tidl.Models.Oauth2;
 using IxmeRen.Shared.Sentry;
+using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Threading;
 
 
 namespace Tidl.Methods;

@@ -1,3 +1,4 @@
+using IxmeRen.Lib.Tidl.Helper.DtoConverters.Base;
 using IxmeRen.Lib.Tidl.Models.Base;
 using IxmeRen.Lib.Tidl.Models.Dto;
 using IxmeRen.Lib.Tidl.Models.Items.MediaItems;
