@@ -1,3 +1,4 @@
+using IxmeRen.Lib.Zvooq;
 using System;
 
 namespace Zvooq

@@ -1,3 +1,4 @@
+using IxmeRen.Lib.Zvooq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
