@@ -1,7 +1,8 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using IxmeRen.Lib.Apple.Models;
 
-namespace LibApple
+namespace IxmeRen.Lib.Apple
 {
     public class AddToPlayList : AppleUser
     {
