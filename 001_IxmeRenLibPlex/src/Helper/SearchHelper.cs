@@ -32,7 +32,7 @@ public static class SearchHelper
     /// Reads the items of the hubs of the given type; a hub or an item list may come as a single
     /// object instead of an array.
     /// </summary>
-    internal static IEnumerable<T> ReadHub<T>(string response, string hubType)
+    public static IEnumerable<T> ReadHub<T>(string response, string hubType)
     {
         if (string.IsNullOrEmpty(response))
             return Enumerable.Empty<T>();

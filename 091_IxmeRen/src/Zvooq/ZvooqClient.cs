@@ -1,4 +1,5 @@
-using IxmeRen.Lib.Zvooq;
+using ImportPlaylist = IxmeRen.Lib.Zvooq.ImportPlaylist;
+using TrackInfo = IxmeRen.Lib.Zvooq.TrackInfo;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

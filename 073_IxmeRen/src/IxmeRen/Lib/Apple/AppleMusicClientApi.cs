@@ -1,5 +1,6 @@
 using IxmeRen.Lib.Apple.Exceptions;
 using IxmeRen.Lib.Apple.Models;
+using IxmeRen.Lib.Apple.Enum;
 using RestSharp;
 using IxmeRen.Abstractions.RestSharp.Extensions;
 using Polly;
@@ -124,7 +125,11 @@ namespace IxmeRen.Lib.Apple
             }
         }
 
-        private static void UpdateCookie(RestRequest request) => request.CookieContainer = CContainer;
+        private static void UpdateCookie(RestRequest request)
+        {
+            foreach (Cookie cookie in CContainer?.GetAllCookies() ?? new CookieCollection())
+                Client.AddCookie(cookie.Name, cookie.Value, cookie.Path, cookie.Domain);
+        }
 
         private static T DeserializeObject<T>(string content)
         {

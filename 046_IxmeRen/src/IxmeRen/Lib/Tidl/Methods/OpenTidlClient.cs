@@ -22,7 +22,7 @@ public class OpenTidlClient
     {
     }
 
-    internal OpenTidlClient(OpenTidlClientConfiguration configuration, RestClient client)
+    public OpenTidlClient(OpenTidlClientConfiguration configuration, RestClient client)
     {
         Configuration = configuration;
         _client = client;
@@ -81,6 +81,6 @@ public class OpenTidlClient
     /// The request for the page after this one; null on the last page. The next link already
     /// holds the query, the includes and the cursor.
     /// </summary>
-    internal static RestRequest NextPageRequest<TData>(RootDataModel<TData> page) =>
+    private static RestRequest NextPageRequest<TData>(RootDataModel<TData> page) =>
         string.IsNullOrEmpty(page.Links?.Next) ? null : new RestRequest(page.Links.Next);
 }
