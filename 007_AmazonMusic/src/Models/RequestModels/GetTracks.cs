@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 namespace AmazonMusic.Models.RequestModels
 {
+    using FilterList = AmazonMusic.Models.RequestModels.Internal.FilterList;
 
     /// <summary>
     /// Request body that looks up one library track matching the filters.

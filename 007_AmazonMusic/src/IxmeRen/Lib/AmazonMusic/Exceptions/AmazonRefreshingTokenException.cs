@@ -1,0 +1,15 @@
+namespace IxmeRen.Lib.AmazonMusic.Exceptions;
+
+/// <summary>
+/// The session's tokens ran out; the endpoint renews them and sends the request again.
+/// </summary>
+public class AmazonRefreshingTokenException : Exception
+{
+    public AmazonRefreshingTokenException(string message, string url)
+        : base(message)
+    {
+        Url = url;
+    }
+
+    public string Url { get; }
+}
