@@ -1,3 +1,4 @@
+using System.Net.Http;
 using RestSharp;
 
 namespace IxmeRen.AppEnvironment.Helper;

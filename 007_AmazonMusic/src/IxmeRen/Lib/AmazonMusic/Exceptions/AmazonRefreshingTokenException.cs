@@ -1,3 +1,5 @@
+using IxmeRen.Shared.Sentry.Attributes;
+
 namespace IxmeRen.Lib.AmazonMusic.Exceptions;
 
 /// <summary>
@@ -11,5 +13,6 @@ public class AmazonRefreshingTokenException : Exception
         Url = url;
     }
 
+    [SentryEventAdditionalInfo]
     public string Url { get; }
 }

@@ -1,3 +1,5 @@
+using IxmeRen.Shared.Sentry.Attributes;
+
 namespace IxmeRen.Lib.Apple.Exceptions
 {
     /// <summary>
@@ -12,6 +14,7 @@ namespace IxmeRen.Lib.Apple.Exceptions
             Details = details;
         }
 
+        [SentryEventAdditionalInfo]
         public string Details { get; }
     }
 
@@ -69,8 +72,10 @@ namespace IxmeRen.Lib.Apple.Exceptions
             TypeName = typeName;
         }
 
+        [SentryEventAdditionalInfo]
         public string Content { get; }
 
+        [SentryEventAdditionalInfo]
         public string TypeName { get; }
     }
 }
