@@ -35,9 +35,9 @@ public class TidalTests
 
         var tracks = await Session(server).GetUserTracks();
 
-        Assert.Equal("/v2/userCollectionTracks/me/relationships/items?countryCode=NO&include=items%2Citems.artists%2Citems.genres%2Citems.albums%2Citems.albums.coverArt",
+        Assert.Equal("GET /v2/userCollectionTracks/me/relationships/items?countryCode=NO&include=items%2Citems.artists%2Citems.genres%2Citems.albums%2Citems.albums.coverArt",
             server.Requests[0], ignoreCase: true);
-        Assert.Equal("/v2/userCollectionTracks/me/relationships/items?page%5Bcursor%5D=c2", server.Requests[1]);
+        Assert.Equal("GET /v2/userCollectionTracks/me/relationships/items?page%5Bcursor%5D=c2", server.Requests[1]);
         var track = tracks.Single(x => x.Id == "1");
         Assert.Equal(("Song", "Album", "Artist"), (track.Title, track.Album, track.Artist));
         Assert.Equal(["https://127.0.0.1/1280.jpg"], track.CoverArts);
@@ -56,9 +56,21 @@ public class TidalTests
 
         var tracks = await Session(server).GetPlaylistTracks("p1");
 
-        Assert.StartsWith("/v2/playlists/p1/relationships/items?countryCode=NO&include=", server.Requests[0]);
+        Assert.StartsWith("GET /v2/playlists/p1/relationships/items?countryCode=NO&include=", server.Requests[0]);
         Assert.Equal(["2", "1", "2"], tracks.Select(x => x.Id));
         Assert.Equal(["e1", "e2", "e3"], tracks.Select(x => x.MediaItemId));
+    }
+
+    [Fact]
+    public async Task New_playlist_is_sent_as_a_public_json_api_resource()
+    {
+        using var server = new LocalServer("""{"data":{"id":"p9","type":"playlists","attributes":{"name":"n","description":"d","accessType":"PUBLIC"}}}""");
+
+        var playlist = await Session(server).CreatePlaylist("n", "d");
+
+        Assert.Equal("POST /v2/playlists", server.Requests[0]);
+        Assert.Equal("""{"data":{"type":"playlists","attributes":{"name":"n","description":"d","accessType":"PUBLIC"}}}""", server.Bodies[0]);
+        Assert.Equal(("p9", "n", "PUBLIC"), (playlist.Id, playlist.Title, playlist.AccessType));
     }
 
     private static OpenTidlSession Session(LocalServer server)
@@ -77,6 +89,7 @@ public class TidalTests
     {
         private readonly HttpListener _listener = new();
         public List<string> Requests { get; } = [];
+        public List<string> Bodies { get; } = [];
         public string Url { get; }
 
         public LocalServer(params string[] bodies)
@@ -90,7 +103,9 @@ public class TidalTests
                 foreach (var body in bodies)
                 {
                     var context = await _listener.GetContextAsync();
-                    Requests.Add(context.Request.RawUrl);
+                    Requests.Add(context.Request.HttpMethod + " " + context.Request.RawUrl);
+                    using var reader = new StreamReader(context.Request.InputStream);
+                    Bodies.Add(await reader.ReadToEndAsync());
                     var bytes = Encoding.UTF8.GetBytes(body);
                     context.Response.ContentType = "application/vnd.api+json";
                     await context.Response.OutputStream.WriteAsync(bytes);
