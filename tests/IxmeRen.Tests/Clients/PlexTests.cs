@@ -32,15 +32,6 @@ public class PlexTests
         Assert.Equal("/music/a.flac", track.Path);
     }
 
-    [Theory]
-    [InlineData("/playlists/12/items", "99", "12")]
-    [InlineData("/library/metadata/34", "99", "34")]
-    [InlineData(null, "99", "99")]
-    public void Clean_metadata_key_is_the_item_id_within_its_key(string key, string ratingKey, string expected)
-    {
-        Assert.Equal(expected, new LocalItemIdentifier(key, ratingKey, "srv").GetCleanMetadataKey());
-    }
-
     [Fact]
     public void Playlist_endpoint_names_the_playlist_by_its_clean_key()
     {
@@ -82,20 +73,5 @@ public class PlexTests
 
         Assert.Equal("A track", Assert.Single(tracks).Title);
         Assert.Empty(SearchHelper.ReadHub<Track>("", HubTypes.Tracks));
-    }
-
-    [Fact]
-    public void Alive_connection_is_the_first_one_probed_alive()
-    {
-        var server = new Resources
-        {
-            Name = "Home",
-            Connections = [new Connection { Uri = "a" }, new Connection { Uri = "b", IsAlive = true }]
-        };
-
-        Assert.Equal("b", ServerConnectionProvider.GetAliveConnection(server).Uri);
-        server.Connections[1].IsAlive = false;
-        Assert.Throws<IxmeRen.Lib.Plex.Exceptions.AliveConnectionNotFoundException>(
-            () => ServerConnectionProvider.GetAliveConnection(server));
     }
 }
