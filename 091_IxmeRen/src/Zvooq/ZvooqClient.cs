@@ -1,3 +1,5 @@
+using ImportPlaylist = IxmeRen.Lib.Zvooq.ImportPlaylist;
+using TrackInfo = IxmeRen.Lib.Zvooq.TrackInfo;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
