@@ -66,7 +66,7 @@ namespace IxmeRen.Lib.Serato
                         Id = id,
                         Timestamp = playlisttimestamps.Count > 0 ? playlisttimestamps.First().InnerText.Trim() : "",
                         Tracktime = taginfo.Where(x => x.Attributes["class"].Value == "playlist-tracktime").First().InnerText.Trim(),
-                        Trackname = taginfo.Where(x => x.Attributes["class"].Value == "playlist-trackname").First().InnerText.Trim()
+                        TrackName = taginfo.Where(x => x.Attributes["class"].Value == "playlist-trackname").First().InnerText.Trim()
                     });
             }
 

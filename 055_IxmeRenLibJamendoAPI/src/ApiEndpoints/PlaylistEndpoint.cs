@@ -4,7 +4,6 @@ using IxmeRen.Abstractions.RestSharp.Extensions;
 using IxmeRen.Lib.ExternalApiClient.Exceptions;
 using IxmeRen.Lib.ExternalApiClient.Models;
 using IxmeRen.Lib.JamendoAPI.ApiEndpoints.Base;
-using IxmeRen.Lib.JamendoAPI.ApiEndpoints.GetPlaylists.Abstract;
 using IxmeRen.Lib.JamendoAPI.Client;
 using IxmeRen.Lib.JamendoAPI.Constants;
 using IxmeRen.Lib.JamendoAPI.Helpers;
@@ -25,7 +24,7 @@ namespace IxmeRen.Lib.JamendoAPI.ApiEndpoints
         }
         public async Task<List<Playlist>> GetAllAsync()
         {
-            var request = _client.ApiActionAsync<object>(RestSharpRequest.RequestPrepare(Endpoints.GetPlaylists(), RestSharp.Method.GET));
+            var request = _client.ApiActionAsync<object>(RestSharpRequest.RequestPrepare(Endpoints.GetPlaylists(), RestSharp.Method.Get));
             var playlists = JsonConverter.DeserializeResults<List<Playlist>>(await request);
 
             // A null result is returned as is, so callers must handle null as well as an empty
@@ -50,7 +49,7 @@ namespace IxmeRen.Lib.JamendoAPI.ApiEndpoints
                 { "id", playlistId }
             };
 
-            var request = _client.ApiActionAsync<object>(RestSharpRequest.RequestPrepare(Endpoints.GetTracksByPlaylist(), RestSharp.Method.GET).WithQueryParameters(queryParams));
+            var request = _client.ApiActionAsync<object>(RestSharpRequest.RequestPrepare(Endpoints.GetTracksByPlaylist(), RestSharp.Method.Get).WithQueryParameters(queryParams));
 
             // The tracks response wraps one playlist inside "results", so only the first element
             // is used; null if it is empty.

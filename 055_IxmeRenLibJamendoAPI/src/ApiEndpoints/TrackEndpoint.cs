@@ -30,7 +30,7 @@ namespace IxmeRen.Lib.JamendoAPI.ApiEndpoints
             {
                 { "track_type", "single albumtrack" }
             };
-            var request = _client.ApiActionAsync<object>(RestSharpRequest.RequestPrepare(Endpoints.GetTracks(), RestSharp.Method.GET).WithQueryParameters(queryParams));
+            var request = _client.ApiActionAsync<object>(RestSharpRequest.RequestPrepare(Endpoints.GetTracks(), RestSharp.Method.Get).WithQueryParameters(queryParams));
            
             // "results" holds one entry per user; only the first entry's tracks are returned, and
             // null when there is none.

@@ -1,6 +1,6 @@
 namespace IxmeRen.Lib.JamendoAPI.Constants
 {
-    public static class Endpoints
+    public static partial class Endpoints
     {
         public static readonly string APIV3 = "https://api.jamendo.com/v3.0";
 

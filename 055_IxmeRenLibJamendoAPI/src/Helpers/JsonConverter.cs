@@ -2,7 +2,7 @@ using Newtonsoft.Json.Linq;
 
 namespace IxmeRen.Lib.JamendoAPI.Helpers
 {
-    internal static class JsonConverter
+    internal static partial class JsonConverter
     {
         public static T DeserializeResults<T>(object json)
         {

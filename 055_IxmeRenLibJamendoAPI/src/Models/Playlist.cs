@@ -6,7 +6,7 @@ namespace IxmeRen.Lib.JamendoAPI.Models
     /// <summary>
     /// Model which hols playlist object.
     /// </summary>
-    public class Playlist
+    public partial class Playlist
     {
         /// <summary>
         /// Gets or sets the Id.

@@ -5,7 +5,7 @@ namespace IxmeRen.Lib.JamendoAPI.Models
     /// <summary>
     /// Track object.
     /// </summary>
-    public class Track
+    public partial class Track
     {
         /// <summary>
         /// Gets or sets the id.

@@ -5,9 +5,7 @@ namespace IxmeRen.Lib.JamendoAPI.Models
     /// <summary>
     /// One element of the "results" array in the user tracks response.
     /// </summary>
-    public class UserTracks
+    public partial class UserTracks
     {
-        [JsonPropertyName("tracks")]
-        public List<Track> Tracks { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace IxmeRen.Lib.JamendoAPI.Models
     /// <summary>
     /// Model which holds user tracks.
     /// </summary>
-    public class UserTracks : User
+    public partial class UserTracks : User
     {
         /// <summary>
         /// Gets or sets the tracks.
