@@ -1,3 +1,4 @@
+using System.Net.Http;
 using HtmlAgilityPack;
 using IxmeRen.Abstractions.Extensions;
 using IxmeRen.Lib.Genie.Models;

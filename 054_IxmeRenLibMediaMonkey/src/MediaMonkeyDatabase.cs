@@ -1,3 +1,4 @@
+using System.IO;
 using System.Reflection;
 using IxmeRen.Lib.MediaMonkey.Entities;
 using IxmeRen.Lib.MediaMonkey.Entities.Base;

@@ -33,7 +33,7 @@ public abstract class ParserBase : IParser
     /// Row-level CSV errors are returned next to the tracks rather than thrown, so one bad row does
     /// not drop the rest.
     /// </summary>
-    public virtual (List<TrackModel> parsedTracks, IList<Exception> errors) ParseFile()
+    public virtual (List<TrackModel> tracks, IList<Exception> failedLines) ParseFile()
     {
         var dataFromFileList = DataFromFile.ToList();
         var csvTracks = new List<TrackModel>();
