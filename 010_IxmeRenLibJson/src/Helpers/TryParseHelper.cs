@@ -10,7 +10,7 @@ namespace IxmeRen.Lib.Json.Helpers
         /// Any deserialization error becomes a false result, and a null result is also treated as
         /// no match.
         /// </summary>
-        public static bool TryParseNode<T>(JToken data, out T result)
+        public static bool TryParseNode<T>(this JToken data, out T result)
         {
             try
             {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using iHeartRadio.Parser.Model.Responce.Library.Submodel;
 
 namespace iHeartRadio.Parser.Model.Responce.Album
 {
