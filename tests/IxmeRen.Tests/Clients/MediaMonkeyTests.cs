@@ -1,0 +1,38 @@
+using IxmeRen.Lib.MediaMonkey;
+using IxmeRen.Lib.MediaMonkey.Entities;
+using SQLite;
+using Xunit;
+
+namespace IxmeRen.Tests.Clients;
+
+public class MediaMonkeyTests
+{
+    [Fact]
+    public async Task GetPlaylistTracks_ReturnsTheSongsOfAPlainPlaylist()
+    {
+        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".DB");
+        using (var db = new SQLiteConnection(path))
+        {
+            db.CreateTable<MediaMonkeySong>();
+            db.CreateTable<MediaMonkeyPlaylist>();
+            db.CreateTable<MediaMonkeyPlaylistsSong>();
+            db.Execute("INSERT INTO Songs (ID, SongTitle, Artist) VALUES (1, 'One', 'A'), (2, 'Two', 'B')");
+            db.Execute("INSERT INTO Playlists (IDPlaylist, PlaylistName, IsAutoPlaylist) VALUES ('7', 'Mix', 0)");
+            db.Execute("INSERT INTO PlaylistSongs (IDPlaylist, IDSong) VALUES ('7', '2')");
+        }
+
+        try
+        {
+            var database = new MediaMonkeyDatabase(path);
+
+            Assert.Equal("Mix", Assert.Single(await database.GetPlaylists()).PlaylistName);
+            var song = Assert.Single(await database.GetPlaylistTracks("7"));
+            Assert.Equal(("Two", "B"), (song.SongTitle, song.Artist));
+        }
+        finally
+        {
+            SQLiteAsyncConnection.ResetPool();
+            File.Delete(path);
+        }
+    }
+}
