@@ -1,4 +1,5 @@
 using IxmeRen.Abstractions.RestSharp;
+using IxmeRen.Abstractions.RestSharp.Extensions;
 using IxmeRen.Lib.Joox.Endpoints.Base;
 using IxmeRen.Lib.Joox.Extensions;
 using IxmeRen.Lib.Joox.Models;
