@@ -1,3 +1,4 @@
+using System.IO;
 using System.Xml.Linq;
 using IxmeRen.Lib.VirtualDjFile.Models;
 using IxmeRen.Lib.VirtualDjFile.Parsers.Base;

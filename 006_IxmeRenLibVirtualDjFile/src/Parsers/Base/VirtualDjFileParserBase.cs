@@ -1,7 +1,7 @@
 using System.Security;
 using IxmeRen.Lib.VirtualDjFile.Interfaces;
 using IxmeRen.Lib.VirtualDjFile.Models;
-using IxmeRen.ViewModels.Exceptions;
+using IxmeRen.Abstractions.Exceptions;
 
 namespace IxmeRen.Lib.VirtualDjFile.Parsers.Base;
 
