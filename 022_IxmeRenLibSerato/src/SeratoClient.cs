@@ -1,3 +1,4 @@
+using System.Net.Http;
 using IxmeRen.Abstractions.Extensions;
 using IxmeRen.Abstractions.RestSharp;
 using IxmeRen.Lib.Serato.Exceptions;

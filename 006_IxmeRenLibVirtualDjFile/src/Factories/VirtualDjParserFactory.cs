@@ -1,3 +1,4 @@
+using System.IO;
 using IxmeRen.Lib.VirtualDjFile.Interfaces;
 using IxmeRen.Lib.VirtualDjFile.Parsers;
 

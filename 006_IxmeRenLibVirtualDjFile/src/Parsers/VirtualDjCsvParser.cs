@@ -1,3 +1,4 @@
+using System.IO;
 using System.Data;
 using IxmeRen.Abstractions.Extensions;
 using IxmeRen.Lib.Csv.Constants;

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Web;
 using HtmlAgilityPack;
 using IxmeRen.Abstractions.Extensions;

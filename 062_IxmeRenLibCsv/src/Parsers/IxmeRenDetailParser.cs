@@ -40,7 +40,7 @@ public class IxmeRenDetailParser : ParserBase
 
         // The service column must hold a DataSource member name exactly. Enum.Parse throws
         // ArgumentException on any other text, and that ends parsing of the whole file.
-        var dataSource = Enum.Parse<DataSource>(originService);
+        var dataSource = System.Enum.Parse<DataSource>(originService);
 
         track.SourceServiceTrack = new SourceServiceTrackInfo(dataSource, sourceId);
 

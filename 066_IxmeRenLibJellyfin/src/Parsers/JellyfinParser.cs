@@ -1,3 +1,4 @@
+using System.IO;
 using IxmeRen.Abstractions;
 using IxmeRen.Abstractions.Interfaces;
 using IxmeRen.Helper.ITunes;
