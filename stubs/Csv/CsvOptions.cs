@@ -18,12 +18,6 @@ namespace Csv
             (row, _) => row.Span.IsEmpty || row.Span[0] == '#';
 
         /// <summary>
-        /// The field separator; '\0' picks the one of ',', ';', tab and '|' that the header line
-        /// holds most often outside quotes.
-        /// </summary>
-        public char Separator { get; set; } = '\0';
-
-        /// <summary>
         /// Compares header names when a value is looked up by column name.
         /// </summary>
         public IEqualityComparer<string> Comparer { get; set; } = StringComparer.Ordinal;

@@ -12,14 +12,15 @@ namespace Csv
         private static readonly char[] Separators = { ',', ';', '\t', '|' };
 
         /// <summary>
-        /// The first line that SkipRow keeps is the header; each later kept line is one record.
+        /// The first line that SkipRow keeps is the header; each later kept line is one record. The
+        /// separator is the one of ',', ';', tab and '|' that the header holds most often outside quotes.
         /// </summary>
         public static IEnumerable<ICsvLine> ReadFromText(string text, CsvOptions options = null)
         {
             options ??= new CsvOptions();
             string[] headers = null;
             Dictionary<string, int> headerIndexes = null;
-            var separator = options.Separator;
+            var separator = '\0';
 
             foreach (var (raw, index) in SplitRecords(text ?? string.Empty))
             {
@@ -40,7 +41,7 @@ namespace Csv
                     continue;
                 }
 
-                yield return new CsvLine(headers, headerIndexes, values, raw, index, options.ReturnEmptyForMissingColumn);
+                yield return new CsvLine(headers, headerIndexes, values, raw, options.ReturnEmptyForMissingColumn);
             }
         }
 
@@ -139,20 +140,18 @@ namespace Csv
             private readonly bool _returnEmptyForMissingColumn;
 
             public CsvLine(string[] headers, Dictionary<string, int> headerIndexes, string[] values, string raw,
-                int index, bool returnEmptyForMissingColumn)
+                bool returnEmptyForMissingColumn)
             {
                 Headers = headers;
                 _headerIndexes = headerIndexes;
                 Values = values;
                 Raw = raw;
-                Index = index;
                 _returnEmptyForMissingColumn = returnEmptyForMissingColumn;
             }
 
             public string[] Headers { get; }
             public string[] Values { get; }
             public string Raw { get; }
-            public int Index { get; }
 
             public string this[string name]
             {
@@ -164,7 +163,7 @@ namespace Csv
                     if (_returnEmptyForMissingColumn)
                         return string.Empty;
 
-                    throw new ArgumentOutOfRangeException(nameof(name), $"No column '{name}' in line {Index}");
+                    throw new ArgumentOutOfRangeException(nameof(name), $"No column '{name}' in line '{Raw}'");
                 }
             }
         }

@@ -12,9 +12,6 @@ namespace Csv
         /// <summary>The record as it stands in the text.</summary>
         string Raw { get; }
 
-        /// <summary>The record's zero-based line number in the text.</summary>
-        int Index { get; }
-
         /// <summary>The field under the named header.</summary>
         string this[string name] { get; }
     }
