@@ -17,7 +17,7 @@ public class RequestBase
 		{ "Content-Type", "application/json" }
 	};
 
-	internal static RestClient Client => _client ??= new RestClient();
+	internal static RestClient Client => _client ??= new RestClient(Constants.ApiEndpoints.ApiUrl);
 
 	/// <summary>
 	/// Null until a login stores it; requests then go out without an authorization header.
