@@ -12,6 +12,8 @@ namespace IxmeRen.Lib.Ableton.TrackParsers;
 /// </summary>
 public class Mp3TrackParser : DefaultTrackParser
 {
+    protected override string MainTrackParserXPath => ParserTrackPathXPath;
+
     public override bool IsParserSupported(XmlDocument doc, AbletonSettings? additionalSettings)
     {
         // Supported only when at least one referenced sample file exists on disk.

@@ -56,4 +56,32 @@ public class AbletonTests : IDisposable
         Assert.Equal(("Beat", 2.5, 10d, "/none/beat.wav"), (clip.Title, clip.StartTime, clip.EndTime, clip.FilePath));
         Assert.Equal("Drums", Assert.Single(named).Title);
     }
+    // A short WAV whose RIFF INFO chunk names its title and artist.
+    private string WriteTaggedWav(string title, string artist)
+    {
+        static byte[] Chunk(string id, byte[] data) =>
+            [.. Encoding.ASCII.GetBytes(id), .. BitConverter.GetBytes(data.Length), .. data, .. (data.Length % 2 == 1 ? new byte[1] : [])];
+        static byte[] Text(string text) => [.. Encoding.ASCII.GetBytes(text), 0];
+
+        byte[] format = [1, 0, 1, 0, .. BitConverter.GetBytes(8000), .. BitConverter.GetBytes(16000), 2, 0, 16, 0];
+        byte[] info = [.. Encoding.ASCII.GetBytes("INFO"), .. Chunk("INAM", Text(title)), .. Chunk("IART", Text(artist))];
+        byte[] body = [.. Encoding.ASCII.GetBytes("WAVE"), .. Chunk("fmt ", format), .. Chunk("data", new byte[1600]), .. Chunk("LIST", info)];
+        var path = Path.Combine(_dir, "sample.wav");
+        File.WriteAllBytes(path, [.. Encoding.ASCII.GetBytes("RIFF"), .. BitConverter.GetBytes(body.Length), .. body]);
+        return path;
+    }
+
+    [Fact]
+    public void ParsePlaylist_SamplesOnDisk_TakeTitleAndArtistFromTheirTags()
+    {
+        var sample = WriteTaggedWav("Tagged", "Singer");
+        var path = WriteProject("Files", "<AudioTrack><DeviceChain><MainSequencer><ClipSlotList>" +
+            $"<ClipSlot><ClipSlot><Value>{Clip("Clip name", sample)}</Value></ClipSlot></ClipSlot>" +
+            "</ClipSlotList></MainSequencer></DeviceChain></AudioTrack>");
+
+        var track = Assert.Single(AbletonParser.ParsePlaylist(path, Encoding.Latin1, null).Tracks!);
+
+        Assert.Equal(("Tagged", "Singer", sample), (track.Title, track.Artist, track.FilePath));
+        Assert.Single(track.WarpMarkers);
+    }
 }
