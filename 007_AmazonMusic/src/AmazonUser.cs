@@ -9,7 +9,7 @@ namespace AmazonMusic
     /// <summary>
     /// A signed-in user: the cookies of the web session and the config read with them.
     /// </summary>
-    public sealed class AmazonUser
+    public class AmazonUser
     {
         /// <summary>
         /// The web player's address; the library paths follow it ("{BaseUrl}{realm}/api/...").
