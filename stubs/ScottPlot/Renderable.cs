@@ -6,12 +6,12 @@ namespace ScottPlot.Renderable;
 public class Axis
 {
     public string LabelText { get; private set; }
-    public Color LabelColor { get; private set; } = Color.Black;
+    public Color LabelColor { get; private set; } = System.Drawing.Color.Black;
     public float LabelSize { get; private set; } = 16;
     public bool LabelBold { get; private set; }
-    public Color TickColor { get; private set; } = Color.Black;
+    public Color TickColor { get; private set; } = System.Drawing.Color.Black;
 
-    public void Label(string label = null, Color? color = null, float? size = null, bool? bold = null)
+    public void Label(string label = null, System.Drawing.Color? color = null, float? size = null, bool? bold = null)
     {
         LabelText = label ?? LabelText;
         LabelColor = color ?? LabelColor;
