@@ -23,7 +23,7 @@ using IxmeRen.ImageWorker.Exceptions;
 using SkiaSharp;
 using System.Linq;
 using IxmeRen.Shared.SharedAbstractions.Extensions;
-using IxmeRen.Shared.Sentry.IxmeRenLogger;
+using static IxmeRen.Shared.Sentry.IxmeRenLogger;
 using IxmeRen.ViewModels.Constants;
 
 namespace IxmeRen.Views.Controls;
