@@ -21,7 +21,7 @@ public class UniqueComboBoxGroupManager : GroupManagerBase<UniqueComboBox>
     public static UniqueComboBoxGroupManager GetOrCreateForRoot(IRenderRoot root)
     {
         if (root == null)
-            return Default;
+            return Default as UniqueComboBoxGroupManager;
 
         return SRegisteredVisualRoots.GetValue(root, _ => Default) as UniqueComboBoxGroupManager;
     }
