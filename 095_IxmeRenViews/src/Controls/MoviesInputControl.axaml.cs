@@ -3,7 +3,7 @@ using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Interactivity;
 using Avalonia.Logging;
 using Avalonia.Markup.Xaml;
-using IxmeRen.SharedAbstractions;
+using IxmeRen.Shared.SharedAbstractions;
 
 namespace IxmeRen.Views.Controls;
 

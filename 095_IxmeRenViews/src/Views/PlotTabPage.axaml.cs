@@ -2,7 +2,7 @@ using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
 using IxmeRen.Abstractions;
-using IxmeRen.Navigation.Attributes;
+using IxmeRen.Navigation.Keys.Attributes;
 
 namespace IxmeRen.Views.Views;
 
