@@ -1,0 +1,45 @@
+using System.Windows.Input;
+using Avalonia;
+using Avalonia.Headless;
+using Avalonia.Markup.Xaml.Styling;
+using Avalonia.Themes.Fluent;
+using ReactiveUI;
+
+[assembly: AvaloniaTestApplication(typeof(IxmeRen.Tests.Views.TestApp))]
+
+namespace IxmeRen.Tests.Views;
+
+/// <summary>
+/// The application the view tests run in: the Fluent theme, the program's light theme resources, the general platform
+/// resources and the common styles, and a "Navigation" resource whose MainPage.NavigateBack the back buttons bind to.
+/// </summary>
+public class TestApp : Application
+{
+    private static readonly Uri BaseUri = new("avares://IxmeRen/");
+
+    public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<TestApp>()
+        .UseSkia()
+        .UseHeadless(new AvaloniaHeadlessPlatformOptions { UseHeadlessDrawing = false });
+
+    public override void Initialize()
+    {
+        Styles.Add(new FluentTheme());
+        Styles.Add(new StyleInclude(BaseUri) { Source = new Uri("avares://IxmeRen/Styles/CommonStyles.axaml") });
+        Resources.MergedDictionaries.Add(new ResourceInclude(BaseUri) { Source = new Uri("avares://IxmeRen/Styles/Themes/Light.axaml") });
+        Resources.MergedDictionaries.Add(new ResourceInclude(BaseUri)
+        {
+            Source = new Uri("avares://IxmeRen/Styles/PlatformSpecificStyles/General/GeneralSpecificStyles.axaml")
+        });
+        Resources["Navigation"] = new TestNavigation();
+    }
+
+    public class TestNavigation
+    {
+        public TestMainPage MainPage { get; } = new();
+    }
+
+    public class TestMainPage
+    {
+        public ICommand NavigateBack { get; } = ReactiveCommand.Create(() => { });
+    }
+}

@@ -1,0 +1,145 @@
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Headless;
+using Avalonia.Headless.XUnit;
+using Avalonia.Logging;
+using Avalonia.LogicalTree;
+using Avalonia.VisualTree;
+using Egor92.MvvmNavigation;
+using IxmeRen.Views.Controls;
+using IxmeRen.Views.Views.Help;
+using IxmeRen.Views.Views.Templates;
+using Xunit;
+
+namespace IxmeRen.Tests.Views;
+
+public class ViewsTests
+{
+    [AvaloniaFact]
+    public void HelpAndFaqPagesOfTheNavigationOpenAndRenderWithoutBindingOrResourceErrors()
+    {
+        var pages = RegisteredHelpPages();
+        Assert.NotEmpty(pages);
+        var sources = Directory.EnumerateFiles(Path.Combine(Root(), "095_IxmeRenViews", "src"), "*.axaml", SearchOption.AllDirectories)
+            .Select(File.ReadAllText).ToList();
+
+        var sink = new ErrorSink();
+        var previous = Logger.Sink;
+        Logger.Sink = sink;
+        try
+        {
+            foreach (var pageType in pages)
+            {
+                var page = (Control)Activator.CreateInstance(pageType)!;
+                var window = new Window { Width = 900, Height = 700, Content = page };
+                window.Show();
+                var frame = window.CaptureRenderedFrame();
+
+                Assert.NotNull(frame);
+                Assert.True(page.IsArrangeValid && page.Bounds.Width > 0, pageType.Name);
+                // Every resource key the page's XAML looks up is reachable from the page.
+                var xaml = sources.Single(text => text.Contains($"x:Class=\"{pageType.FullName}\""));
+                foreach (Match key in Regex.Matches(xaml, @"\{(?:Static|Dynamic)Resource (?:ResourceKey=)?(\w+)\}"))
+                    Assert.True(page.TryFindResource(key.Groups[1].Value, out _), $"{pageType.Name}: {key.Groups[1].Value}");
+                window.Close();
+            }
+        }
+        finally
+        {
+            Logger.Sink = previous;
+        }
+
+        Assert.Empty(sink.Errors);
+    }
+
+    [AvaloniaFact]
+    public void AddClassBehaviorFollowsItsBindingInTheExpanderArrow()
+    {
+        var expander = new ExpanderArrowTemplate();
+        var window = new Window { Content = expander };
+        window.Show();
+        var arrow = expander.GetVisualDescendants().OfType<ContentControl>().First();
+
+        Assert.Contains("Closed", arrow.Classes);
+        Assert.DoesNotContain("Opened", arrow.Classes);
+
+        expander.IsOpened = true;
+        Assert.Contains("Opened", arrow.Classes);
+        Assert.DoesNotContain("Closed", arrow.Classes);
+        Assert.IsType<ArrowDownControl>(arrow.Content);
+
+        expander.IsOpened = false;
+        Assert.Contains("Closed", arrow.Classes);
+        Assert.DoesNotContain("Opened", arrow.Classes);
+        Assert.IsType<ArrowRightControl>(arrow.Content);
+        window.Close();
+    }
+
+    [AvaloniaFact]
+    public void NavigationShowsTheRegisteredViewWithItsDataContext()
+    {
+        var frame = new ContentControl();
+        var owner = new Window { Content = frame };
+        owner.Show();
+        var manager = new NavigationManager(frame, owner);
+        var pageContext = new object();
+        var windowContext = new object();
+        manager.Register<GrooveHelpPage>("GrooveHelpPage", pageContext);
+        manager.Register<Window>("Details", windowContext);
+        var navigated = new List<object>();
+        manager.Navigated += (_, e) => navigated.Add(e.View);
+
+        manager.Navigate("GrooveHelpPage");
+        var page = Assert.IsType<GrooveHelpPage>(frame.Content);
+        Assert.Same(pageContext, page.DataContext);
+
+        manager.Navigate("Details");
+        var details = Assert.IsType<Window>(navigated[1]);
+        Assert.Same(windowContext, details.DataContext);
+        Assert.True(details.IsVisible);
+        Assert.Same(page, frame.Content);
+        Assert.Same(page, navigated[0]);
+
+        Assert.Throws<InvalidOperationException>(() => manager.Navigate("Unknown"));
+        details.Close();
+        owner.Close();
+    }
+
+    /// <summary>
+    /// The help and FAQ pages that Helpers/NavigationBuilder.cs registers and that are in the build (with their XAML,
+    /// which gives the class its XamlIlPopulate methods).
+    /// </summary>
+    private static List<Type> RegisteredHelpPages()
+    {
+        var builder = File.ReadAllText(Path.Combine(Root(), "095_IxmeRenViews", "src", "Helpers", "NavigationBuilder.cs"));
+        var names = Regex.Matches(builder, @"Register<(?:[\w.]+\.)?(\w*(?:Help|Faq|FAQ)\w*)>").Select(m => m.Groups[1].Value).ToHashSet();
+        return typeof(GrooveHelpPage).Assembly.GetTypes()
+            .Where(type => names.Contains(type.Name) && typeof(Control).IsAssignableFrom(type) && type.Namespace!.StartsWith("IxmeRen.Views")
+                           && type.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(m => m.Name.Contains("XamlIlPopulate")))
+            .ToList();
+    }
+
+    private static string Root()
+    {
+        var root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "IxmeRen.csproj")))
+            root = Path.GetDirectoryName(root)!;
+        return root;
+    }
+
+    private class ErrorSink : ILogSink
+    {
+        public List<string> Errors { get; } = new();
+
+        public bool IsEnabled(LogEventLevel level, string area) =>
+            level >= LogEventLevel.Warning && area is LogArea.Binding or LogArea.Property or LogArea.Control or LogArea.Visual;
+
+        public void Log(LogEventLevel level, string area, object source, string messageTemplate) =>
+            Errors.Add($"{area}: {messageTemplate} ({source})");
+
+        public void Log(LogEventLevel level, string area, object source, string messageTemplate, params object[] propertyValues) =>
+            Errors.Add($"{area}: {messageTemplate} [{string.Join(", ", propertyValues)}] ({source})");
+    }
+}
