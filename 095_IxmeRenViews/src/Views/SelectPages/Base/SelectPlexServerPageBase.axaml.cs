@@ -7,6 +7,7 @@ using IxmeRen.Views.Views.Templates;
 using OuterControl = Avalonia.Controls.UserControl;
 
 namespace IxmeRen.Views.Views.SelectPages.Base;
+using Resources = IxmeRen.Lib.Plex.Models.ResourceModels.Resources;
 
 public class SelectPlexServerPageBase : OuterControl
 {
