@@ -4,7 +4,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
 using IxmeRen.Abstractions.Localization;
-using IxmeRen.Views.Controls.Avalonia.Controls;
+using IxmeRen.Views.Controls;
 
 namespace IxmeRen.Views.Views.ContactSupport.HelpPages;
 
