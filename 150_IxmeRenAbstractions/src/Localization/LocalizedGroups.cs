@@ -165,6 +165,15 @@ public sealed class HelpPagesGroup() : LocalizedGroup("HelpPages")
     public string AppleMusicHelpLinkText => Get();
     public string AppleMusicHelpTitle => Get();
     public string MixxxHeader => Get();
+    public string TransferToDjHeader => Get();
+    public string TransferToDjStep1End => Get();
+    public string TransferToDjStep1Start => Get();
+    public string TransferToDjStep2 => Get();
+    public string TransferToDjStep3End => Get();
+    public string TransferToDjStep3Start => Get();
+    public string TransferToDjStep4End => Get();
+    public string TransferToDjStep4Start => Get();
+    public string TransferToDjStep5 => Get();
     public string YoutubeMusicHelpConnectionIssues => Get();
     public string YoutubeMusicHelpDisableFirewall => Get();
     public string YoutubeMusicHelpDisableProxy => Get();

@@ -4,8 +4,14 @@ using Avalonia.Headless;
 using Avalonia.Markup.Xaml.Styling;
 using Avalonia.Themes.Fluent;
 using ReactiveUI;
+using Xunit;
+using Xunit.Abstractions;
 
 [assembly: AvaloniaTestApplication(typeof(IxmeRen.Tests.Views.TestApp))]
+// The headless session binds Avalonia's UI thread to its own thread; tests elsewhere that make Avalonia objects on
+// their own threads (the localization tests) run before it starts, one collection after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("IxmeRen.Tests.Views.ViewsLastOrderer", "IxmeRen.Tests")]
 
 namespace IxmeRen.Tests.Views;
 
@@ -42,4 +48,11 @@ public class TestApp : Application
     {
         public ICommand NavigateBack { get; } = ReactiveCommand.Create(() => { });
     }
+}
+
+/// <summary>Runs the view tests' collections after all others.</summary>
+public class ViewsLastOrderer : ITestCollectionOrderer
+{
+    public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections) =>
+        testCollections.OrderBy(collection => collection.DisplayName.Contains(".Tests.Views.") ? 1 : 0);
 }
