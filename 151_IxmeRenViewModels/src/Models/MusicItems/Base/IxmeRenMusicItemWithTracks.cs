@@ -1,0 +1,21 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using ReactiveUI;
+
+namespace IxmeRen.ViewModels.Models.MusicItems.Base;
+
+/// <summary>
+/// A music item that holds tracks (playlist, album, artist, genre).
+/// </summary>
+public class IxmeRenMusicItemWithTracks : IxmeRenModelBase
+{
+    private ObservableCollection<IxmeRenTrack> _allTracks = new();
+
+    public ObservableCollection<IxmeRenTrack> AllTracks
+    {
+        get => _allTracks;
+        set => this.RaiseAndSetIfChanged(ref _allTracks, value ?? new ObservableCollection<IxmeRenTrack>());
+    }
+
+    public bool AllTracksSelected => AllTracks.Count > 0 && AllTracks.All(x => x.IsSelected);
+}

@@ -1,0 +1,10 @@
+using IxmeRen.ViewModels.Models.MusicItems.Base;
+
+namespace IxmeRen.ViewModels.Models.MusicItems;
+
+public class IxmeRenAlbum : IxmeRenMusicItemWithTracks
+{
+    public string Artist { get; set; } = string.Empty;
+    public string Year { get; set; } = string.Empty;
+    public string UPC { get; set; } = string.Empty;
+}

@@ -1,0 +1,7 @@
+using IxmeRen.ViewModels.Models.MusicItems.Base;
+
+namespace IxmeRen.ViewModels.Models.MusicItems;
+
+public class IxmeRenGenre : IxmeRenMusicItemWithTracks
+{
+}

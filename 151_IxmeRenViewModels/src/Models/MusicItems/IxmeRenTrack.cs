@@ -1,0 +1,23 @@
+using IxmeRen.ViewModels.Models.MusicItems.Base;
+
+namespace IxmeRen.ViewModels.Models.MusicItems;
+
+/// <summary>
+/// A track as the views list it.
+/// </summary>
+public class IxmeRenTrack : IxmeRenModelBase
+{
+    public string Artist { get; set; } = string.Empty;
+    public string ArtistId { get; set; } = string.Empty;
+    public string Album { get; set; } = string.Empty;
+    public string AlbumId { get; set; } = string.Empty;
+    public string Duration { get; set; } = string.Empty;
+    public string Genre { get; set; } = string.Empty;
+    public string Year { get; set; } = string.Empty;
+    public string ISRC { get; set; } = string.Empty;
+    public string Composer { get; set; } = string.Empty;
+    public bool IsExplicit { get; set; }
+    public long Plays { get; set; }
+
+    public string FullName => Title + " " + Artist + " " + Album;
+}

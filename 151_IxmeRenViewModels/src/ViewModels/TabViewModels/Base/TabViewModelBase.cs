@@ -1,0 +1,171 @@
+using System.Collections.ObjectModel;
+using System.Reactive;
+using System.Threading.Tasks;
+using IxmeRen.Abstractions.Collections.Interfaces;
+using IxmeRen.ViewModels.Models.ServicesModels;
+using IxmeRen.ViewModels.ViewModels.CommandViewModels.Base;
+using ReactiveUI;
+
+namespace IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
+
+/// <summary>
+/// One tab of a section (a service's playlists, albums, tracks, a chart, a stats page, ...): its
+/// title and style class, loading and selection state, search text and the commands it offers.
+/// </summary>
+public abstract class TabViewModelBase : ViewModelBase
+{
+    private string _title = string.Empty;
+    private bool _isLoading;
+    private bool _isLoaded;
+    private bool _isSelected;
+    private bool _isAllSelected;
+    private string _searchText = string.Empty;
+    private string _loadingText = string.Empty;
+    private string _emptyText = string.Empty;
+    private ObservableCollection<CommandViewModelBase> _commands = new();
+    private ObservableCollection<CommandViewModelBase> _dropDownCommands = new();
+
+    protected TabViewModelBase(string title = null, string contentClass = null)
+    {
+        _title = title ?? string.Empty;
+        ContentClass = contentClass ?? GetType().Name;
+
+        ExecuteCommand = ReactiveCommand.CreateFromTask<CommandViewModelBase>(RunCommandAsync);
+        ListItemCommand = ExecuteCommand;
+        RunCommand = ExecuteCommand;
+        SelectAllCommand = ReactiveCommand.Create(() => SelectAll(!IsAllSelected));
+        ReloadCommand = ReactiveCommand.CreateFromTask(ReloadAsync);
+    }
+
+    public string Title
+    {
+        get => _title;
+        set => SetProperty(ref _title, value);
+    }
+
+    /// <summary>
+    /// Style class of the control that shows the tab's content.
+    /// </summary>
+    public string ContentClass { get; protected set; }
+
+    public string StyleClass => ContentClass;
+
+    public string Icon { get; protected set; } = string.Empty;
+
+    public ServiceInfo Service { get; set; } = new();
+
+    public ServiceInfo ServiceInfo => Service;
+
+    public bool IsLoading
+    {
+        get => _isLoading;
+        set => SetProperty(ref _isLoading, value);
+    }
+
+    public bool IsLoaded
+    {
+        get => _isLoaded;
+        set => SetProperty(ref _isLoaded, value);
+    }
+
+    public string LoadingText
+    {
+        get => _loadingText;
+        set => SetProperty(ref _loadingText, value);
+    }
+
+    public bool IsSelected
+    {
+        get => _isSelected;
+        set => SetProperty(ref _isSelected, value);
+    }
+
+    public bool IsAllSelected
+    {
+        get => _isAllSelected;
+        set => SetProperty(ref _isAllSelected, value);
+    }
+
+    public string SearchText
+    {
+        get => _searchText;
+        set
+        {
+            if (SetProperty(ref _searchText, value ?? string.Empty))
+            {
+                OnSearchTextChanged(_searchText);
+            }
+        }
+    }
+
+    public string SearchWatermark { get; protected set; } = string.Empty;
+
+    public virtual bool IsEmpty => false;
+
+    public string EmptyText
+    {
+        get => _emptyText;
+        set => SetProperty(ref _emptyText, value);
+    }
+
+    public ISortingContext SortingContext { get; protected set; }
+
+    public ObservableCollection<CommandViewModelBase> Commands
+    {
+        get => _commands;
+        set => SetProperty(ref _commands, value);
+    }
+
+    public ObservableCollection<CommandViewModelBase> DropDownCommands
+    {
+        get => _dropDownCommands;
+        set => SetProperty(ref _dropDownCommands, value);
+    }
+
+    public bool IsDropDownVisible => DropDownCommands.Count > 0;
+
+    public bool IsOptionsVisible => Commands.Count > 0 || DropDownCommands.Count > 0;
+
+    /// <summary>
+    /// Runs a command of the tab on the tab.
+    /// </summary>
+    public ReactiveCommand<CommandViewModelBase, Unit> ExecuteCommand { get; }
+
+    public ReactiveCommand<CommandViewModelBase, Unit> ListItemCommand { get; }
+
+    public ReactiveCommand<CommandViewModelBase, Unit> RunCommand { get; }
+
+    public ReactiveCommand<Unit, Unit> SelectAllCommand { get; }
+
+    public ReactiveCommand<Unit, Unit> ReloadCommand { get; }
+
+    /// <summary>
+    /// Set by the section that holds the tab, to go back to where the tab was opened from.
+    /// </summary>
+    public ReactiveCommand<Unit, Unit> BackCommand { get; set; }
+
+    protected virtual Task RunCommandAsync(CommandViewModelBase command)
+    {
+        return command == null ? Task.CompletedTask : command.ExecuteAsync(this);
+    }
+
+    /// <summary>
+    /// Loads the tab's content; tabs that hold nothing to load keep the default.
+    /// </summary>
+    public virtual Task LoadAsync() => Task.CompletedTask;
+
+    protected virtual async Task ReloadAsync()
+    {
+        IsLoaded = false;
+        await LoadAsync();
+    }
+
+    protected virtual void SelectAll(bool isSelected)
+    {
+        IsAllSelected = isSelected;
+    }
+
+    protected virtual void OnSearchTextChanged(string searchText)
+    {
+    }
+}

@@ -1,0 +1,180 @@
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Reactive;
+using System.Threading.Tasks;
+using IxmeRen.ViewModels.Helper.MediaItemsVisibility;
+using IxmeRen.ViewModels.Models.MusicItems;
+using IxmeRen.ViewModels.Models.MusicItems.Base;
+using ReactiveUI;
+
+namespace IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
+
+/// <summary>
+/// A tab that lists media items (playlists, albums, artists, genres) and the tracks of the one that
+/// is open.
+/// </summary>
+public abstract class TabWithTracksViewModelBase : TabViewModelBase
+{
+    private ObservableCollection<IxmeRenModelBase> _mediaItems = new();
+    private IxmeRenMusicItemWithTracks _selectedPlaylist;
+    private ObservableCollection<IxmeRenTrack> _tracks = new();
+    private object _contentViewModel;
+    private string _emptyTabText = string.Empty;
+
+    protected TabWithTracksViewModelBase(string title = null, string contentClass = null) : base(title, contentClass)
+    {
+        SelectPlaylistCommand = ReactiveCommand.CreateFromTask<IxmeRenMusicItemWithTracks>(OpenItemAsync);
+        OpenPlaylistCommand = SelectPlaylistCommand;
+        OpenAlbumCommand = SelectPlaylistCommand;
+        OpenItemCommand = SelectPlaylistCommand;
+        ItemClickCommand = ReactiveCommand.Create<IxmeRenTrack>(track =>
+        {
+            if (track != null)
+            {
+                track.IsSelected = !track.IsSelected;
+            }
+        });
+        SelectAllInSelectedMediaItemHotkey = ReactiveCommand.Create(() => SelectAll(!IsAllSelected));
+        SelectAllTracksCommand = SelectAllInSelectedMediaItemHotkey;
+    }
+
+    /// <summary>
+    /// The media items of the tab, of the tab's kind.
+    /// </summary>
+    public ObservableCollection<IxmeRenModelBase> MediaItems
+    {
+        get => _mediaItems;
+        set
+        {
+            SetProperty(ref _mediaItems, value ?? new ObservableCollection<IxmeRenModelBase>());
+            this.RaisePropertyChanged(nameof(Items));
+            this.RaisePropertyChanged(nameof(Playlists));
+            this.RaisePropertyChanged(nameof(Albums));
+            this.RaisePropertyChanged(nameof(Artists));
+            this.RaisePropertyChanged(nameof(IsEmpty));
+            this.RaisePropertyChanged(nameof(IsEmptyTabVisible));
+        }
+    }
+
+    public IEnumerable Items => MediaItems;
+    public IEnumerable Playlists => MediaItems.OfType<IxmeRenPlayList>();
+    public IEnumerable Albums => MediaItems.OfType<IxmeRenAlbum>();
+    public IEnumerable Artists => MediaItems.OfType<IxmeRenArtist>();
+
+    public IxmeRenMusicItemWithTracks SelectedPlaylist
+    {
+        get => _selectedPlaylist;
+        set
+        {
+            SetProperty(ref _selectedPlaylist, value);
+            Tracks = value?.AllTracks ?? new ObservableCollection<IxmeRenTrack>();
+        }
+    }
+
+    public ObservableCollection<IxmeRenTrack> Tracks
+    {
+        get => _tracks;
+        set
+        {
+            SetProperty(ref _tracks, value ?? new ObservableCollection<IxmeRenTrack>());
+            this.RaisePropertyChanged(nameof(FilteredTracks));
+        }
+    }
+
+    /// <summary>
+    /// The open item's tracks that hold the search text in their title, artist or album.
+    /// </summary>
+    public IEnumerable FilteredTracks => string.IsNullOrWhiteSpace(SearchText)
+        ? Tracks
+        : Tracks.Where(x => x.FullName.Contains(SearchText, System.StringComparison.OrdinalIgnoreCase)).ToList();
+
+    /// <summary>
+    /// The view model of the open item's content (set by sections whose content has its own view).
+    /// </summary>
+    public object ContentViewModel
+    {
+        get => _contentViewModel;
+        set => SetProperty(ref _contentViewModel, value);
+    }
+
+    public VisibilityOfMediaItemInfo VisibilityOfMediaItemInfo { get; } = new();
+    public VisibilityOfMediaItemInfo ColumnsVisibility => VisibilityOfMediaItemInfo;
+    public VisibilityOfMediaItemInfo DisplayOptions => VisibilityOfMediaItemInfo;
+
+    public string PlaylistsHeaderText { get; protected set; } = string.Empty;
+    public string TitleColumnHeader { get; protected set; } = string.Empty;
+    public string HeaderClass { get; protected set; } = string.Empty;
+    public bool HasPlaylistOptions => IsOptionsVisible;
+    public bool IsItemOptionsVisible => IsOptionsVisible;
+    public bool IsMenuAvailable => IsOptionsVisible;
+
+    public string EmptyTabText
+    {
+        get => _emptyTabText;
+        set => SetProperty(ref _emptyTabText, value);
+    }
+
+    public override bool IsEmpty => MediaItems.Count == 0;
+    public bool IsEmptyTabVisible => !IsLoading && IsEmpty;
+
+    public ReactiveCommand<IxmeRenMusicItemWithTracks, Unit> SelectPlaylistCommand { get; }
+    public ReactiveCommand<IxmeRenMusicItemWithTracks, Unit> OpenPlaylistCommand { get; }
+    public ReactiveCommand<IxmeRenMusicItemWithTracks, Unit> OpenAlbumCommand { get; }
+    public ReactiveCommand<IxmeRenMusicItemWithTracks, Unit> OpenItemCommand { get; }
+    public ReactiveCommand<IxmeRenTrack, Unit> ItemClickCommand { get; }
+    public ReactiveCommand<Unit, Unit> SelectAllInSelectedMediaItemHotkey { get; }
+    public ReactiveCommand<Unit, Unit> SelectAllTracksCommand { get; }
+
+    /// <summary>
+    /// Opens a media item: its tracks are loaded by LoadTracksAsync (services that load them lazily
+    /// override it) and shown.
+    /// </summary>
+    protected virtual async Task OpenItemAsync(IxmeRenMusicItemWithTracks item)
+    {
+        if (item == null)
+        {
+            return;
+        }
+
+        IsLoading = true;
+        try
+        {
+            await LoadTracksAsync(item);
+            SelectedPlaylist = item;
+        }
+        finally
+        {
+            IsLoading = false;
+        }
+    }
+
+    protected virtual Task LoadTracksAsync(IxmeRenMusicItemWithTracks item) => Task.CompletedTask;
+
+    /// <summary>
+    /// With an item open, selects its tracks; else the media items.
+    /// </summary>
+    protected override void SelectAll(bool isSelected)
+    {
+        base.SelectAll(isSelected);
+        if (SelectedPlaylist != null)
+        {
+            foreach (var track in Tracks)
+            {
+                track.IsSelected = isSelected;
+            }
+        }
+        else
+        {
+            foreach (var item in MediaItems)
+            {
+                item.IsSelected = isSelected;
+            }
+        }
+    }
+
+    protected override void OnSearchTextChanged(string searchText)
+    {
+        this.RaisePropertyChanged(nameof(FilteredTracks));
+    }
+}
