@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+
+namespace IxmeRen.ViewModels.Models;
+
+/// <summary>
+/// How much the user has transferred, kept in the program's folder: the trial's limits and the
+/// statistics read it.
+/// </summary>
+public class Tracker
+{
+    public int TransfersCount { get; set; }
+
+    public int TransferredTracksCount { get; set; }
+
+    /// <summary>
+    /// Transferred tracks per destination service.
+    /// </summary>
+    public Dictionary<string, int> TracksByService { get; set; } = new();
+}

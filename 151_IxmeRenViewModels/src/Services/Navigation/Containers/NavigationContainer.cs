@@ -1,0 +1,61 @@
+using System.Threading.Tasks;
+using Avalonia.Threading;
+using Egor92.MvvmNavigation;
+using IxmeRen.ViewModels.Services.Navigation.Base;
+using IxmeRen.ViewModels.ViewModels.PageViewModels;
+
+namespace IxmeRen.ViewModels.Services.Navigation.Containers;
+
+/// <summary>
+/// The top navigation level, in the main window's "RootFrame": the welcome page, the sign-in page
+/// and the main view. The main view's own navigation (MainPage) is handed in each time the main view
+/// is shown.
+/// </summary>
+public class NavigationContainer : NavigationContainerBase
+{
+    public NavigationContainer(NavigationManager navigationManager) : base(navigationManager)
+    {
+    }
+
+    /// <summary>
+    /// Navigation inside the main view; null until the main view has been shown.
+    /// </summary>
+    public MainPageNavigationContainer MainPage { get; private set; }
+
+    public void InitializeMainPage(NavigationManager mainPageNavigationManager)
+    {
+        MainPage = new MainPageNavigationContainer(mainPageNavigationManager);
+    }
+
+    public void NavigateToWelcomePage(WelcomeGifPageViewModel welcomeGifViewModel)
+    {
+        Navigate("Welcome", welcomeGifViewModel);
+    }
+
+    public void NavigateToSignInPage()
+    {
+        Navigate("SignIn");
+    }
+
+    public void OpenSignInWindow()
+    {
+        NavigationManager.Navigate("SignInWindow");
+    }
+
+    public void OpenDiscountWindow()
+    {
+        NavigationManager.Navigate("DiscountWindow");
+    }
+
+    /// <summary>
+    /// Shows the main view, which builds its own navigation, and opens its start page there.
+    /// </summary>
+    public Task NavigateToMainPage()
+    {
+        return Dispatcher.UIThread.InvokeAsync(() =>
+        {
+            Navigate("Main");
+            MainPage?.PagesNavigation.NavigateToStartPage();
+        }).GetTask();
+    }
+}
