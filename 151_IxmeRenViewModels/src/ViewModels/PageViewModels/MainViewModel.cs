@@ -18,7 +18,7 @@ namespace IxmeRen.ViewModels.ViewModels.PageViewModels;
 /// MainViewModelBuilder), the side bar of sections, the queue of jobs and the main window's state.
 /// The pages' own members are in the other parts of this class.
 /// </summary>
-public partial class MainViewModel : ViewModelBase
+public partial class MainViewModel : HelpViewModel
 {
     private bool _isShiftKeyPressed;
     private bool _isTransferButtonPanelVisible = true;
@@ -36,13 +36,6 @@ public partial class MainViewModel : ViewModelBase
     {
         GoHomeCommand = ReactiveCommand.Create(() =>
             GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateToStartPage());
-        OpenUrlCommand = ReactiveCommand.Create<string>(url =>
-        {
-            if (!string.IsNullOrEmpty(url))
-            {
-                url.OpenUrl();
-            }
-        });
         OpenHelpCommand = ReactiveCommand.Create(() => IxmeRenConfig.HelpPage.OpenUrl());
         CancelTransferCommand = ReactiveCommand.Create(CancelJobs);
         WindowClosingCommand = ReactiveCommand.Create<WindowClosingEventArgs>(_ => CancelJobs());
@@ -145,7 +138,6 @@ public partial class MainViewModel : ViewModelBase
     }
 
     public ReactiveCommand<Unit, Unit> GoHomeCommand { get; }
-    public ReactiveCommand<string, Unit> OpenUrlCommand { get; }
     public ReactiveCommand<Unit, Unit> OpenHelpCommand { get; }
     public ReactiveCommand<Unit, Unit> CancelTransferCommand { get; }
     public ReactiveCommand<SectionViewModelBase, Unit> SelectSectionCommand { get; }

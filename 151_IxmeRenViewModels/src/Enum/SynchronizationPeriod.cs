@@ -1,0 +1,11 @@
+namespace IxmeRen.ViewModels.Enum;
+
+/// <summary>
+/// How often an automatic sync runs.
+/// </summary>
+public enum SynchronizationPeriod
+{
+    Day,
+    Week,
+    Month
+}

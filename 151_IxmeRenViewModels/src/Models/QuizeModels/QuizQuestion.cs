@@ -1,0 +1,18 @@
+using ReactiveUI;
+using System.Collections.Generic;
+using System.Reactive;
+
+namespace IxmeRen.ViewModels.Models.QuizeModels;
+
+/// <summary>
+/// A question of the quiz: its number, its track and the answers offered.
+/// </summary>
+public class QuizQuestion
+{
+    public int Number { get; set; }
+
+    public QuizTrack Track { get; set; } = new();
+
+    public List<QuizAnswer> Answers { get; set; } = new();
+
+}

@@ -1,0 +1,23 @@
+using ReactiveUI;
+using System.Reactive;
+
+namespace IxmeRen.ViewModels.Services.Settings.SettingsTabs;
+
+/// <summary>
+/// Spotify's settings: the accuracy of its searches.
+/// </summary>
+public class SpotifySettingsTab : SettingsTab
+{
+    private uint _transferAccuracy = 80;
+
+    public uint TransferAccuracy
+    {
+        get => _transferAccuracy;
+        set => this.RaiseAndSetIfChanged(ref _transferAccuracy, value);
+    }
+
+    public int TransferAccuracyMin { get; set; } = 0;
+
+    public int TransferAccuracyMax { get; set; } = 100;
+
+}

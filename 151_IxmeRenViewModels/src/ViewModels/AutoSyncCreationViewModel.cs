@@ -1,0 +1,122 @@
+using IxmeRen.ViewModels.Enum;
+using ReactiveUI;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Reactive;
+
+namespace IxmeRen.ViewModels.ViewModels;
+
+/// <summary>
+/// The page that sets up a new automatic sync: its name, type, period, start date and folder (creating it belongs to the auto-sync job).
+/// </summary>
+public class AutoSyncCreationViewModel : ViewModelBase
+{
+    private string _title = string.Empty;
+    private string _syncName = string.Empty;
+    private string _description = string.Empty;
+    private string _folderPath = string.Empty;
+    private bool _isCalendarOpen;
+    private bool _isFolderVisible;
+    private bool _isStartDateVisible = true;
+    private bool _isSyncNameVisible = true;
+    private bool _isSelected;
+    private DateTime _startDate = DateTime.Today;
+    private SyncType _selectedSyncType;
+    private SynchronizationPeriod _selectedSynchronizationPeriod;
+
+    public AutoSyncCreationViewModel()
+    {
+        CreateCommand = ReactiveCommand.Create(() => { });
+        CancelCommand = ReactiveCommand.Create(() => IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
+        ShowCalendarCommand = ReactiveCommand.Create(() => { IsCalendarOpen = !IsCalendarOpen; });
+        ShowFolderSelection = ReactiveCommand.Create(() => { IsFolderVisible = !IsFolderVisible; });
+    }
+
+    public string Title
+    {
+        get => _title;
+        set => this.RaiseAndSetIfChanged(ref _title, value);
+    }
+
+    public string SyncName
+    {
+        get => _syncName;
+        set => this.RaiseAndSetIfChanged(ref _syncName, value);
+    }
+
+    public string Description
+    {
+        get => _description;
+        set => this.RaiseAndSetIfChanged(ref _description, value);
+    }
+
+    public string FolderPath
+    {
+        get => _folderPath;
+        set => this.RaiseAndSetIfChanged(ref _folderPath, value);
+    }
+
+    public bool IsCalendarOpen
+    {
+        get => _isCalendarOpen;
+        set => this.RaiseAndSetIfChanged(ref _isCalendarOpen, value);
+    }
+
+    public bool IsFolderVisible
+    {
+        get => _isFolderVisible;
+        set => this.RaiseAndSetIfChanged(ref _isFolderVisible, value);
+    }
+
+    public bool IsStartDateVisible
+    {
+        get => _isStartDateVisible;
+        set => this.RaiseAndSetIfChanged(ref _isStartDateVisible, value);
+    }
+
+    public bool IsSyncNameVisible
+    {
+        get => _isSyncNameVisible;
+        set => this.RaiseAndSetIfChanged(ref _isSyncNameVisible, value);
+    }
+
+    public bool IsSelected
+    {
+        get => _isSelected;
+        set => this.RaiseAndSetIfChanged(ref _isSelected, value);
+    }
+
+    public DateTime StartDate
+    {
+        get => _startDate;
+        set => this.RaiseAndSetIfChanged(ref _startDate, value);
+    }
+
+    public IReadOnlyList<SyncType> SyncTypes { get; } = System.Enum.GetValues<SyncType>();
+
+    public SyncType SelectedSyncType
+    {
+        get => _selectedSyncType;
+        set => this.RaiseAndSetIfChanged(ref _selectedSyncType, value);
+    }
+
+    public IReadOnlyList<SynchronizationPeriod> SynchronizationPeriods { get; } = System.Enum.GetValues<SynchronizationPeriod>();
+
+    public SynchronizationPeriod SelectedSynchronizationPeriod
+    {
+        get => _selectedSynchronizationPeriod;
+        set => this.RaiseAndSetIfChanged(ref _selectedSynchronizationPeriod, value);
+    }
+
+    public ObservableCollection<AutoSyncOption> SyncOptions { get; } = new();
+
+    public ReactiveCommand<Unit, Unit> CreateCommand { get; }
+
+    public ReactiveCommand<Unit, Unit> CancelCommand { get; }
+
+    public ReactiveCommand<Unit, Unit> ShowCalendarCommand { get; }
+
+    public ReactiveCommand<Unit, Unit> ShowFolderSelection { get; }
+
+}

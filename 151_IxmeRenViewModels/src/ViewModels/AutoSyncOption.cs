@@ -1,0 +1,21 @@
+using ReactiveUI;
+using System.Reactive;
+
+namespace IxmeRen.ViewModels.ViewModels;
+
+/// <summary>
+/// An option of a new automatic sync (for example to remove at the destination what was removed at the source).
+/// </summary>
+public class AutoSyncOption : ViewModelBase
+{
+    private bool _isSelected;
+
+    public string Title { get; set; } = string.Empty;
+
+    public bool IsSelected
+    {
+        get => _isSelected;
+        set => this.RaiseAndSetIfChanged(ref _isSelected, value);
+    }
+
+}

@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Reactive;
+using IxmeRen.Abstractions.Extensions;
+using ReactiveUI;
+
+namespace IxmeRen.ViewModels.ViewModels.Base;
+
+/// <summary>
+/// A list of questions and answers that the user searches and steps through.
+/// </summary>
+public class FaqViewModelBase : ViewModelBase
+{
+    private readonly List<FaqItemViewModel> _allItems = new();
+    private string _searchText = string.Empty;
+    private FaqItemViewModel _selectedFaqItem;
+
+    public FaqViewModelBase()
+    {
+        OpenFaqItemCommand = ReactiveCommand.Create<FaqItemViewModel>(Open);
+        OpenSelectedCommand = ReactiveCommand.Create(() => Open(SelectedFaqItem));
+        SelectNextCommand = ReactiveCommand.Create(() => Move(1));
+        SelectPreviousCommand = ReactiveCommand.Create(() => Move(-1));
+    }
+
+    public ObservableCollection<FaqItemViewModel> FaqItems { get; } = new();
+
+    public string SearchText
+    {
+        get => _searchText;
+        set
+        {
+            if (SetProperty(ref _searchText, value ?? string.Empty))
+            {
+                Filter();
+            }
+        }
+    }
+
+    public FaqItemViewModel SelectedFaqItem
+    {
+        get => _selectedFaqItem;
+        set => SetProperty(ref _selectedFaqItem, value);
+    }
+
+    public ReactiveCommand<FaqItemViewModel, Unit> OpenFaqItemCommand { get; }
+    public ReactiveCommand<Unit, Unit> OpenSelectedCommand { get; }
+    public ReactiveCommand<Unit, Unit> SelectNextCommand { get; }
+    public ReactiveCommand<Unit, Unit> SelectPreviousCommand { get; }
+
+    public void SetItems(IEnumerable<FaqItemViewModel> items)
+    {
+        _allItems.Clear();
+        _allItems.AddRange(items);
+        Filter();
+    }
+
+    /// <summary>
+    /// Opens an item: its page when it has one, else its answer below the question.
+    /// </summary>
+    private static void Open(FaqItemViewModel item)
+    {
+        if (item == null)
+        {
+            return;
+        }
+
+        if (!string.IsNullOrEmpty(item.Url))
+        {
+            item.Url.OpenUrl();
+        }
+        else
+        {
+            item.IsExpanded = !item.IsExpanded;
+        }
+    }
+
+    private void Move(int step)
+    {
+        if (FaqItems.Count == 0)
+        {
+            return;
+        }
+
+        var index = SelectedFaqItem == null ? -1 : FaqItems.IndexOf(SelectedFaqItem);
+        var next = index + step;
+        SelectedFaqItem = FaqItems[(next % FaqItems.Count + FaqItems.Count) % FaqItems.Count];
+    }
+
+    private void Filter()
+    {
+        FaqItems.Clear();
+        foreach (var item in _allItems.Where(x => string.IsNullOrWhiteSpace(SearchText)
+                     || x.Question.Contains(SearchText.Trim(), System.StringComparison.OrdinalIgnoreCase)
+                     || x.Answer.Contains(SearchText.Trim(), System.StringComparison.OrdinalIgnoreCase)))
+        {
+            FaqItems.Add(item);
+        }
+
+        if (SelectedFaqItem != null && !FaqItems.Contains(SelectedFaqItem))
+        {
+            SelectedFaqItem = null;
+        }
+    }
+}
