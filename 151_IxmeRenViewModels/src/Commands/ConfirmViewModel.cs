@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using IxmeRen.ViewModels.ViewModels;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.Commands;
@@ -7,7 +8,7 @@ namespace IxmeRen.ViewModels.Commands;
 /// A confirmation dialog: "{Message} {SelectedText}{MessageSuffix}", with the command that runs
 /// once the user confirms.
 /// </summary>
-public class ConfirmViewModel : ReactiveObject
+public class ConfirmViewModel : ViewModelBase
 {
     private string _title;
     private string _message;

@@ -6,7 +6,7 @@ namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
 /// The state of the transfer result (in progress, done, failed), which the result page shows
 /// through the style class <see cref="StateClass"/>.
 /// </summary>
-public class ResultInfoViewModel : ReactiveObject
+public class ResultInfoViewModel : ViewModelBase
 {
     private string _stateClass;
 

@@ -6,7 +6,7 @@ namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
 /// <summary>
 /// One expandable group of the transfer result (found, not found, ignored), with its tracks.
 /// </summary>
-public class ResultSegmentViewModel : ReactiveObject
+public class ResultSegmentViewModel : ViewModelBase
 {
     private bool _isExpanded;
     private bool _isOneTab;

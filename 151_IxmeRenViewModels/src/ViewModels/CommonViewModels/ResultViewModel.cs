@@ -8,7 +8,7 @@ namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
 /// The transfer result page: the playlist's names, the status tabs, and the groups of tracks of
 /// the selected status.
 /// </summary>
-public class ResultViewModel : ReactiveObject
+public class ResultViewModel : ViewModelBase
 {
     private ResultPlaylistEntity _playlistEntity;
     private ResultStatusFilterItem _selectedProblemStatusSegment;
