@@ -11,7 +11,7 @@ public class AddTrackWindow : CommandWindowBase
 	/// <summary>
 	/// Null until InitializeComponent runs, or if no element named SearchBoxControl is found.
 	/// </summary>
-	internal Controls.SearchBoxControl? SearchBoxControl;
+	internal global::IxmeRen.Views.Controls.SearchBoxControl? SearchBoxControl;
 
 	public AddTrackWindow()
 	{
@@ -25,6 +25,6 @@ public class AddTrackWindow : CommandWindowBase
 			AvaloniaXamlLoader.Load(this);
 		}
 
-		SearchBoxControl = this.FindNameScope()?.Find<Controls.SearchBoxControl>("SearchBoxControl");
+		SearchBoxControl = this.FindNameScope()?.Find<global::IxmeRen.Views.Controls.SearchBoxControl>("SearchBoxControl");
 	}
 }

@@ -39,7 +39,7 @@ public class ShareOnDialogWindow : CommandWindowBase
         ((Button)sender).Content = "Copied!";
     }
 
-    private void CloseDialog(InteractionContext<Unit, Unit> interaction)
+    private void CloseDialog(IInteractionContext<Unit, Unit> interaction)
     {
         this.Close();
         // Setting output marks the interaction handled; otherwise ReactiveUI throws to the caller.

@@ -11,7 +11,7 @@ using IxmeRen.Views.Views.Commands.Base;
 
 namespace IxmeRen.Views.Views.Commands;
 
-public class TrackDetailsWindow : CommandWindowBase
+public partial class TrackDetailsWindow : CommandWindowBase
 {
     public TrackDetailsWindow()
     {

@@ -34,7 +34,7 @@ public class CommandWindowBase: Window
             ? null
             : new WindowIcon("Assets/icon.ico");
 
-        if (TryFindResource(ContentBackgroundColorResourceKey, ThemeVariant.Default, out var resource))
+        if (this.TryFindResource(ContentBackgroundColorResourceKey, ThemeVariant.Default, out var resource))
         {
             // If the resource is found but is not a brush, Background becomes null.
             Background = resource as IBrush;

@@ -6,7 +6,6 @@ using Avalonia.Markup.Xaml;
 using Avalonia.Xaml.Interactions.Core;
 using Avalonia.Xaml.Interactivity;
 using IxmeRen.Abstractions.Behaviours;
-using IxmeRen.Core.ViewModels.Pages.MatchViewModels.MatchPlaylistViewModels.MatchTrackViewModels.MatchSearchViewModels;
 using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.Pages.MatchViewModels.MatchPlaylistViewModels.MatchTrackViewModels.MatchSearchViewModels;
 using ReactiveUI;

@@ -1,0 +1,68 @@
+using System.Collections.ObjectModel;
+using System.Windows.Input;
+
+namespace IxmeRen.ViewModels.ViewModels.MatchViewModels;
+
+/// <summary>
+/// The match step of a transfer: the items being matched with their summaries, the matched tracks
+/// of the selected one, and the commands that match, go on or cancel.
+/// </summary>
+public class MatchViewModel : MatchViewModelBase
+{
+    private string _title;
+    private bool _isNotBusy = true;
+    private bool _isMatchVisible = true;
+    private string _matchButtonText;
+    private string _statusText;
+
+    public string Title
+    {
+        get => _title;
+        set => SetProperty(ref _title, value);
+    }
+
+    public ObservableCollection<MatchItemViewModel> MatchItems { get; } = new();
+
+    public bool IsNotBusy
+    {
+        get => _isNotBusy;
+        set => SetProperty(ref _isNotBusy, value);
+    }
+
+    public bool IsMatchVisible
+    {
+        get => _isMatchVisible;
+        set => SetProperty(ref _isMatchVisible, value);
+    }
+
+    public string MatchButtonText
+    {
+        get => _matchButtonText;
+        set => SetProperty(ref _matchButtonText, value);
+    }
+
+    public string StatusText
+    {
+        get => _statusText;
+        set => SetProperty(ref _statusText, value);
+    }
+
+    /// <summary>
+    /// Takes the <see cref="MatchItemViewModel"/> to open.
+    /// </summary>
+    public ICommand SelectItemCommand { get; set; }
+
+    public ICommand MatchCommand { get; set; }
+
+    public ICommand ContinueCommand { get; set; }
+
+    public ICommand CancelCommand { get; set; }
+
+    public ICommand BackCommand { get; set; }
+
+    public ICommand HelpCommand { get; set; }
+
+    public ICommand CleanListCommand { get; set; }
+
+    public ICommand ShowUserGuide { get; set; }
+}
