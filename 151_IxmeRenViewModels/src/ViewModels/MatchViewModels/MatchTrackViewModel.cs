@@ -22,6 +22,16 @@ public class MatchTrackViewModel : ViewModelBase
 
     public TrackMatchResult MatchedTrack => Track;
 
+    /// <summary>
+    /// The desired track's title.
+    /// </summary>
+    public string Name => Track.DesiredTrack?.Title;
+
+    /// <summary>
+    /// The sort the playlist page's list applies, shown beside <see cref="Name"/>.
+    /// </summary>
+    public MatchSortDescription Sort { get; set; } = new();
+
     public bool IsSelected
     {
         get => _isSelected;
