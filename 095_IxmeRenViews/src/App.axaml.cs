@@ -22,7 +22,6 @@ using IxmeRen.Abstractions.Localization;
 using IxmeRen.MessageBoxManager;
 using IxmeRen.MessageBoxManager.Enums;
 using IxmeRen.NativeWebView;
-using IxmeRen.Sentry;
 using IxmeRen.Shared.Licensing.Enum;
 using IxmeRen.Shared.Sentry;
 using IxmeRen.ViewModels.Api;
@@ -45,7 +44,6 @@ using IxmeRen.Views.Controls;
 using IxmeRen.Views.Helpers;
 using IxmeRen.Views.Resources;
 using IxmeRen.Views.Views;
-using IxmeRen.Views.Views.Pages.MainPage.DataGrid;
 
 namespace IxmeRen.Views;
 

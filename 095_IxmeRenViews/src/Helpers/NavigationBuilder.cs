@@ -91,7 +91,7 @@ public static class NavigationBuilder
     /// managers are separate, so it maps to StartPage here and to MainView there.
     /// </summary>
     static NavigationManager InitializeMainPageNavigation(MainWindow mainWindow, MainView mainView, 
-        ViewModels.ViewModels.PageViewModels.MainViewModel mainVm)
+        global::IxmeRen.ViewModels.ViewModels.PageViewModels.MainViewModel mainVm)
     {
         // The manager's dialog owner is the main window, not the main view.
         var mainPageNavigation =

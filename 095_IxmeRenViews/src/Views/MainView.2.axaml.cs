@@ -22,11 +22,6 @@ namespace IxmeRen.Views.Views;
 
 public partial class MainView : UserControl
 {
-    public MainView()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// All named controls are registered in one NameScope, which is attached to this view and
     /// completed only after every builder has run. A control registered after Complete would not be

@@ -8,10 +8,7 @@ using Avalonia.Markup.Xaml.MarkupExtensions;
 using Avalonia.Threading;
 using IxmeRen.AppEnvironment;
 using IxmeRen.Navigation;
-using IxmeRen.Navigation.Attributes;
-using IxmeRen.Navigation.Core.Interfaces;
 using IxmeRen.Settings;
-using IxmeRen.Settings.Model;
 using ReactiveUI;
 using Sentry;
 

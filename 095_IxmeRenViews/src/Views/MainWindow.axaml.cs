@@ -19,7 +19,6 @@ using IxmeRen.ViewModels.Services.Navigation.Base;
 using IxmeRen.ViewModels.ViewModels.Base;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
 using IxmeRen.Views.Controls;
-using IxmeRen.Views.Extensions;
 using IxmeRen.Views.Helpers;
 using IxmeRen.Shared.Sentry;
 using IxmeRen.Shared.SharedAbstractions.Exceptions;

@@ -1,0 +1,10 @@
+using IxmeRen.ViewModels.ViewModels.InitializationViewModels.Base;
+
+namespace IxmeRen.ViewModels.ViewModels.InitializationViewModels.Managers;
+
+/// <summary>
+/// A service signed in to with one account.
+/// </summary>
+public class AccountManagerViewModel : InitializationManagerViewModelBase
+{
+}

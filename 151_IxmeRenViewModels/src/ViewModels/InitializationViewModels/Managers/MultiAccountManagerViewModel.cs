@@ -1,0 +1,24 @@
+using System.Collections.ObjectModel;
+using System.Reactive;
+using IxmeRen.ViewModels.Models.Auth;
+using ReactiveUI;
+
+namespace IxmeRen.ViewModels.ViewModels.InitializationViewModels.Managers;
+
+/// <summary>
+/// A service with several accounts; the user switches between them.
+/// </summary>
+public class MultiAccountManagerViewModel : AccountManagerViewModel
+{
+    public MultiAccountManagerViewModel()
+    {
+        Accounts.CollectionChanged += (_, _) => this.RaisePropertyChanged(nameof(HasAccounts));
+        SelectAccountCommand = ReactiveCommand.Create<AccountItem>(item => CurrentAccount = item?.AccountInfo);
+    }
+
+    public ObservableCollection<AccountItem> Accounts { get; } = new();
+
+    public bool HasAccounts => Accounts.Count > 0;
+
+    public ReactiveCommand<AccountItem, Unit> SelectAccountCommand { get; }
+}
