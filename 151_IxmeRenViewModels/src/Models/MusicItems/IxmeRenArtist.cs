@@ -2,7 +2,7 @@ using IxmeRen.ViewModels.Models.MusicItems.Base;
 
 namespace IxmeRen.ViewModels.Models.MusicItems;
 
-public class IxmeRenArtist : IxmeRenMusicItemWithTracks
+public class IxmeRenArtist : IxmeRenWithTracksBase
 {
     public long FansCount { get; set; }
 }

@@ -2,6 +2,6 @@ using IxmeRen.ViewModels.Models.MusicItems.Base;
 
 namespace IxmeRen.ViewModels.Models.MusicItems;
 
-public class IxmeRenGenre : IxmeRenMusicItemWithTracks
+public class IxmeRenGenre : IxmeRenWithTracksBase
 {
 }

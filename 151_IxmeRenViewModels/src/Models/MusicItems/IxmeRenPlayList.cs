@@ -7,7 +7,7 @@ namespace IxmeRen.ViewModels.Models.MusicItems;
 /// A playlist as the views list it; Status is the short text shown beside it (for example a
 /// transfer or sync state), HasStatus tells whether there is one.
 /// </summary>
-public class IxmeRenPlayList : IxmeRenMusicItemWithTracks
+public class IxmeRenPlayList : IxmeRenWithTracksBase
 {
     private string _status = string.Empty;
     private bool _isProcessing;

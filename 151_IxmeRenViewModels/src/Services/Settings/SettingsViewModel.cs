@@ -10,6 +10,7 @@ using IxmeRen.ViewModels.Services.Settings.Models;
 using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings;
 using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings.Interfaces;
 using IxmeRen.ViewModels.Services.Settings.SettingsTabs;
+using IxmeRen.ViewModels.ViewModels.Components.Settings.Server;
 using IxmeRen.ViewModels.ViewModels.Settings;
 using ReactiveUI;
 
@@ -93,6 +94,11 @@ public class SettingsViewModel : SettingsPageViewModel, ITransferPresetProvider
         get => _selectedSettingsTab;
         set => SetProperty(ref _selectedSettingsTab, value);
     }
+
+    /// <summary>
+    /// The services the user is signed in to.
+    /// </summary>
+    public LoggedServicesViewModel LoggedServicesViewModel { get; } = new();
 
     public ObservableCollection<TransferPreset> AvailableTransferPresets { get; } = new();
 

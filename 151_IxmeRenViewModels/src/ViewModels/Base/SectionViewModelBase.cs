@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.Models.ServicesModels;
 using IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
+using IxmeRen.ViewModels.ViewModels.Templates;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.Base;
@@ -12,27 +13,16 @@ namespace IxmeRen.ViewModels.ViewModels.Base;
 /// A section of the program: a service, file format or web source that the user opens from the start
 /// page or the side bar. It holds the service's state and its tabs.
 /// </summary>
-public abstract class SectionViewModelBase : ViewModelBase
+public abstract class SectionViewModelBase : ServiceTileViewModel
 {
     private TabViewModelBase _selectedTab;
-    private string _additionalInfo = string.Empty;
-    private string _description = string.Empty;
     private bool _isLoading;
 
-    protected SectionViewModelBase(string name)
+    protected SectionViewModelBase(string name) : base(name)
     {
-        Name = name;
         ServiceInfo = new ServiceInfo { Name = name };
         SelectTabCommand = ReactiveCommand.CreateFromTask<TabViewModelBase>(SelectTabAsync);
         AddAccountCommand = ReactiveCommand.CreateFromTask(AddAccountAsync);
-    }
-
-    public string Name { get; }
-
-    public string Description
-    {
-        get => _description;
-        set => SetProperty(ref _description, value);
     }
 
     public ServiceInfo ServiceInfo { get; }
@@ -40,18 +30,6 @@ public abstract class SectionViewModelBase : ViewModelBase
     public LogoStyleKey LogoKey { get; protected set; }
     public LogoStyleKey SmallLogoKey { get; protected set; }
     public LeftSideBarLogoKey LeftSideBarLogoKey { get; protected set; }
-
-    public string AdditionalInfo
-    {
-        get => _additionalInfo;
-        set
-        {
-            SetProperty(ref _additionalInfo, value);
-            this.RaisePropertyChanged(nameof(IsAdditionalInfoVisible));
-        }
-    }
-
-    public bool IsAdditionalInfoVisible => !string.IsNullOrEmpty(AdditionalInfo);
 
     public ServiceAuthorizingState AdditionalInfoState => ServiceInfo.ServiceAuthorizingState;
 

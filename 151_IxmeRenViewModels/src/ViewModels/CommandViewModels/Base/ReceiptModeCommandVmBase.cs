@@ -13,7 +13,7 @@ namespace IxmeRen.ViewModels.ViewModels.CommandViewModels.Base;
 /// </summary>
 public abstract class ReceiptModeCommandVmBase : CommandViewModelBase
 {
-    private IxmeRenMusicItemWithTracks _targetItem;
+    private IxmeRenWithTracksBase _targetItem;
 
     protected ReceiptModeCommandVmBase(string name, MainViewModel mainViewModel, string commandClass = null)
         : base(name, commandClass)
@@ -26,7 +26,7 @@ public abstract class ReceiptModeCommandVmBase : CommandViewModelBase
     /// <summary>
     /// The item whose tracks the receipt lists.
     /// </summary>
-    public IxmeRenMusicItemWithTracks TargetItem
+    public IxmeRenWithTracksBase TargetItem
     {
         get => _targetItem;
         set

@@ -13,12 +13,12 @@ public class MultiAccountManagerViewModel : AccountManagerViewModel
     public MultiAccountManagerViewModel()
     {
         Accounts.CollectionChanged += (_, _) => this.RaisePropertyChanged(nameof(HasAccounts));
-        SelectAccountCommand = ReactiveCommand.Create<AccountItem>(item => CurrentAccount = item?.AccountInfo);
+        SelectAccountCommand = ReactiveCommand.Create<IxmeRenAccountModel>(item => CurrentAccount = item?.AccountInfo);
     }
 
-    public ObservableCollection<AccountItem> Accounts { get; } = new();
+    public ObservableCollection<IxmeRenAccountModel> Accounts { get; } = new();
 
     public bool HasAccounts => Accounts.Count > 0;
 
-    public ReactiveCommand<AccountItem, Unit> SelectAccountCommand { get; }
+    public ReactiveCommand<IxmeRenAccountModel, Unit> SelectAccountCommand { get; }
 }

@@ -17,14 +17,14 @@ namespace IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
 public abstract class TabWithTracksViewModelBase : TabViewModelBase
 {
     private ObservableCollection<IxmeRenModelBase> _mediaItems = new();
-    private IxmeRenMusicItemWithTracks _selectedPlaylist;
+    private IxmeRenWithTracksBase _selectedPlaylist;
     private ObservableCollection<IxmeRenTrack> _tracks = new();
     private object _contentViewModel;
     private string _emptyTabText = string.Empty;
 
     protected TabWithTracksViewModelBase(string title = null, string contentClass = null) : base(title, contentClass)
     {
-        SelectPlaylistCommand = ReactiveCommand.CreateFromTask<IxmeRenMusicItemWithTracks>(OpenItemAsync);
+        SelectPlaylistCommand = ReactiveCommand.CreateFromTask<IxmeRenWithTracksBase>(OpenItemAsync);
         OpenPlaylistCommand = SelectPlaylistCommand;
         OpenAlbumCommand = SelectPlaylistCommand;
         OpenItemCommand = SelectPlaylistCommand;
@@ -62,7 +62,7 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
     public IEnumerable Albums => MediaItems.OfType<IxmeRenAlbum>();
     public IEnumerable Artists => MediaItems.OfType<IxmeRenArtist>();
 
-    public IxmeRenMusicItemWithTracks SelectedPlaylist
+    public IxmeRenWithTracksBase SelectedPlaylist
     {
         get => _selectedPlaylist;
         set
@@ -118,10 +118,10 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
     public override bool IsEmpty => MediaItems.Count == 0;
     public bool IsEmptyTabVisible => !IsLoading && IsEmpty;
 
-    public ReactiveCommand<IxmeRenMusicItemWithTracks, Unit> SelectPlaylistCommand { get; }
-    public ReactiveCommand<IxmeRenMusicItemWithTracks, Unit> OpenPlaylistCommand { get; }
-    public ReactiveCommand<IxmeRenMusicItemWithTracks, Unit> OpenAlbumCommand { get; }
-    public ReactiveCommand<IxmeRenMusicItemWithTracks, Unit> OpenItemCommand { get; }
+    public ReactiveCommand<IxmeRenWithTracksBase, Unit> SelectPlaylistCommand { get; }
+    public ReactiveCommand<IxmeRenWithTracksBase, Unit> OpenPlaylistCommand { get; }
+    public ReactiveCommand<IxmeRenWithTracksBase, Unit> OpenAlbumCommand { get; }
+    public ReactiveCommand<IxmeRenWithTracksBase, Unit> OpenItemCommand { get; }
     public ReactiveCommand<IxmeRenTrack, Unit> ItemClickCommand { get; }
     public ReactiveCommand<Unit, Unit> SelectAllInSelectedMediaItemHotkey { get; }
     public ReactiveCommand<Unit, Unit> SelectAllTracksCommand { get; }
@@ -130,7 +130,7 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
     /// Opens a media item: its tracks are loaded by LoadTracksAsync (services that load them lazily
     /// override it) and shown.
     /// </summary>
-    protected virtual async Task OpenItemAsync(IxmeRenMusicItemWithTracks item)
+    protected virtual async Task OpenItemAsync(IxmeRenWithTracksBase item)
     {
         if (item == null)
         {
@@ -149,7 +149,7 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
         }
     }
 
-    protected virtual Task LoadTracksAsync(IxmeRenMusicItemWithTracks item) => Task.CompletedTask;
+    protected virtual Task LoadTracksAsync(IxmeRenWithTracksBase item) => Task.CompletedTask;
 
     /// <summary>
     /// With an item open, selects its tracks; else the media items.

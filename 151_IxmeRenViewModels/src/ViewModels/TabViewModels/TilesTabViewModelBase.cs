@@ -1,8 +1,9 @@
+using IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
 using ReactiveUI;
 using System.Collections.ObjectModel;
 using System.Reactive;
 
-namespace IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
+namespace IxmeRen.ViewModels.ViewModels.TabViewModels;
 
 /// <summary>
 /// A tab that shows its sub-tabs as tiles (charts); opening one selects it.

@@ -7,7 +7,7 @@ namespace IxmeRen.ViewModels.Models.MusicItems.Base;
 /// <summary>
 /// A music item that holds tracks (playlist, album, artist, genre).
 /// </summary>
-public class IxmeRenMusicItemWithTracks : IxmeRenModelBase
+public class IxmeRenWithTracksBase : IxmeRenModelBase
 {
     private ObservableCollection<IxmeRenTrack> _allTracks = new();
 

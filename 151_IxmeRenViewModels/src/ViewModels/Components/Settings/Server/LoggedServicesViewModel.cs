@@ -1,0 +1,28 @@
+using IxmeRen.ViewModels.Users;
+using ReactiveUI;
+using System.Collections.ObjectModel;
+using System.Reactive;
+
+namespace IxmeRen.ViewModels.ViewModels.Components.Settings.Server;
+
+/// <summary>
+/// The services the user is signed in to, for the settings (clearing, exporting and importing them: settings issue).
+/// </summary>
+public class LoggedServicesViewModel : ViewModelBase
+{
+    public LoggedServicesViewModel()
+    {
+        ClearLoggedServicesCommand = ReactiveCommand.Create(() => { });
+        ExportSettingsToClipboardCommand = ReactiveCommand.Create(() => { });
+        ImportLoggedServicesCommand = ReactiveCommand.Create(() => { });
+    }
+
+    public ObservableCollection<UserInfoPanelModel> LoggedServices { get; } = new();
+
+    public ReactiveCommand<Unit, Unit> ClearLoggedServicesCommand { get; }
+
+    public ReactiveCommand<Unit, Unit> ExportSettingsToClipboardCommand { get; }
+
+    public ReactiveCommand<Unit, Unit> ImportLoggedServicesCommand { get; }
+
+}
