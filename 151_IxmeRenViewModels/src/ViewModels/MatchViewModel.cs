@@ -1,22 +1,31 @@
 using System.Windows.Input;
+using IxmeRen.ViewModels.Pages.MatchViewModels.MatchPlaylistViewModels.MatchTrackViewModels.MatchSearchViewModels;
 using IxmeRen.ViewModels.ViewModels.MatchViewModels;
 
 namespace IxmeRen.ViewModels.ViewModels;
 
 /// <summary>
 /// The match search-track page: the original track, the track found for it at the target
-/// service, the other candidates, and the commands that search again or remove the track.
+/// service, the other candidates, and the commands that search again or remove the track. The
+/// match pages share one view model, <see cref="MatchViewModels.MatchViewModel"/>, which extends
+/// this one.
 /// </summary>
-public class MatchViewModel : ViewModelBase
+public class MatchViewModel : MatchViewModelBase
 {
-    public MatchViewModel(MatchTarget target)
+    private MatchTarget _target = new();
+
+    public MatchTarget Target
     {
-        Target = target;
+        get => _target;
+        set => SetProperty(ref _target, value);
     }
 
-    public MatchTarget Target { get; }
-
     public MatchSearchTracksViewModel SearchTrack { get; } = new();
+
+    /// <summary>
+    /// The manual search of the match search window.
+    /// </summary>
+    public MatchSearchViewModel Search { get; } = new();
 
     /// <summary>
     /// Opens the manual search.

@@ -56,6 +56,11 @@ public class ResultViewModel : ViewModelBase
     public ResultHistoryViewModel ResultHistoryVm { get; set; }
 
     /// <summary>
+    /// Picks the tracks of this result that go into its export.
+    /// </summary>
+    public TransferResult.ExportTransferResultConfiguratorViewModel ExportTransferResultConfiguratorVm { get; } = new();
+
+    /// <summary>
     /// Run when the page is shown.
     /// </summary>
     public ICommand OnNavigatedTo { get; set; }

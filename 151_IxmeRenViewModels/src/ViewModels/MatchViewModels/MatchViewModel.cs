@@ -5,9 +5,10 @@ namespace IxmeRen.ViewModels.ViewModels.MatchViewModels;
 
 /// <summary>
 /// The match step of a transfer: the items being matched with their summaries, the matched tracks
-/// of the selected one, and the commands that match, go on or cancel.
+/// of the selected one, and the commands that match, go on or cancel. One instance serves every
+/// match page and window, so it extends the search-track page's view model.
 /// </summary>
-public class MatchViewModel : MatchViewModelBase
+public class MatchViewModel : ViewModels.MatchViewModel
 {
     private string _title;
     private bool _isNotBusy = true;
@@ -59,8 +60,6 @@ public class MatchViewModel : MatchViewModelBase
     public ICommand CancelCommand { get; set; }
 
     public ICommand BackCommand { get; set; }
-
-    public ICommand HelpCommand { get; set; }
 
     public ICommand CleanListCommand { get; set; }
 

@@ -1,7 +1,7 @@
 namespace IxmeRen.ViewModels.ViewModels.MatchViewModels;
 
 /// <summary>
-/// Holds the matched tracks of the selected item for <see cref="MatchViewModel"/>, whose playlist
+/// Holds the matched tracks of the selected item for the match view models, whose playlist
 /// page reads them under the name MatchViewModel (a name a class cannot give its own member).
 /// </summary>
 public abstract class MatchViewModelBase : ViewModelBase

@@ -1,15 +1,21 @@
 using IxmeRen.ViewModels.ViewModels.CommonViewModels;
+using IxmeRen.ViewModels.ViewModels.MatchViewModels;
 using IxmeRen.ViewModels.ViewModels.SearchTransfer;
 
 namespace IxmeRen.ViewModels.ViewModels.PageViewModels;
 
 /// <summary>
-/// The pages of a transfer's result: the result with its history, and the search-before-transfer
-/// result.
+/// The pages of a transfer's match and result: the match pages' shared view model, the result with
+/// its history, and the search-before-transfer result.
 /// </summary>
 public partial class MainViewModel
 {
     private ResultViewModel _resultVM = new() { ResultHistoryVm = new ResultHistoryViewModel() };
+
+    /// <summary>
+    /// Shared by every match page and window.
+    /// </summary>
+    public MatchViewModel MatchVM { get; } = new();
 
     public ResultViewModel ResultVM
     {

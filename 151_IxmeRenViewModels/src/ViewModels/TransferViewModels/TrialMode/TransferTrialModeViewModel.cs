@@ -6,20 +6,19 @@ namespace IxmeRen.ViewModels.ViewModels.TransferViewModels.TrialMode;
 
 /// <summary>
 /// The notice shown before a transfer in trial mode: go on with the trial's limits, enter a
-/// licence code, or buy. The transfer hands in what going on and entering a code do.
+/// licence code, or buy. The transfer reads <see cref="IsTransferConfirmed"/> once the window
+/// closes, and hands in what entering a code does.
 /// </summary>
 public class TransferTrialModeViewModel : ViewModelBase
 {
-    private readonly Action _confirmTransfer;
     private readonly Func<Task> _enterLicense;
+    private string _trialModeTitle;
+    private string _trialModeSubtitle;
+    private bool _isTransferConfirmed;
 
-    public TransferTrialModeViewModel(MainViewModel mainViewModel, string trialModeTitle, string trialModeSubtitle,
-        Action confirmTransfer, Func<Task> enterLicense)
+    public TransferTrialModeViewModel(MainViewModel mainViewModel, Func<Task> enterLicense)
     {
         MainViewModel = mainViewModel;
-        TrialModeTitle = trialModeTitle;
-        TrialModeSubtitle = trialModeSubtitle;
-        _confirmTransfer = confirmTransfer;
         _enterLicense = enterLicense;
     }
 
@@ -28,11 +27,33 @@ public class TransferTrialModeViewModel : ViewModelBase
     /// </summary>
     public MainViewModel MainViewModel { get; }
 
-    public string TrialModeTitle { get; }
+    public string TrialModeTitle
+    {
+        get => _trialModeTitle;
+        set => SetProperty(ref _trialModeTitle, value);
+    }
 
-    public string TrialModeSubtitle { get; }
+    public string TrialModeSubtitle
+    {
+        get => _trialModeSubtitle;
+        set => SetProperty(ref _trialModeSubtitle, value);
+    }
 
-    public void ConfirmTransfer() => _confirmTransfer();
+    /// <summary>
+    /// True once the user chose to go on with the trial; false again after <see cref="Reset"/>.
+    /// </summary>
+    public bool IsTransferConfirmed
+    {
+        get => _isTransferConfirmed;
+        private set => SetProperty(ref _isTransferConfirmed, value);
+    }
+
+    /// <summary>
+    /// Clears the last answer before the notice is shown again.
+    /// </summary>
+    public void Reset() => IsTransferConfirmed = false;
+
+    public void ConfirmTransfer() => IsTransferConfirmed = true;
 
     public Task EnterLicense() => _enterLicense();
 }
