@@ -18,6 +18,7 @@ public class ServiceInfo : ReactiveObject
     public string FallbackImage { get; set; } = string.Empty;
     public string FallbackImagePath => FallbackImage;
     public bool IsHeaderVisible { get; set; } = true;
+    public ServiceImages Images { get; } = new();
 
     public AuthorizationState AuthorizationState
     {

@@ -36,4 +36,10 @@ public class ShazamLoginViewModel : ViewModels.ViewModelBase
 
     public ReactiveCommand<Unit, Unit> CancelCommand { get; }
 
+
+    /// <summary>
+    /// The main view model, for the form's help link.
+    /// </summary>
+    public IxmeRen.ViewModels.ViewModels.PageViewModels.MainViewModel MainViewModel =>
+        IxmeRen.ViewModels.Constants.GlobalContainer.MainVm;
 }

@@ -27,6 +27,8 @@ public abstract class SectionViewModelBase : ServiceTileViewModel
 
     public ServiceInfo ServiceInfo { get; }
 
+    public ServiceInfo Service => ServiceInfo;
+
     public LogoStyleKey LogoKey { get; protected set; }
     public LogoStyleKey SmallLogoKey { get; protected set; }
     public LeftSideBarLogoKey LeftSideBarLogoKey { get; protected set; }

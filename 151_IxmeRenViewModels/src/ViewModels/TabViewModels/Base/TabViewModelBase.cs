@@ -35,6 +35,8 @@ public abstract class TabViewModelBase : ViewModelBase
         RunCommand = ExecuteCommand;
         SelectAllCommand = ReactiveCommand.Create(() => SelectAll(!IsAllSelected));
         ReloadCommand = ReactiveCommand.CreateFromTask(ReloadAsync);
+        SelectAllHotkey = SelectAllCommand;
+        DeleteCommand = ReactiveCommand.CreateFromTask(DeleteSelectedAsync);
     }
 
     public string Title
@@ -139,6 +141,18 @@ public abstract class TabViewModelBase : ViewModelBase
 
     public ReactiveCommand<Unit, Unit> ReloadCommand { get; }
 
+    public ReactiveCommand<Unit, Unit> SelectAllHotkey { get; }
+
+    /// <summary>
+    /// The Delete key on the tab: deletes the selected items where the tab's service allows it.
+    /// </summary>
+    public ReactiveCommand<Unit, Unit> DeleteCommand { get; }
+
+    /// <summary>
+    /// Style class of the tab's service.
+    /// </summary>
+    public string ServiceClass => Service?.LogoClass ?? string.Empty;
+
     /// <summary>
     /// Set by the section that holds the tab, to go back to where the tab was opened from.
     /// </summary>
@@ -159,6 +173,11 @@ public abstract class TabViewModelBase : ViewModelBase
         IsLoaded = false;
         await LoadAsync();
     }
+
+    /// <summary>
+    /// Deletes the selected items; tabs whose service can delete override it (the commands job).
+    /// </summary>
+    protected virtual Task DeleteSelectedAsync() => Task.CompletedTask;
 
     protected virtual void SelectAll(bool isSelected)
     {
