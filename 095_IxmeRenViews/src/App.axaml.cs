@@ -172,7 +172,7 @@ public partial class App : Application
                 if (result.Status == FileStatus.Success)
                 {
                     LocalizationProvider.SelectedLanguage =
-                        result.Data?.SelectedLanguage ?? SettingsTabs.OtherSettingsTab.Languages.First();
+                        result.Data?.SelectedLanguage ?? global::IxmeRen.ViewModels.Services.Settings.SettingsTabs.OtherSettingsTab.Languages.First();
                 }
             }
             catch (Exception ex)

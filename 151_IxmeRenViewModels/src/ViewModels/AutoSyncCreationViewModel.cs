@@ -22,7 +22,7 @@ public class AutoSyncCreationViewModel : ViewModelBase
     private bool _isSyncNameVisible = true;
     private bool _isSelected;
     private DateTime _startDate = DateTime.Today;
-    private SyncType _selectedSyncType;
+    private SyncTypeOption _selectedSyncType;
     private SynchronizationPeriod _selectedSynchronizationPeriod;
 
     public AutoSyncCreationViewModel()
@@ -93,9 +93,15 @@ public class AutoSyncCreationViewModel : ViewModelBase
         set => this.RaiseAndSetIfChanged(ref _startDate, value);
     }
 
-    public IReadOnlyList<SyncType> SyncTypes { get; } = System.Enum.GetValues<SyncType>();
+    public IReadOnlyList<SyncTypeOption> SyncTypes { get; } = new[]
+    {
+        new SyncTypeOption(SyncType.Playlists, "Playlists", "Keeps playlists the same in both services"),
+        new SyncTypeOption(SyncType.Albums, "Albums", "Keeps the saved albums the same in both services"),
+        new SyncTypeOption(SyncType.Artists, "Artists", "Keeps the followed artists the same in both services"),
+        new SyncTypeOption(SyncType.Tracks, "Tracks", "Keeps the liked tracks the same in both services")
+    };
 
-    public SyncType SelectedSyncType
+    public SyncTypeOption SelectedSyncType
     {
         get => _selectedSyncType;
         set => this.RaiseAndSetIfChanged(ref _selectedSyncType, value);

@@ -12,6 +12,8 @@ public class AutoSyncOption : ViewModelBase
 
     public string Title { get; set; } = string.Empty;
 
+    public string Description { get; set; } = string.Empty;
+
     public bool IsSelected
     {
         get => _isSelected;

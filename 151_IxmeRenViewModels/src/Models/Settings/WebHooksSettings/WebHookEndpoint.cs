@@ -9,7 +9,7 @@ namespace IxmeRen.ViewModels.Models.Settings.WebHooksSettings;
 /// An address that a web hook posts to; the user edits it and confirms it (it must be an http or
 /// https address).
 /// </summary>
-public class WebHookEndpoint
+public class WebHookEndpoint : ReactiveObject
 {
     public WebHookEndpoint(string url = null)
     {
