@@ -1,8 +1,9 @@
+using System.IO;
 using System.Xml;
 using ATL;
 using IxmeRen.Abstractions.Extensions;
 using IxmeRen.Lib.Ableton.Models;
-using IxmeRen.Shared.Sentry.IxmeRenLogger;
+using static IxmeRen.Shared.Sentry.IxmeRenLogger;
 
 namespace IxmeRen.Lib.Ableton.TrackParsers;
 
@@ -11,6 +12,8 @@ namespace IxmeRen.Lib.Ableton.TrackParsers;
 /// </summary>
 public class Mp3TrackParser : DefaultTrackParser
 {
+    protected override string MainTrackParserXPath => ParserTrackPathXPath;
+
     public override bool IsParserSupported(XmlDocument doc, AbletonSettings? additionalSettings)
     {
         // Supported only when at least one referenced sample file exists on disk.
