@@ -15,6 +15,7 @@ public class IxmeRenPlayList : IxmeRenWithTracksBase
     public string Owner { get; set; } = string.Empty;
     public bool IsOwned { get; set; } = true;
     public bool CanBeSelected { get; set; } = true;
+    public bool IsPublic { get; set; } = true;
 
     public string Status
     {

@@ -1,4 +1,5 @@
 using IxmeRen.ViewModels.Models.MusicItems.Base;
+using IxmeRen.ViewModels.Models.ServicesModels;
 
 namespace IxmeRen.ViewModels.Models.MusicItems;
 
@@ -8,6 +9,10 @@ namespace IxmeRen.ViewModels.Models.MusicItems;
 public class IxmeRenTrack : IxmeRenModelBase
 {
     public string Artist { get; set; } = string.Empty;
+    /// <summary>
+    /// The service the track comes from; the details window falls back to its icon.
+    /// </summary>
+    public MusicServiceModel Service { get; set; } = new();
     public string ArtistId { get; set; } = string.Empty;
     public string Album { get; set; } = string.Empty;
     public string AlbumId { get; set; } = string.Empty;

@@ -17,5 +17,10 @@ public class IxmeRenWithTracksBase : IxmeRenModelBase
         set => this.RaiseAndSetIfChanged(ref _allTracks, value ?? new ObservableCollection<IxmeRenTrack>());
     }
 
+    /// <summary>
+    /// The tracks under the name the command windows (sort, receipt) read.
+    /// </summary>
+    public ObservableCollection<IxmeRenTrack> Tracks => AllTracks;
+
     public bool AllTracksSelected => AllTracks.Count > 0 && AllTracks.All(x => x.IsSelected);
 }
