@@ -2,6 +2,7 @@ using System.Windows.Input;
 using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.Models.ServicesModels;
 using IxmeRen.ViewModels.ViewModels;
+using IxmeRen.ViewModels.ViewModels.Commands;
 
 namespace IxmeRen.ViewModels;
 
@@ -9,7 +10,7 @@ namespace IxmeRen.ViewModels;
 /// The edit-playlist dialog: the playlist's title, description, cover and visibility, the command
 /// that picks a new cover and the one that saves.
 /// </summary>
-public class EditPlaylistViewModel : ViewModelBase
+public class EditPlaylistViewModel : CommandDialogViewModelBase
 {
     private bool _isUpdateEnabled;
 

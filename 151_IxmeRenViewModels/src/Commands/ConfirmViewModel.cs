@@ -1,5 +1,6 @@
 using System.Windows.Input;
 using IxmeRen.ViewModels.ViewModels;
+using IxmeRen.ViewModels.ViewModels.Commands;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.Commands;
@@ -8,7 +9,7 @@ namespace IxmeRen.ViewModels.Commands;
 /// A confirmation dialog: "{Message} {SelectedText}{MessageSuffix}", with the command that runs
 /// once the user confirms.
 /// </summary>
-public class ConfirmViewModel : ViewModelBase
+public class ConfirmViewModel : CommandDialogViewModelBase
 {
     private string _title;
     private string _message;

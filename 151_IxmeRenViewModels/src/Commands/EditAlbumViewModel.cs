@@ -2,6 +2,7 @@ using System.Windows.Input;
 using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.Models.ServicesModels;
 using IxmeRen.ViewModels.ViewModels;
+using IxmeRen.ViewModels.ViewModels.Commands;
 
 namespace IxmeRen.ViewModels.Commands;
 
@@ -9,7 +10,7 @@ namespace IxmeRen.ViewModels.Commands;
 /// The edit-album dialog: the album's title and cover, the command that picks a new cover and the
 /// one that saves.
 /// </summary>
-public class EditAlbumViewModel : ViewModelBase
+public class EditAlbumViewModel : CommandDialogViewModelBase
 {
     private bool _canUpdate;
 

@@ -7,7 +7,7 @@ namespace IxmeRen.ViewModels.ViewModels.Commands;
 /// The add-to-playlist dialog: the user's playlists to pick from and the command that adds the
 /// chosen items to the picked one.
 /// </summary>
-public class AddToPlaylistViewModel : ViewModelBase
+public class AddToPlaylistViewModel : CommandDialogViewModelBase
 {
     public AddToPlaylistViewModel(MediaItemsSearcher playlistSearcher)
     {

@@ -7,7 +7,7 @@ namespace IxmeRen.ViewModels.ViewModels.Commands;
 /// The export-tracks dialog: the tracks of the selected tab's playlist to tick, and the command
 /// that exports the ticked ones.
 /// </summary>
-public class ExportTracksViewModel : ViewModelBase
+public class ExportTracksViewModel : CommandDialogViewModelBase
 {
     public ExportTracksViewModel(TabViewModelBase currentTab, TabWithTracksViewModelBase selectedTab)
     {

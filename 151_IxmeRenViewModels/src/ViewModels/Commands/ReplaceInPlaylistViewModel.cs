@@ -7,7 +7,7 @@ namespace IxmeRen.ViewModels.ViewModels.Commands;
 /// The replace-in-playlist dialog: the playlists to pick from and the command that replaces the
 /// picked playlist's tracks.
 /// </summary>
-public class ReplaceInPlaylistViewModel : ViewModelBase
+public class ReplaceInPlaylistViewModel : CommandDialogViewModelBase
 {
     public ReplaceInPlaylistViewModel(MediaItemsSearcher playlistSearcher)
     {

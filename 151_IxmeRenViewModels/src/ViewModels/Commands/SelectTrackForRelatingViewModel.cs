@@ -7,7 +7,7 @@ namespace IxmeRen.ViewModels.ViewModels.Commands;
 /// <summary>
 /// Picks the track that related tracks are looked up for.
 /// </summary>
-public class SelectTrackForRelatingViewModel : ViewModelBase
+public class SelectTrackForRelatingViewModel : CommandDialogViewModelBase
 {
     private IxmeRenTrack _selectedTrack;
 

@@ -8,7 +8,7 @@ namespace IxmeRen.ViewModels.ViewModels.Commands;
 /// The sort-in-playlist dialog: the playlist's tracks with the chosen order, and the command that
 /// sorts them.
 /// </summary>
-public class SortInPlaylistViewModel : ViewModelBase
+public class SortInPlaylistViewModel : CommandDialogViewModelBase
 {
     public SortInPlaylistViewModel(TabViewModelBase tab, SortModel sortModel)
     {

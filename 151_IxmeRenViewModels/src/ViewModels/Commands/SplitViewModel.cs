@@ -7,7 +7,7 @@ namespace IxmeRen.ViewModels.ViewModels.Commands;
 /// The split-playlist dialog: how many playlists to make and how many songs each gets; the two
 /// boxes are kept in step by the changed commands.
 /// </summary>
-public class SplitViewModel : ViewModelBase
+public class SplitViewModel : CommandDialogViewModelBase
 {
     private string _playlistCount;
     private string _songsPerPlaylist;

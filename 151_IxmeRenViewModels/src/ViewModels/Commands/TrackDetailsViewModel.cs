@@ -6,7 +6,7 @@ namespace IxmeRen.ViewModels.ViewModels.Commands;
 /// <summary>
 /// The track details window: the cover, the title, and the lines of details in three groups.
 /// </summary>
-public class TrackDetailsViewModel : ViewModelBase
+public class TrackDetailsViewModel : CommandDialogViewModelBase
 {
     public TrackDetailsViewModel(IxmeRenTrack track)
     {

@@ -117,7 +117,9 @@ public class MatchSearchTrackViewModel : ViewModelBase
 /// </summary>
 public class MatchSearchTracksViewModel : ViewModelBase
 {
-    private MatchSearchTrackViewModel _selectedTrack;
+    // Until a track is picked, the page shows an empty one that was not found.
+    private MatchSearchTrackViewModel _selectedTrack = new(new MatchSearchTrackItem(
+        new MatchSearchResult(new IxmeRenTrack()) { Status = MatchSearchStatus.NotFound }, string.Empty, string.Empty));
 
     public ObservableCollection<MatchSearchTrackViewModel> Tracks { get; } = new();
 

@@ -1,5 +1,4 @@
 using IxmeRen.ViewModels.ViewModels.CommonViewModels;
-using IxmeRen.ViewModels.ViewModels.MatchViewModels;
 using IxmeRen.ViewModels.ViewModels.SearchTransfer;
 
 namespace IxmeRen.ViewModels.ViewModels.PageViewModels;
@@ -15,7 +14,7 @@ public partial class MainViewModel
     /// <summary>
     /// Shared by every match page and window.
     /// </summary>
-    public MatchViewModel MatchVM { get; } = new();
+    public MatchViewModels.MatchViewModel MatchVM { get; } = new();
 
     public ResultViewModel ResultVM
     {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Input;
 using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.Models.MusicItems.Base;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
@@ -22,6 +23,11 @@ public abstract class ReceiptModeCommandVmBase : CommandViewModelBase
     }
 
     public MainViewModel MainViewModel { get; }
+
+    /// <summary>
+    /// Run by the receipt window's bottom bar when the user closes it.
+    /// </summary>
+    public ICommand CancelCommand { get; set; }
 
     /// <summary>
     /// The item whose tracks the receipt lists.
