@@ -1,6 +1,7 @@
 using System.Windows.Input;
 using IxmeRen.ViewModels.Pages.MatchViewModels.MatchPlaylistViewModels.MatchTrackViewModels.MatchSearchViewModels;
 using IxmeRen.ViewModels.ViewModels.MatchViewModels;
+using IxmeRen.ViewModels.ViewModels.PageViewModels;
 
 namespace IxmeRen.ViewModels.ViewModels;
 
@@ -13,6 +14,14 @@ namespace IxmeRen.ViewModels.ViewModels;
 public class MatchViewModel : MatchViewModelBase
 {
     private MatchTarget _target = new();
+
+    /// <summary>
+    /// The main view model that holds this one; the match search window reaches the search and the
+    /// target through it.
+    /// </summary>
+    public MainViewModel Main { get; set; }
+
+    public MainViewModel MainVM => Main;
 
     public MatchTarget Target
     {

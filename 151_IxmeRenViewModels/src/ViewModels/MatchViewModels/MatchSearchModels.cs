@@ -23,7 +23,7 @@ public class MatchTarget
 {
     public MusicServiceModel Service { get; set; } = new();
 
-    public IxmeRenTrack Track { get; set; }
+    public IxmeRenTrack Track { get; set; } = new();
 }
 
 /// <summary>

@@ -24,6 +24,13 @@ public class MatchViewModel : ViewModels.MatchViewModel
 
     public ObservableCollection<MatchItemViewModel> MatchItems { get; } = new();
 
+    /// <summary>
+    /// This view model, as the manage-ignored window reaches it.
+    /// </summary>
+    public MatchViewModel Match => this;
+
+    public ManageIgnoredViewModel ManageIgnored { get; } = new();
+
     public bool IsNotBusy
     {
         get => _isNotBusy;

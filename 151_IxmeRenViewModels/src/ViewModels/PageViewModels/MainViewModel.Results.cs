@@ -10,11 +10,19 @@ namespace IxmeRen.ViewModels.ViewModels.PageViewModels;
 public partial class MainViewModel
 {
     private ResultViewModel _resultVM = new() { ResultHistoryVm = new ResultHistoryViewModel() };
+    private MatchViewModels.MatchViewModel _matchVM;
 
     /// <summary>
     /// Shared by every match page and window.
     /// </summary>
-    public MatchViewModels.MatchViewModel MatchVM { get; } = new();
+    public MatchViewModels.MatchViewModel MatchVM => _matchVM ??= new MatchViewModels.MatchViewModel { Main = this };
+
+    /// <summary>
+    /// The match view model and its target, as the match search window reaches them from here.
+    /// </summary>
+    public MatchViewModels.MatchViewModel Match => MatchVM;
+
+    public MatchViewModels.MatchTarget MatchTarget => MatchVM.Target;
 
     public ResultViewModel ResultVM
     {
