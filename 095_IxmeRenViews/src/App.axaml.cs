@@ -114,7 +114,7 @@ public partial class App : Application
                 !AppDomain.CurrentDomain.BaseDirectory.IsDirectoryWritable())
             {
                 MessageBox.ShowError(
-                    LocalizationProvider.CurrentLocalization.ReadOnlyFileSystemError, ButtonEnum.Ok);
+                    LocalizationProvider.CurrentLocalization.ReadOnlyFileSystemError, ButtonEnum.RightOk);
                 IxmeRenLogger.Logger.LogInfo("Warning message was displayed (Read-only file system)");
             }
             else

@@ -39,7 +39,7 @@ namespace IxmeRen.Views
                     SentrySdk.ConfigureScope(scope =>
                     {
                         scope.Level = SentryLevel.Fatal;
-                        scope.User = new User
+                        scope.User = new SentryUser
                         {
                             IpAddress = "{{auto}}"
                         };

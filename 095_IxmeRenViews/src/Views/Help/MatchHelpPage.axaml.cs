@@ -1,8 +1,6 @@
 using IxmeRen.Abstractions.Localization;
 using IxmeRen.Views.Controls;
 using IxmeRen.Views.Views.ContactSupport.HelpPages.Templates;
-using IxmeRen.Views.Views.Playlists;
-using IxmeRen.Views.Views.Track.Inspector;
 
 namespace IxmeRen.Views.Views.Help;
 

@@ -4,7 +4,6 @@ using Avalonia.Data;
 using Avalonia.Markup.Xaml;
 using Avalonia.Xaml.Interactions.Core;
 using Avalonia.Xaml.Interactivity;
-using IxmeRen.Models.Models.Models;
 using IxmeRen.ViewModels.ViewModels.CommandViewModels.Base;
 using IxmeRen.ViewModels.ViewModels.TabViewModels;
 using IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
@@ -13,7 +12,6 @@ using IxmeRen.Views.Controls.Base;
 using IxmeRen.Views.Controls.TabTemplates;
 using IxmeRen.Views.Controls.TabTemplates.Base;
 using IxmeRen.Views.Behaviors.MultiDataTriggerBehavior;
-using IxmeRen.Models.Extensions.Abstractions;
 
 namespace IxmeRen.Views.Views.Templates;
 

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
-using IxmeRen.ViewModels.ViewModels.Abstractions;
 using IxmeRen.ViewModels.ViewModels.TabViewModels;
 
 namespace IxmeRen.Views.Views.Templates;

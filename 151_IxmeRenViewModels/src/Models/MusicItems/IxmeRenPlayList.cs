@@ -16,6 +16,13 @@ public class IxmeRenPlayList : IxmeRenWithTracksBase
     public bool IsOwned { get; set; } = true;
     public bool CanBeSelected { get; set; } = true;
 
+    /// <summary>
+    /// True for playlists whose service gives no count of tracks.
+    /// </summary>
+    public bool IsTracksCountHidden { get; set; }
+
+    public System.Collections.ObjectModel.ObservableCollection<IxmeRenTrack> Tracks => AllTracks;
+
     public string Status
     {
         get => _status;

@@ -41,6 +41,7 @@ public partial class MainViewModel
     public AmazonSearchNotificationViewModel AmazonSearchNotificationViewModel { get; private set; }
     public PresetNotificationViewModel PresetNotificationViewModel { get; private set; }
     public ServiceSidebarViewModel ServiceSidebar { get; } = new();
+    public GlobalSearchViewModel GlobalSearch { get; } = new();
 
     public ObservableCollection<ChartsServiceViewModel> ChartsServices => ChartsVM?.ChartsServices;
 

@@ -11,6 +11,7 @@ public class ChartsViewModel : ViewModelBase
 {
     private ChartsServiceViewModel _selectedChartsService;
     private string _chartsServiceImage = string.Empty;
+    private IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs.ChartTracksTabViewModel _selectedChartTab;
 
     public ChartsViewModel()
     {
@@ -33,4 +34,18 @@ public class ChartsViewModel : ViewModelBase
 
     public ReactiveCommand<ChartsServiceViewModel, Unit> SelectService { get; }
 
+
+    /// <summary>
+    /// The charts of the picked source, as tiles.
+    /// </summary>
+    public IxmeRen.ViewModels.ViewModels.TabViewModels.TilesTabViewModelBase ChartsTab { get; } = new();
+
+    /// <summary>
+    /// The chart opened from the tiles.
+    /// </summary>
+    public IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs.ChartTracksTabViewModel SelectedChartTab
+    {
+        get => _selectedChartTab;
+        set => this.RaiseAndSetIfChanged(ref _selectedChartTab, value);
+    }
 }

@@ -11,7 +11,7 @@ public class ExploreViewModel : ViewModelBase
 {
     public ExploreViewModel()
     {
-        SelectService = ReactiveCommand.Create<ChartsServiceViewModel>(_ => { });
+        SelectService = ReactiveCommand.Create<ExploreWidget>(_ => { });
         BackToMainMenu = ReactiveCommand.Create(() => IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateToStartPage());
     }
 
@@ -19,11 +19,11 @@ public class ExploreViewModel : ViewModelBase
 
     public string Image { get; set; } = string.Empty;
 
-    public ObservableCollection<ChartsServiceViewModel> SectionWidgetList { get; } = new();
+    public ObservableCollection<ExploreWidget> SectionWidgetList { get; } = new();
 
-    public ObservableCollection<IxmeRen.ViewModels.Models.MusicItems.IxmeRenTrack> SongWidgetList { get; } = new();
+    public ObservableCollection<ExploreWidget> SongWidgetList { get; } = new();
 
-    public ReactiveCommand<ChartsServiceViewModel, Unit> SelectService { get; }
+    public ReactiveCommand<ExploreWidget, Unit> SelectService { get; }
 
     public ReactiveCommand<Unit, Unit> BackToMainMenu { get; }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using IxmeRen.ViewModels.Models.Auth;
+using IxmeRen.ViewModels.Models.ServicesModels;
 
 namespace IxmeRen.ViewModels.ViewModels.InitializationViewModels.Base;
 
@@ -13,10 +14,16 @@ public abstract class LoginViewModelBase : ViewModelBase
     protected LoginViewModelBase(string serviceName, Func<AccountInfo, Task> authorize)
     {
         ServiceName = serviceName;
+        Service = new ServiceInfo { Name = serviceName };
         Authorize = authorize;
     }
 
     public string ServiceName { get; }
+
+    /// <summary>
+    /// The service signed in to (its logo and name on the form).
+    /// </summary>
+    public ServiceInfo Service { get; }
 
     public string Title => ServiceName;
 
