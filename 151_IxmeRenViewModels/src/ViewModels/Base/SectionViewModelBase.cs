@@ -29,6 +29,11 @@ public abstract class SectionViewModelBase : ServiceTileViewModel
 
     public ServiceInfo Service => ServiceInfo;
 
+    /// <summary>
+    /// The image of the service's items that have none.
+    /// </summary>
+    public string FallbackMusicItemCoverPath => ServiceInfo.FallbackImage;
+
     public LogoStyleKey LogoKey { get; protected set; }
     public LogoStyleKey SmallLogoKey { get; protected set; }
     public LeftSideBarLogoKey LeftSideBarLogoKey { get; protected set; }

@@ -43,6 +43,11 @@ public partial class MainViewModel
     public ServiceSidebarViewModel ServiceSidebar { get; } = new();
     public GlobalSearchViewModel GlobalSearch { get; } = new();
 
+    /// <summary>
+    /// The automatic sync being set up on the auto-sync page.
+    /// </summary>
+    public AutoSyncCreationModel AutoSyncModel { get; } = new();
+
     public ObservableCollection<ChartsServiceViewModel> ChartsServices => ChartsVM?.ChartsServices;
 
     /// <summary>

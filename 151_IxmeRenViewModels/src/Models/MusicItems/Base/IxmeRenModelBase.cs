@@ -26,8 +26,14 @@ public class IxmeRenModelBase : ReactiveObject
     public string ImageUrl
     {
         get => _imageUrl;
-        set => this.RaiseAndSetIfChanged(ref _imageUrl, value);
+        set
+        {
+            this.RaiseAndSetIfChanged(ref _imageUrl, value);
+            this.RaisePropertyChanged(nameof(MediaImageUrl));
+        }
     }
+
+    public string MediaImageUrl => ImageUrl;
 
     public bool IsSelected
     {
