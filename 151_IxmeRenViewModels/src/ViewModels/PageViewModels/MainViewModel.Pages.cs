@@ -41,6 +41,12 @@ public partial class MainViewModel
     public AmazonSearchNotificationViewModel AmazonSearchNotificationViewModel { get; private set; }
     public PresetNotificationViewModel PresetNotificationViewModel { get; private set; }
     public ServiceSidebarViewModel ServiceSidebar { get; } = new();
+    public GlobalSearchViewModel GlobalSearch { get; } = new();
+
+    /// <summary>
+    /// The automatic sync being set up on the auto-sync page.
+    /// </summary>
+    public AutoSyncCreationModel AutoSyncModel { get; } = new();
 
     public ObservableCollection<ChartsServiceViewModel> ChartsServices => ChartsVM?.ChartsServices;
 
