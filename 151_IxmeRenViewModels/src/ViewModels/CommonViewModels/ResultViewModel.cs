@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Windows.Input;
+using IxmeRen.ViewModels.Constants;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
@@ -10,13 +11,17 @@ namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
 /// </summary>
 public class ResultViewModel : ViewModelBase
 {
-    private ResultPlaylistEntity _playlistEntity;
+    private ResultPlaylistEntity _playlistEntity = new(string.Empty, string.Empty);
     private ResultStatusFilterItem _selectedProblemStatusSegment;
     private bool _isTemplateTipVisible;
 
     public ResultViewModel()
     {
         ResultSegments.CollectionChanged += (_, _) => this.RaisePropertyChanged(nameof(IsEmpty));
+        StatusFilterItems.Add(new ResultStatusFilterItem(ResultHistoryConstants.Found, ResultHistoryConstants.FoundDescription, string.Empty));
+        StatusFilterItems.Add(new ResultStatusFilterItem(ResultHistoryConstants.NotFound, ResultHistoryConstants.NotFoundDescription, string.Empty));
+        StatusFilterItems.Add(new ResultStatusFilterItem(ResultHistoryConstants.Ignored, ResultHistoryConstants.IgnoredDescription, string.Empty));
+        _selectedProblemStatusSegment = StatusFilterItems[0];
     }
 
     public ResultPlaylistEntity PlaylistEntity
