@@ -19,6 +19,11 @@ public class AutoSyncPageViewModelBase : ViewModels.ViewModelBase
 
     public IReadOnlyList<SyncType> SyncTypes { get; } = System.Enum.GetValues<SyncType>();
 
+    /// <summary>
+    /// The page itself, as the command bar template reaches it.
+    /// </summary>
+    public AutoSyncPageViewModelBase ViewModel => this;
+
     public SyncType SelectedSyncType
     {
         get => _selectedSyncType;

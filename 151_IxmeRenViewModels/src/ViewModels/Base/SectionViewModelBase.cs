@@ -3,6 +3,7 @@ using System.Reactive;
 using System.Threading.Tasks;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.Models.ServicesModels;
+using IxmeRen.ViewModels.Users;
 using IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
 using IxmeRen.ViewModels.ViewModels.Templates;
 using ReactiveUI;
@@ -37,6 +38,18 @@ public abstract class SectionViewModelBase : ServiceTileViewModel
     public LogoStyleKey LogoKey { get; protected set; }
     public LogoStyleKey SmallLogoKey { get; protected set; }
     public LeftSideBarLogoKey LeftSideBarLogoKey { get; protected set; }
+
+    /// <summary>
+    /// Style class of the service's logo.
+    /// </summary>
+    public string LogoPath => LogoKey.ToString();
+
+    /// <summary>
+    /// The signed-in user of the service, as the side bar and the settings show it.
+    /// </summary>
+    public UserInfoPanelModel User { get; } = new();
+
+    public bool IsLogged => ServiceInfo.RegistrationState == RegistrationState.Logged;
 
     public ServiceAuthorizingState AdditionalInfoState => ServiceInfo.ServiceAuthorizingState;
 

@@ -1,4 +1,4 @@
-using IxmeRen.ViewModels.Users;
+using IxmeRen.ViewModels.ViewModels.Base;
 using ReactiveUI;
 using System.Collections.ObjectModel;
 using System.Reactive;
@@ -8,7 +8,7 @@ namespace IxmeRen.ViewModels.ViewModels.Components.Settings.Server;
 /// <summary>
 /// The services the user is signed in to, for the settings (clearing, exporting and importing them: settings issue).
 /// </summary>
-public class LoggedServicesViewModel : ViewModelBase
+public class LoggedServicesViewModel : LoggedServicesViewModelBase
 {
     public LoggedServicesViewModel()
     {
@@ -17,7 +17,7 @@ public class LoggedServicesViewModel : ViewModelBase
         ImportLoggedServicesCommand = ReactiveCommand.Create(() => { });
     }
 
-    public ObservableCollection<UserInfoPanelModel> LoggedServices { get; } = new();
+    public ObservableCollection<SectionViewModelBase> LoggedServices => LoggedServicesViewModel;
 
     public ReactiveCommand<Unit, Unit> ClearLoggedServicesCommand { get; }
 
