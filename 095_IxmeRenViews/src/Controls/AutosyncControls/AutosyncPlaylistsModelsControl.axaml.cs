@@ -7,13 +7,8 @@ using Avalonia.Layout;
 using Avalonia.Markup.Xaml;
 using Avalonia.Platform;
 using Avalonia.ReactiveUI;
-using IxmeRen.ViewModels.Abstractions;
-using IxmeRen.ViewModels.Controls.ColumnFilterModels;
 using IxmeRen.ViewModels.Models;
 using IxmeRen.ViewModels.Models.Filter;
-using IxmeRen.ViewModels.Models.Filter.Enums.FilterFor;
-using IxmeRen.ViewModels.ViewModels.ControlViewModels;
-using IxmeRen.ViewModels.ViewModels.DialogViewModels;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
 using IxmeRen.Views.Controls.ColumnFilter;
 

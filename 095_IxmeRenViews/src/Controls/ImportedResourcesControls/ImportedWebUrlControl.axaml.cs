@@ -1,7 +1,6 @@
 using Avalonia.Controls;
 using Avalonia.Data;
 using Avalonia.Markup.Xaml;
-using IxmeRen.ViewModels.ViewModels.ImportWindow;
 using IxmeRen.Views.Controls.ImportedResourcesControls.BaseControls;
 using IxmeRen.Views.Converters;
 
