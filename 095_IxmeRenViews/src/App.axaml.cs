@@ -22,7 +22,6 @@ using IxmeRen.Abstractions.Localization;
 using IxmeRen.MessageBoxManager;
 using IxmeRen.MessageBoxManager.Enums;
 using IxmeRen.NativeWebView;
-using IxmeRen.Sentry;
 using IxmeRen.Shared.Licensing.Enum;
 using IxmeRen.Shared.Sentry;
 using IxmeRen.ViewModels.Api;
@@ -45,7 +44,6 @@ using IxmeRen.Views.Controls;
 using IxmeRen.Views.Helpers;
 using IxmeRen.Views.Resources;
 using IxmeRen.Views.Views;
-using IxmeRen.Views.Views.Pages.MainPage.DataGrid;
 
 namespace IxmeRen.Views;
 
@@ -116,7 +114,7 @@ public partial class App : Application
                 !AppDomain.CurrentDomain.BaseDirectory.IsDirectoryWritable())
             {
                 MessageBox.ShowError(
-                    LocalizationProvider.CurrentLocalization.ReadOnlyFileSystemError, ButtonEnum.Ok);
+                    LocalizationProvider.CurrentLocalization.ReadOnlyFileSystemError, ButtonEnum.RightOk);
                 IxmeRenLogger.Logger.LogInfo("Warning message was displayed (Read-only file system)");
             }
             else
@@ -174,7 +172,7 @@ public partial class App : Application
                 if (result.Status == FileStatus.Success)
                 {
                     LocalizationProvider.SelectedLanguage =
-                        result.Data?.SelectedLanguage ?? SettingsTabs.OtherSettingsTab.Languages.First();
+                        result.Data?.SelectedLanguage ?? global::IxmeRen.ViewModels.Services.Settings.SettingsTabs.OtherSettingsTab.Languages.First();
                 }
             }
             catch (Exception ex)
