@@ -1,3 +1,4 @@
+using System.IO;
 using Avalonia;
 using Avalonia.Layout;
 using Avalonia.Media.Imaging;

@@ -217,6 +217,15 @@ public sealed class LocalizationGroup() : LocalizedGroup("Localization")
     public string HelpDjucedTidalConnectHeader3 => Get();
     public string HelpDjucedTidalConnectHeader4 => Get();
     public string HelpDjucedTidalConnectHeader5 => Get();
+    public string HowTransferDjLibraryHelpHeader => Get();
+    public string HowTransferDjLibraryHelpIntro1 => Get();
+    public string HowTransferDjLibraryHelpIntro2 => Get();
+    public string HowTransferDjLibraryHelpIntro3 => Get();
+    public string HowTransferDjLibraryHelpIntro4 => Get();
+    public string HowTransferDjLibraryHelpIntro5 => Get();
+    public string HowTransferDjLibraryHelpIntro6 => Get();
+    public string HowTransferDjLibraryHelpMergeMethod => Get();
+    public string HowTransferDjLibraryHelpTransferMethod => Get();
     public string LicenseKeyPlaceholder => Get();
     public string Logout => Get();
     public string LyricsHeaderLabel => Get();
