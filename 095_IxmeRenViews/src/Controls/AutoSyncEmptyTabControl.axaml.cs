@@ -4,11 +4,11 @@ using System.Timers;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
-using IxmeRen.Settings.Interfaces;
+using IxmeRen.Settings;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.Views.Controls.Base;
 using ReactiveUI;
-using IxmeRen.Shared.SharedAbstractions.Extensions.TimeExtensions;
+using IxmeRen.Shared.SharedAbstractions.Extensions;
 
 namespace IxmeRen.Views.Controls;
 
