@@ -114,9 +114,10 @@ public class ViewsTests
     private static List<Type> RegisteredHelpPages()
     {
         var builder = File.ReadAllText(Path.Combine(Root(), "095_IxmeRenViews", "src", "Helpers", "NavigationBuilder.cs"));
-        var names = Regex.Matches(builder, @"Register<(?:[\w.]+\.)?(\w*(?:Help|Faq|FAQ)\w*)>").Select(m => m.Groups[1].Value).ToHashSet();
+        var names = Regex.Matches(builder, @"Register<(?:[\w.]+\.)?(\w+)>").Select(m => m.Groups[1].Value).ToHashSet();
         return typeof(GrooveHelpPage).Assembly.GetTypes()
             .Where(type => names.Contains(type.Name) && typeof(Control).IsAssignableFrom(type) && type.Namespace!.StartsWith("IxmeRen.Views")
+                           && (Regex.IsMatch(type.Name, "Help|Faq|FAQ") || type.Namespace.EndsWith(".HelpPages") || type.Namespace.EndsWith(".Help"))
                            && type.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(m => m.Name.Contains("XamlIlPopulate")))
             .ToList();
     }
