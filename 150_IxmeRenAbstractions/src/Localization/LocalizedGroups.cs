@@ -338,6 +338,16 @@ public sealed class ResourcesGroup() : LocalizedGroup("Resources")
     public string PlexHelpStep5 => Get();
     public string PlexHelpStep6 => Get();
     public string PlexHelpTitle => Get();
+    public string ResultHelpEmbyCheck => Get();
+    public string ResultHelpExample => Get();
+    public string ResultHelpFailingHeader => Get();
+    public string ResultHelpPlatformFault => Get();
+    public string ResultHelpProblemsHeader => Get();
+    public string ResultHelpRenameAfterwards => Get();
+    public string ResultHelpRenamePlaylist => Get();
+    public string ResultHelpSummaryMessage => Get();
+    public string ResultHelpTitle => Get();
+    public string ResultHelpUnmatchedSongs => Get();
     public string SaveSettingsTip => Get();
     public string Search => Get();
     public string SelectedItems => Get();
