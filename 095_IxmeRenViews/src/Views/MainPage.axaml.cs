@@ -26,11 +26,6 @@ namespace IxmeRen.Views.Views
         private static readonly FuncDataTemplate<object> ServiceItemTemplate =
             new FuncDataTemplate<object>((item, scope) => BuildServiceItem());
 
-        public MainView()
-        {
-            AvaloniaXamlLoader.Load(this);
-        }
-
         private static Control BuildServiceItem()
         {
             var tip = new ControlWithTipControl();

@@ -54,6 +54,16 @@ public abstract class TabViewModelBase : ViewModelBase
 
     public string Icon { get; protected set; } = string.Empty;
 
+    /// <summary>
+    /// The tab's image where it is shown as a tile (a chart).
+    /// </summary>
+    public string ImageUrl { get; set; } = string.Empty;
+
+    /// <summary>
+    /// What is selected in the tab, as the command bar tells it.
+    /// </summary>
+    public SelectionInfo SelectionInfo { get; } = new();
+
     public ServiceInfo Service { get; set; } = new();
 
     public ServiceInfo ServiceInfo => Service;

@@ -33,6 +33,7 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
             if (track != null)
             {
                 track.IsSelected = !track.IsSelected;
+                UpdateSelectionInfo();
             }
         });
         SelectAllInSelectedMediaItemHotkey = ReactiveCommand.Create(() => SelectAll(!IsAllSelected));
@@ -171,6 +172,18 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
                 item.IsSelected = isSelected;
             }
         }
+
+        UpdateSelectionInfo();
+    }
+
+    /// <summary>
+    /// Counts what is selected: the open item's tracks, else the media items.
+    /// </summary>
+    protected void UpdateSelectionInfo()
+    {
+        SelectionInfo.Count = SelectedPlaylist != null
+            ? Tracks.Count(x => x.IsSelected)
+            : MediaItems.Count(x => x.IsSelected);
     }
 
     protected override void OnSearchTextChanged(string searchText)
