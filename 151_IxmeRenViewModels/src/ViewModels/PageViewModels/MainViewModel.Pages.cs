@@ -23,6 +23,8 @@ public partial class MainViewModel
 {
     private object _selectedSection;
     private bool _isOnlineMode = true;
+    private TabCommandHandler _shareHandler;
+    private TabCommandHandler _exportHandler;
 
     public SettingsViewModel SettingsVM { get; private set; }
     public StartViewModel StartVM { get; private set; }
@@ -42,6 +44,12 @@ public partial class MainViewModel
     public PresetNotificationViewModel PresetNotificationViewModel { get; private set; }
     public ServiceSidebarViewModel ServiceSidebar { get; } = new();
     public GlobalSearchViewModel GlobalSearch { get; } = new();
+
+    /// <summary>
+    /// The bottom bar's share and export buttons, on the open tab.
+    /// </summary>
+    public TabCommandHandler ShareHandler => _shareHandler ??= new TabCommandHandler(Constants.Commands.Share, () => SelectedTab);
+    public TabCommandHandler ExportHandler => _exportHandler ??= new TabCommandHandler(Constants.Commands.ExportAs, () => SelectedTab);
 
     /// <summary>
     /// The automatic sync being set up on the auto-sync page.
@@ -133,6 +141,8 @@ public partial class MainViewModel
         SelectedSection = section;
         ServiceSidebar.CurrentInstance = section;
         this.RaisePropertyChanged(nameof(SelectedTab));
+        ShareHandler.Refresh();
+        ExportHandler.Refresh();
         return Task.CompletedTask;
     }
 
