@@ -5,6 +5,7 @@ using Avalonia.Platform;
 using IxmeRen.Abstractions.FileTypes;
 using IxmeRen.Shared.Sentry;
 using IxmeRen.ViewModels.Helper.Files;
+using System.IO;
 
 namespace IxmeRen.Views.Helpers;
 
