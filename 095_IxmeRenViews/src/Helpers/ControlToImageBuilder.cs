@@ -1,3 +1,4 @@
+using System.IO;
 using Avalonia;
 using Avalonia.Layout;
 using Avalonia.Media.Imaging;
@@ -5,7 +6,6 @@ using Avalonia.Platform;
 using IxmeRen.Abstractions.FileTypes;
 using IxmeRen.Shared.Sentry;
 using IxmeRen.ViewModels.Helper.Files;
-using System.IO;
 
 namespace IxmeRen.Views.Helpers;
 
