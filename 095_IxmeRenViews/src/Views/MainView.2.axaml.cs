@@ -2,6 +2,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Presenters;
 using Avalonia.Controls.Primitives;
+using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Input;
 using Avalonia.Layout;
@@ -114,8 +115,8 @@ public partial class MainView : UserControl
             Name = "LeftSidebar",
             BorderBrush = new ImmutableSolidColorBrush(0xFFD3D3D3),
             BorderThickness = new Thickness(0),
-            ItemsPanel = CreateSidebarItemsPanel(),
-            ItemTemplate = CreateSidebarItemTemplate()
+            ItemsPanel = ServicesItemsPanelTemplate,
+            ItemTemplate = ServiceItemTemplate
         };
         Grid.SetRow(leftSidebar, 1);
         Grid.SetColumn(leftSidebar, 0);
@@ -571,7 +572,7 @@ public partial class MainView : UserControl
             Margin = new Thickness(0),
             Background = new ImmutableSolidColorBrush(0xFFFFFFFF),
             Maximum = 1,
-            Template = CreateProgressBarTemplate()
+            Template = new FuncControlTemplate<ProgressBar>(BuildProgressBarTemplate)
         };
         Grid.SetRow(progress, 1);
         nameScope.Register("progress", progress);
