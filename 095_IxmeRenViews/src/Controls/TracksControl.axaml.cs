@@ -42,7 +42,7 @@ public class TracksControl : TabUserControlBase
     /// Starts as an empty array rather than null, so the list's ItemsSource binding has a sequence
     /// to show before a caller assigns tracks.
     /// </summary>
-    private IEnumerable _tracks = Array.Empty<ViewModels.Models.MusicItems.IxmeRenTrack>();
+    private IEnumerable _tracks = Array.Empty<global::IxmeRen.ViewModels.Models.MusicItems.IxmeRenTrack>();
     private VisibilityOfMediaItemInfo _visibilityOfMediaItemInfo;
     private ISortingContext _sortingContext;
     private IEnumerable<CommandViewModelBase> _dropDownCommands;

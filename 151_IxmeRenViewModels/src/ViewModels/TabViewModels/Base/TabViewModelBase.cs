@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using System.Reactive;
 using System.Threading.Tasks;
 using IxmeRen.Abstractions.Collections.Interfaces;
+using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.Models.ServicesModels;
 using IxmeRen.ViewModels.ViewModels.CommandViewModels.Base;
 using ReactiveUI;
@@ -37,6 +38,7 @@ public abstract class TabViewModelBase : ViewModelBase
         ReloadCommand = ReactiveCommand.CreateFromTask(ReloadAsync);
         SelectAllHotkey = SelectAllCommand;
         DeleteCommand = ReactiveCommand.CreateFromTask(DeleteSelectedAsync);
+        ItemClickCommand = ReactiveCommand.Create<IxmeRenTrack>(OnItemClicked);
     }
 
     public string Title
@@ -154,6 +156,22 @@ public abstract class TabViewModelBase : ViewModelBase
     public ReactiveCommand<Unit, Unit> SelectAllHotkey { get; }
 
     /// <summary>
+    /// A click on a track of the tab: selects it, or clears its selection.
+    /// </summary>
+    public ReactiveCommand<IxmeRenTrack, Unit> ItemClickCommand { get; }
+
+    private object _contentViewModel;
+
+    /// <summary>
+    /// The view model of the tab's content where it has its own view.
+    /// </summary>
+    public object ContentViewModel
+    {
+        get => _contentViewModel;
+        set => SetProperty(ref _contentViewModel, value);
+    }
+
+    /// <summary>
     /// The Delete key on the tab: deletes the selected items where the tab's service allows it.
     /// </summary>
     public ReactiveCommand<Unit, Unit> DeleteCommand { get; }
@@ -182,6 +200,14 @@ public abstract class TabViewModelBase : ViewModelBase
     {
         IsLoaded = false;
         await LoadAsync();
+    }
+
+    protected virtual void OnItemClicked(IxmeRenTrack track)
+    {
+        if (track != null)
+        {
+            track.IsSelected = !track.IsSelected;
+        }
     }
 
     /// <summary>

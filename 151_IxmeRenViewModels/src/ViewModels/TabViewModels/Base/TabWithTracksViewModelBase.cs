@@ -19,7 +19,6 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
     private ObservableCollection<IxmeRenModelBase> _mediaItems = new();
     private IxmeRenWithTracksBase _selectedPlaylist;
     private ObservableCollection<IxmeRenTrack> _tracks = new();
-    private object _contentViewModel;
     private string _emptyTabText = string.Empty;
 
     protected TabWithTracksViewModelBase(string title = null, string contentClass = null) : base(title, contentClass)
@@ -28,14 +27,6 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
         OpenPlaylistCommand = SelectPlaylistCommand;
         OpenAlbumCommand = SelectPlaylistCommand;
         OpenItemCommand = SelectPlaylistCommand;
-        ItemClickCommand = ReactiveCommand.Create<IxmeRenTrack>(track =>
-        {
-            if (track != null)
-            {
-                track.IsSelected = !track.IsSelected;
-                UpdateSelectionInfo();
-            }
-        });
         SelectAllInSelectedMediaItemHotkey = ReactiveCommand.Create(() => SelectAll(!IsAllSelected));
         SelectAllTracksCommand = SelectAllInSelectedMediaItemHotkey;
     }
@@ -90,15 +81,6 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
         ? Tracks
         : Tracks.Where(x => x.FullName.Contains(SearchText, System.StringComparison.OrdinalIgnoreCase)).ToList();
 
-    /// <summary>
-    /// The view model of the open item's content (set by sections whose content has its own view).
-    /// </summary>
-    public object ContentViewModel
-    {
-        get => _contentViewModel;
-        set => SetProperty(ref _contentViewModel, value);
-    }
-
     public VisibilityOfMediaItemInfo VisibilityOfMediaItemInfo { get; } = new();
     public VisibilityOfMediaItemInfo ColumnsVisibility => VisibilityOfMediaItemInfo;
     public VisibilityOfMediaItemInfo DisplayOptions => VisibilityOfMediaItemInfo;
@@ -123,7 +105,6 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
     public ReactiveCommand<IxmeRenWithTracksBase, Unit> OpenPlaylistCommand { get; }
     public ReactiveCommand<IxmeRenWithTracksBase, Unit> OpenAlbumCommand { get; }
     public ReactiveCommand<IxmeRenWithTracksBase, Unit> OpenItemCommand { get; }
-    public ReactiveCommand<IxmeRenTrack, Unit> ItemClickCommand { get; }
     public ReactiveCommand<Unit, Unit> SelectAllInSelectedMediaItemHotkey { get; }
     public ReactiveCommand<Unit, Unit> SelectAllTracksCommand { get; }
 
@@ -179,6 +160,12 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
     /// <summary>
     /// Counts what is selected: the open item's tracks, else the media items.
     /// </summary>
+    protected override void OnItemClicked(IxmeRenTrack track)
+    {
+        base.OnItemClicked(track);
+        UpdateSelectionInfo();
+    }
+
     protected void UpdateSelectionInfo()
     {
         SelectionInfo.Count = SelectedPlaylist != null
