@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading.Tasks;
 using Avalonia;
 using Avalonia.Layout;
@@ -8,7 +9,6 @@ using Avalonia.Platform;
 using IxmeRen.Abstractions.FileTypes;
 using IxmeRen.Shared.Sentry;
 using IxmeRen.ViewModels.Helper.Files;
-using System.IO;
 
 namespace IxmeRen.Views.Helpers;
 
