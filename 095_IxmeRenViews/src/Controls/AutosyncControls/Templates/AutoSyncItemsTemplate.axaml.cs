@@ -11,13 +11,9 @@ using IxmeRen.Abstractions.Localization;
 using IxmeRen.ViewModels.Models.AutoSyncModels;
 using IxmeRen.ViewModels.Models.MusicItems.Base;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
-using IxmeRen.Views.Controls.AutosyncControls.Controls;
 using IxmeRen.Views.ColumnSorter;
-using IxmeRen.Views.ColumnSorter.Controls;
 using IxmeRen.Views.Controls.Base;
-using IxmeRen.Views.Controls.CommandControls;
 using System.Collections.Generic;
-using IxmeRen.Views.Controls.AutosyncControls.Controls.Local.Templates.autoSyncModelItems;
 using IxmeRen.Views.Controls.DropDownButton.Controls;
 
 namespace IxmeRen.Views.Controls.AutosyncControls.Templates;
