@@ -77,6 +77,14 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
     public AutoSyncCreationViewModel AutoSyncCreationViewModel { get; } = new();
 
     /// <summary>
+    /// The items of each sync type that the selection page lists.
+    /// </summary>
+    public AutoSyncItemsLists Playlists { get; } = new();
+    public AutoSyncItemsLists Albums { get; } = new();
+    public AutoSyncItemsLists Artists { get; } = new();
+    public AutoSyncItemsLists Tracks { get; } = new();
+
+    /// <summary>
     /// Every saved sync.
     /// </summary>
     public ObservableCollection<AutoSyncModel> AutoSyncModels { get; } = new();

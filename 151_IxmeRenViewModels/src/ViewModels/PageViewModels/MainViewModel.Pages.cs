@@ -35,6 +35,7 @@ public partial class MainViewModel
     public PromotionViewModel PromotionViewModel { get; private set; }
     public AutoSyncViewModel AutoSyncVM { get; private set; }
     public AutoSyncViewModel AutosyncViewModel => AutoSyncVM;
+    public AutoSyncViewModel Autosync => AutoSyncVM;
     public TransferViewModel TransferVm { get; private set; }
     public QuizViewModel QuizVM { get; private set; }
     public BillBoardViewModel BillBoardViewModel { get; private set; }
@@ -55,6 +56,12 @@ public partial class MainViewModel
     /// The automatic sync being set up on the auto-sync page.
     /// </summary>
     public AutoSyncCreationModel AutoSyncModel { get; } = new();
+
+    /// <summary>
+    /// True once the new sync's source and destination are chosen (set by the auto-sync job); the service lists
+    /// are locked then.
+    /// </summary>
+    public bool IsValidConfigured { get; set; }
 
     public ObservableCollection<ChartsServiceViewModel> ChartsServices => ChartsVM?.ChartsServices;
 

@@ -87,8 +87,8 @@ public class AutoSyncItemsTemplate : ContentControl
 	/// The template uses these as the Name of the two SortButtons, so renaming them renames those
 	/// elements.
 	/// </summary>
-	private const string SourceItemsButtonName = "SourceItemsSorter";
-	private const string DestinationItemsButtonName = "DestinationItemsSorter";
+	public const string SourceItemsButtonName = "SourceItemsSorter";
+	public const string DestinationItemsButtonName = "DestinationItemsSorter";
 
 	public static readonly StyledProperty<string?> SourceItemsHeaderProperty =
 		AvaloniaProperty.Register<AutoSyncItemsTemplate, string?>(nameof(SourceItemsHeader));
