@@ -46,9 +46,10 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
                 model.IsSelected = !model.IsSelected;
             }
         });
-        SelectAllModelsCommand = ReactiveCommand.Create(() =>
+        // The header check box hands in its new state.
+        SelectAllModelsCommand = ReactiveCommand.Create<bool?>(isChecked =>
         {
-            var select = !IsAllModelsSelected;
+            var select = isChecked ?? !IsAllModelsSelected;
             foreach (var model in VisibleAutoSyncModels)
             {
                 model.IsSelected = select;
@@ -128,7 +129,7 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
     public ReactiveCommand<string, Unit> SelectTag { get; }
     public ReactiveCommand<string, Unit> DeselectTag { get; }
     public ReactiveCommand<AutoSyncModel, Unit> SelectModelCommand { get; }
-    public ReactiveCommand<Unit, Unit> SelectAllModelsCommand { get; }
+    public ReactiveCommand<bool?, Unit> SelectAllModelsCommand { get; }
     public ReactiveCommand<Unit, Unit> ApplyFilterCommand { get; }
     public ReactiveCommand<Unit, Unit> DeleteSelected { get; }
     public ReactiveCommand<Unit, Unit> AddAutoSyncCommand { get; }
