@@ -73,8 +73,10 @@ public abstract class TabViewModelBase : ViewModelBase
     public bool IsLoading
     {
         get => _isLoading;
-        set => SetProperty(ref _isLoading, value);
+        set { if (SetProperty(ref _isLoading, value)) this.RaisePropertyChanged(nameof(Loading)); }
     }
+
+    public bool Loading => IsLoading;
 
     public bool IsLoaded
     {
