@@ -8,6 +8,7 @@ using IxmeRen.Abstractions.FileUtils.Enum;
 using IxmeRen.Abstractions.FileUtils.FileCreators;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Models.AutoSyncModels;
+using IxmeRen.ViewModels.Models.AutoSyncModels.ReportModels;
 using IxmeRen.ViewModels.ViewModels;
 using ReactiveUI;
 
@@ -22,6 +23,7 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
 {
     private string _searchText = string.Empty;
     private bool _isFiltersPopupOpen;
+    private AutoSyncResult _result;
 
     public AutoSyncViewModel()
     {
@@ -118,6 +120,15 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
     {
         get => _isFiltersPopupOpen;
         set => SetProperty(ref _isFiltersPopupOpen, value);
+    }
+
+    /// <summary>
+    /// The last run's changes, shown by the result page (set by the auto-sync run).
+    /// </summary>
+    public AutoSyncResult Result
+    {
+        get => _result;
+        set => SetProperty(ref _result, value);
     }
 
     public bool IsAnyAutoSyncSelected => AutoSyncModels.Any(x => x.IsSelected);
