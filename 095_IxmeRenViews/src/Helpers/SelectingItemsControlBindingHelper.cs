@@ -21,7 +21,7 @@ public static class SelectingItemsControlBindingHelper
     /// <param name="targetVm">DataContext for binding.</param>
     /// <param name="vmPropertySelector">Selector for DataContext property.</param>
     /// <returns>Returns disposable subscription. For unbinding call <see cref="IDisposable.Dispose"/>.</returns>
-    public static IDisposable BindSelectedItem<T>(SelectingItemsControl targetControl, T targetVm,
+    public static IDisposable BindSelectedItem<T>(this SelectingItemsControl targetControl, T targetVm,
         Expression<Func<T, object>> vmPropertySelector) where T : class
     {
         // Holds the two bindings of the current items source so they can be dropped together

@@ -35,12 +35,12 @@ public partial class SpotifySettingsControl : ReactiveUserControl<SettingsViewMo
             .BindTo(this, x => x._selectedSettingsTab.TransferAccuracy);
 
         // With only a Source and no Path, the binding yields the limit value read here.
-        SliderControlTransfer.Bind(Controls.SliderControl.MinimumProperty, new Binding
+        SliderControlTransfer.Bind(IxmeRen.Views.Controls.SliderControl.MinimumProperty, new Binding
         {
             Source = _selectedSettingsTab.TransferAccuracyMin,
         });
 
-        SliderControlTransfer.Bind(Controls.SliderControl.MaximumProperty, new Binding
+        SliderControlTransfer.Bind(IxmeRen.Views.Controls.SliderControl.MaximumProperty, new Binding
         {
             Source = _selectedSettingsTab.TransferAccuracyMax,
         });
