@@ -1,5 +1,6 @@
 using System.Reactive;
 using IxmeRen.Abstractions.Extensions;
+using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.ViewModels;
 using ReactiveUI;
 
@@ -14,7 +15,15 @@ public class HelpViewModel : ViewModelBase
     {
         OpenUrlCommand = ReactiveCommand.Create<string>(OpenUrl);
         OpenLinkCommand = OpenUrlCommand;
+        OpenHelpCommand = ReactiveCommand.Create(() => OpenUrl(HelpUrl));
     }
+
+    /// <summary>
+    /// The page that OpenHelpCommand opens: the site's help unless a service names its own.
+    /// </summary>
+    public string HelpUrl { get; set; } = IxmeRenConfig.HelpPage;
+
+    public ReactiveCommand<Unit, Unit> OpenHelpCommand { get; }
 
     public ReactiveCommand<string, Unit> OpenUrlCommand { get; }
 

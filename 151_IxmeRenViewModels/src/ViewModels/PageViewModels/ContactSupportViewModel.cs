@@ -20,7 +20,7 @@ public class ContactSupportViewModel : SubmitHelpViewModel
 
     private string _emailAddress = string.Empty;
     private string _rawLetter = string.Empty;
-    private string _selectedSubject;
+    private SupportSubject _selectedSubject;
     private bool _emailErrorVisible;
 
     public ContactSupportViewModel()
@@ -52,9 +52,9 @@ public class ContactSupportViewModel : SubmitHelpViewModel
 
     public FaqViewModelBase FaqViewModel { get; } = new();
 
-    public ObservableCollection<string> Subjects { get; } = new();
+    public ObservableCollection<SupportSubject> Subjects { get; } = new();
 
-    public string SelectedSubject
+    public SupportSubject SelectedSubject
     {
         get => _selectedSubject;
         set
