@@ -16,6 +16,8 @@ public class User : ReactiveObject
         set => this.RaiseAndSetIfChanged(ref _email, value ?? string.Empty);
     }
 
+    public string Name { get; set; } = string.Empty;
+
     public string Key
     {
         get => _key;

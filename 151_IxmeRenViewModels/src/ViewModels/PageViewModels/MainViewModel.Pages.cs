@@ -42,7 +42,7 @@ public partial class MainViewModel
     public ExploreViewModel ExploreVM { get; private set; }
     public AmazonSearchNotificationViewModel AmazonSearchNotificationViewModel { get; private set; }
     public PresetNotificationViewModel PresetNotificationViewModel { get; private set; }
-    public ServiceSidebarViewModel ServiceSidebar { get; } = new();
+    public ServiceSidebarViewModel ServiceSidebarViewModel { get; } = new();
     public GlobalSearchViewModel GlobalSearch { get; } = new();
 
     /// <summary>
@@ -139,7 +139,7 @@ public partial class MainViewModel
 
         SelectedSidebarItem = section;
         SelectedSection = section;
-        ServiceSidebar.CurrentInstance = section;
+        ServiceSidebarViewModel.CurrentInstance = section;
         this.RaisePropertyChanged(nameof(SelectedTab));
         ShareHandler.Refresh();
         ExportHandler.Refresh();

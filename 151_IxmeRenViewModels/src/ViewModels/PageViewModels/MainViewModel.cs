@@ -109,6 +109,11 @@ public partial class MainViewModel : HelpViewModel
     public bool IsPremium => IxmeRenLogin.LicenseInfo.IsFullLicense;
 
     /// <summary>
+    /// The program's signed-in user (the receipt's card holder).
+    /// </summary>
+    public IxmeRenLogin Account { get; set; }
+
+    /// <summary>
     /// The sections (services) in the side bar.
     /// </summary>
     public ObservableCollection<SectionViewModelBase> SidebarItems { get; } = new();
