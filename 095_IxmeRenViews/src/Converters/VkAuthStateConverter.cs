@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Avalonia.Data;
 using Avalonia.Data.Converters;
 
 namespace IxmeRen.Views.Converters;
@@ -14,6 +15,9 @@ public class VkAuthStateConverter : IValueConverter
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
         value as string ?? value?.GetType().Name;
 
+    /// <summary>
+    /// The form's triggers only read the state; nothing goes back to the view model.
+    /// </summary>
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) =>
-        throw new NotSupportedException();
+        BindingOperations.DoNothing;
 }

@@ -13,6 +13,7 @@ public class ServiceInfo : ReactiveObject
     private RegistrationState _registrationState;
 
     public string Name { get; set; } = string.Empty;
+    public string Title => Name;
     public string LogoClass { get; set; } = string.Empty;
     public string PlaceholderImage { get; set; } = string.Empty;
     public string FallbackImage { get; set; } = string.Empty;

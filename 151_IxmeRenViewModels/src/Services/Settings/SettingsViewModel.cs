@@ -26,6 +26,7 @@ public class SettingsViewModel : SettingsPageViewModel, ITransferPresetProvider
     private static Theme _selectedTheme;
     private SettingsTab _selectedSettingsTab;
     private TransferPreset _selectedTransferPreset;
+    private bool _isAutoRetryPossible = true;
 
     public SettingsViewModel()
     {
@@ -47,6 +48,7 @@ public class SettingsViewModel : SettingsPageViewModel, ITransferPresetProvider
         EditImportedFileCommand = ReactiveCommand.Create<ConfigureImportedResourceArgs<ImportedFile>>(_ => { });
         EditImportedWebUrlCommand = ReactiveCommand.Create<ConfigureImportedResourceArgs<ImportedWebUrl>>(_ => { });
         SelectEncodingCommand = ReactiveCommand.Create<ConfigureImportedResourceArgs<ImportedFile>>(_ => { });
+        ShowHelpMessage = ReactiveCommand.Create(() => { });
     }
 
     /// <summary>
@@ -109,6 +111,23 @@ public class SettingsViewModel : SettingsPageViewModel, ITransferPresetProvider
     }
 
     TransferPreset ITransferPresetProvider.TransferPreset => SelectedTransferPreset;
+
+    /// <summary>
+    /// The switch of the automatic retries (TransferSettingsTab.AutoRetryActions lists them), and
+    /// whether the current preset allows them.
+    /// </summary>
+    public AutoRetryAction AutoRetryAction { get; } = new();
+
+    public bool IsAutoRetryPossible
+    {
+        get => _isAutoRetryPossible;
+        set => SetProperty(ref _isAutoRetryPossible, value);
+    }
+
+    /// <summary>
+    /// The transfer settings' help; what it shows belongs to the settings job.
+    /// </summary>
+    public ReactiveCommand<Unit, Unit> ShowHelpMessage { get; }
 
     /// <summary>
     /// The sources with imported files and web URLs, and what was imported into each.

@@ -21,6 +21,6 @@ public class TransferSettingsTab : SettingsTab
         set => this.RaiseAndSetIfChanged(ref _selectedSearchResultFilterCategory, value);
     }
 
-    public ObservableCollection<AutoRetryActionItem> AutoRetryActions { get; } = new();
+    public ObservableCollection<AutoRetryAction> AutoRetryActions { get; } = new();
 
 }
