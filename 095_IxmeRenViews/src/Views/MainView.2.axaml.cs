@@ -37,7 +37,7 @@ public partial class MainView : UserControl
         MinHeight = 500;
 
         var helpKeyBinding = new KeyBinding { Gesture = KeyGesture.Parse("F1") };
-        helpKeyBinding.Bind(KeyBinding.CommandProperty, new Binding("OpenHelpCommand"), this);
+        helpKeyBinding.Bind(KeyBinding.CommandProperty, new Binding("DataContext.OpenHelpCommand") { Source = this });
         KeyBindings.Add(helpKeyBinding);
 
         foreach (var style in CreateIncludedStyles())

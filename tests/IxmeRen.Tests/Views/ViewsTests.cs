@@ -122,7 +122,7 @@ public class ViewsTests
             .ToList();
     }
 
-    private static string Root()
+    internal static string Root()
     {
         var root = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(root, "IxmeRen.csproj")))

@@ -1,0 +1,140 @@
+using System.Collections.Concurrent;
+using System.Text.RegularExpressions;
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Headless;
+using Avalonia.Headless.XUnit;
+using Avalonia.Logging;
+using Avalonia.Threading;
+using IxmeRen.Abstractions.Localization;
+using IxmeRen.ViewModels.Api;
+using IxmeRen.ViewModels.Constants;
+using IxmeRen.ViewModels.ViewModels.Builders;
+using IxmeRen.Views.Controls;
+using IxmeRen.Views.Helpers;
+using IxmeRen.Views.Views;
+using Xunit;
+
+namespace IxmeRen.Tests.Views;
+
+public class NavigationBuilderTests
+{
+    /// <summary>
+    /// Builds both navigation levels as the start does, then opens every page and window that NavigationBuilder
+    /// registers, by its key: each shows the view of its registration with the view model handed in there, and no view
+    /// logs a binding error.
+    /// </summary>
+    [AvaloniaFact]
+    public async Task EveryRegisteredViewOpensWithItsViewModelWithoutBindingErrors()
+    {
+        IxmeRenLogin.AppLocalFolder = Directory.CreateTempSubdirectory("ixmeren-nav").FullName;
+        AsyncImage.ImageCache ??= new ConcurrentDictionary<string, WeakReference<string>>();
+        var resources = Application.Current!.Resources;
+        var navigationResource = resources["Navigation"];
+        var sink = new ErrorSink();
+        var previousSink = Logger.Sink;
+        var mainWindow = new MainWindow();
+        try
+        {
+            mainWindow.Show();
+            GlobalContainer.Initialize();
+            var topManager = NavigationBuilder.StartInitializeTopLevelNavigation(mainWindow);
+            GlobalContainer.MainVm = await new MainViewModelBuilder().BuildMainViewModel();
+            NavigationBuilder.FinishInitializeTopLevelNavigation(topManager, mainWindow);
+            resources["AuthenticationVm"] = GlobalContainer.AuthenticationVm;
+            resources["Localization"] = LocalizationProvider.Localization;
+            resources["MainVm"] = GlobalContainer.MainVm;
+            resources["Navigation"] = GlobalContainer.NavigationContainer;
+            mainWindow.DataContext = GlobalContainer.MainVm;
+            Logger.Sink = sink;
+
+            var top = GlobalContainer.NavigationContainer;
+            top.Navigate("Main");
+            Assert.NotNull(top.MainPage);
+            var registrations = Registrations();
+            Assert.True(registrations.Count > 100);
+            // The main view's pages first: the top level's pages take the main view's place.
+            foreach (var (viewName, key, dataContextPath) in registrations.OrderBy(r => IsTopLevel(r.View)))
+            {
+                var manager = IsTopLevel(viewName) ? top.NavigationManager : top.MainPage.NavigationManager;
+                sink.Current = $"{key} ({viewName})";
+                try
+                {
+                    var view = (Control)manager.Navigate(key);
+                    Assert.Equal(viewName, view.GetType().Name);
+                    if (dataContextPath != null)
+                        Assert.Same(Evaluate(dataContextPath), view.DataContext);
+                    mainWindow.CaptureRenderedFrame();
+                    if (view is Window window)
+                    {
+                        window.CaptureRenderedFrame();
+                        window.Close();
+                    }
+                }
+                catch (Exception exception)
+                {
+                    sink.Errors.Add($"{sink.Current}: {exception.GetType().Name}: {exception.Message}");
+                }
+
+                Dispatcher.UIThread.RunJobs();
+            }
+        }
+        finally
+        {
+            Logger.Sink = previousSink;
+            resources["Navigation"] = navigationResource;
+            mainWindow.Close();
+        }
+
+        Assert.True(sink.Errors.Count == 0, string.Join("\n", sink.Errors));
+    }
+
+    private static bool IsTopLevel(string viewName) =>
+        viewName is "MainView" or "SignInWindow" or "SignInPage" or "DiscountWindow" or "WelcomeGifPage";
+
+    /// <summary>The registrations written in NavigationBuilder: the view's name, its key and its view model's path.</summary>
+    private static List<(string View, string Key, string DataContext)> Registrations()
+    {
+        var source = File.ReadAllText(Path.Combine(ViewsTests.Root(), "095_IxmeRenViews", "src", "Helpers", "NavigationBuilder.cs"));
+        return Regex.Matches(source, @"Register<(?:[\w.]+\.)?(\w+)>\(""([^""]+)""(?:, ([\w.]+))?\)")
+            .Select(m => (m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Success ? m.Groups[3].Value : null))
+            .ToList();
+    }
+
+    /// <summary>The value of a path such as "mainVm.ContactSupportVM.FaqViewModel" or "GlobalContainer.DiscountVm".</summary>
+    private static object? Evaluate(string path)
+    {
+        var parts = path.Split('.');
+        object? value = parts[0] == "mainVm" ? GlobalContainer.MainVm : null;
+        var rest = parts.Skip(1);
+        if (parts[0] == "GlobalContainer")
+        {
+            value = typeof(GlobalContainer).GetProperty(parts[1])!.GetValue(null);
+            rest = parts.Skip(2);
+        }
+
+        foreach (var name in rest)
+            value = value!.GetType().GetProperty(name)!.GetValue(value);
+        return value;
+    }
+
+    private class ErrorSink : ILogSink
+    {
+        public string Current { get; set; } = "";
+
+        public List<string> Errors { get; } = new();
+
+        public bool IsEnabled(LogEventLevel level, string area) =>
+            level >= LogEventLevel.Warning && area is LogArea.Binding or LogArea.Property or LogArea.Control or LogArea.Visual;
+
+        public void Log(LogEventLevel level, string area, object? source, string messageTemplate) =>
+            Errors.Add($"{Current}: {area}: {messageTemplate} ({source})");
+
+        // A path that meets a null on its way (nothing selected yet) is a state of the data, not a faulty binding.
+        public void Log(LogEventLevel level, string area, object? source, string messageTemplate, params object?[] propertyValues)
+        {
+            if (!propertyValues.Contains("Value is null."))
+                Errors.Add($"{Current}: {area}: {messageTemplate} [{string.Join(", ", propertyValues)}] ({source})");
+        }
+    }
+}
