@@ -26,7 +26,7 @@ public class QuizViewModel : QuizResultsViewModel
         AnswerCommand = ReactiveCommand.Create<QuizAnswer>(Answer);
         RestartCommand = ReactiveCommand.Create(Restart);
         InitializeQuizCommand = ReactiveCommand.Create<object>(_ => Restart());
-        DisposeQuizCommand = ReactiveCommand.Create(() => { CurrentQuestion = null; });
+        DisposeQuizCommand = ReactiveCommand.Create<object>(_ => { CurrentQuestion = null; });
         BackCommand = ReactiveCommand.Create(() => GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
         ShowHelp = ReactiveCommand.Create(() => { });
     }
@@ -60,7 +60,7 @@ public class QuizViewModel : QuizResultsViewModel
     public ReactiveCommand<QuizAnswer, Unit> AnswerCommand { get; }
     public ReactiveCommand<Unit, Unit> RestartCommand { get; }
     public ReactiveCommand<object, Unit> InitializeQuizCommand { get; }
-    public ReactiveCommand<Unit, Unit> DisposeQuizCommand { get; }
+    public ReactiveCommand<object, Unit> DisposeQuizCommand { get; }
     public ReactiveCommand<Unit, Unit> BackCommand { get; }
     public ReactiveCommand<Unit, Unit> ShowHelp { get; }
 

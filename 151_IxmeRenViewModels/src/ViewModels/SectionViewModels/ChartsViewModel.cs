@@ -10,12 +10,14 @@ namespace IxmeRen.ViewModels.ViewModels.SectionViewModels;
 public class ChartsViewModel : ViewModelBase
 {
     private ChartsServiceViewModel _selectedChartsService;
-    private string _chartsServiceImage = string.Empty;
     private IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs.ChartTracksTabViewModel _selectedChartTab;
 
     public ChartsViewModel()
     {
-        SelectService = ReactiveCommand.Create<ChartsServiceViewModel>(service => { SelectedChartsService = service; ChartsServiceImage = service?.Image ?? string.Empty; });
+        SelectService = ReactiveCommand.Create<ChartsServiceViewModel>(service => SelectedChartsService = service);
+        BackCommand = ReactiveCommand.Create(() => IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
+        // Loading a source's image as its tile is shown belongs to the charts job.
+        ChartsServiceImage = ReactiveCommand.Create<ChartsServiceViewModel>(_ => { });
     }
 
     public ObservableCollection<ChartsServiceViewModel> ChartsServices { get; } = new();
@@ -26,13 +28,14 @@ public class ChartsViewModel : ViewModelBase
         set => this.RaiseAndSetIfChanged(ref _selectedChartsService, value);
     }
 
-    public string ChartsServiceImage
-    {
-        get => _chartsServiceImage;
-        set => this.RaiseAndSetIfChanged(ref _chartsServiceImage, value);
-    }
+    /// <summary>
+    /// Run as a source's tile image is initialized, with the source.
+    /// </summary>
+    public ReactiveCommand<ChartsServiceViewModel, Unit> ChartsServiceImage { get; }
 
     public ReactiveCommand<ChartsServiceViewModel, Unit> SelectService { get; }
+
+    public ReactiveCommand<Unit, Unit> BackCommand { get; }
 
 
     /// <summary>
