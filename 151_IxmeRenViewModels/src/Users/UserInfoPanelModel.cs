@@ -13,8 +13,10 @@ public class UserInfoPanelModel : ViewModels.ViewModelBase
     public string Username
     {
         get => _username;
-        set => this.RaiseAndSetIfChanged(ref _username, value);
+        set { this.RaiseAndSetIfChanged(ref _username, value); this.RaisePropertyChanged(nameof(IsLogged)); }
     }
+
+    public bool IsLogged => !string.IsNullOrEmpty(Username);
 
     public ReactiveCommand<Unit, Unit> Logout { get; set; }
 

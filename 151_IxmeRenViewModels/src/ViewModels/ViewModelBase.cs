@@ -10,6 +10,8 @@ namespace IxmeRen.ViewModels.ViewModels;
 /// </summary>
 public class ViewModelBase : ReactiveObject
 {
+    public PageViewModels.MainViewModel MainViewModel => global::IxmeRen.ViewModels.Constants.GlobalContainer.MainVm;
+
     protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
     {
         if (EqualityComparer<T>.Default.Equals(field, value))

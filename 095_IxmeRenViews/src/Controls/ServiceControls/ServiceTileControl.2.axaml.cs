@@ -28,6 +28,7 @@ public partial class ServiceTileControl : UserControl
     {
         InitializeComponent();
     }
+    private void InitializeComponent() => Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
     public ReactiveCommand<SectionViewModelBase, System.Reactive.Unit> Command
     {
         get => GetValue(CommandProperty);

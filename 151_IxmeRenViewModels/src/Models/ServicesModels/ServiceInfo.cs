@@ -17,6 +17,7 @@ public class ServiceInfo : ReactiveObject
     public string PlaceholderImage { get; set; } = string.Empty;
     public string FallbackImage { get; set; } = string.Empty;
     public string FallbackImagePath => FallbackImage;
+    public string FallbackSource => FallbackImage;
     public bool IsHeaderVisible { get; set; } = true;
     public ServiceImages Images { get; } = new();
 

@@ -45,6 +45,12 @@ public abstract class SectionViewModelBase : ServiceTileViewModel
     public string LogoPath => LogoKey.ToString();
 
     /// <summary>
+    /// Style classes of the service's icon in the side bar's list, and of the icon of the selected one.
+    /// </summary>
+    public string Icon { get; protected set; } = string.Empty;
+    public string SelectedIcon { get; protected set; } = string.Empty;
+
+    /// <summary>
     /// The signed-in user of the service, as the side bar and the settings show it.
     /// </summary>
     public UserInfoPanelModel User { get; } = new();

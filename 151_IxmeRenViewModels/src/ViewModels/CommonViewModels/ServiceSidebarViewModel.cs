@@ -17,7 +17,7 @@ public class ServiceSidebarViewModel : ViewModelBase
     public ServiceSidebarViewModel()
     {
         NavigateToServicePage = ReactiveCommand.Create<SectionViewModelBase>(section => CurrentInstance = section);
-        NavigateHome = ReactiveCommand.Create(() =>
+        NavigateHome = ReactiveCommand.Create<int>(_ =>
             GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateToStartPage());
     }
 
@@ -42,5 +42,5 @@ public class ServiceSidebarViewModel : ViewModelBase
 
     public ReactiveCommand<SectionViewModelBase, Unit> NavigateToServicePage { get; }
 
-    public ReactiveCommand<Unit, Unit> NavigateHome { get; }
+    public ReactiveCommand<int, Unit> NavigateHome { get; }
 }

@@ -43,6 +43,8 @@ public partial class MainViewModel
     public AmazonSearchNotificationViewModel AmazonSearchNotificationViewModel { get; private set; }
     public PresetNotificationViewModel PresetNotificationViewModel { get; private set; }
     public ServiceSidebarViewModel ServiceSidebar { get; } = new();
+    public ReactiveCommand<int, Unit> NavigateHome => ServiceSidebar.NavigateHome;
+    public int Order => ServiceSidebar.Order;
     public GlobalSearchViewModel GlobalSearch { get; } = new();
 
     /// <summary>

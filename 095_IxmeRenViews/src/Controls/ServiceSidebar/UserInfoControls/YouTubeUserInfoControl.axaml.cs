@@ -12,16 +12,8 @@ using Avalonia.Skia;
 using Avalonia.Styling;
 using Avalonia.Threading;
 using IxmeRen.Abstractions;
-using IxmeRen.Assets.Styles;
-using IxmeRen.Core;
-using IxmeRen.Services.Messageing.Core;
-using IxmeRen.Services.Parsing.Abstractions;
-using IxmeRen.Settings.Abstractions;
-using IxmeRen.Settings.Common;
-using IxmeRen.Settings.Core;
 using IxmeRen.Views.Controls.ServiceSidebar.UserInfoControls;
 using IxmeRen.Views.Controls.ServiceSidebar.Utils;
-using IxmeRen.Views.Controls.SideBar;
 using ReactiveUI;
 using Svg.Skia;
 

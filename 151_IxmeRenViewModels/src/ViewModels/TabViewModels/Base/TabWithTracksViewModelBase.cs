@@ -50,6 +50,7 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
     }
 
     public IEnumerable Items => MediaItems;
+    public Models.ServicesModels.ServiceInfo ImageProvider => Service;
     public IEnumerable Playlists => MediaItems.OfType<IxmeRenPlayList>();
     public IEnumerable Albums => MediaItems.OfType<IxmeRenAlbum>();
     public IEnumerable Artists => MediaItems.OfType<IxmeRenArtist>();
