@@ -35,6 +35,7 @@ public partial class MainViewModel
     public PromotionViewModel PromotionViewModel { get; private set; }
     public AutoSyncViewModel AutoSyncVM { get; private set; }
     public AutoSyncViewModel AutosyncViewModel => AutoSyncVM;
+    public AutoSyncViewModel Autosync => AutoSyncVM;
     public TransferViewModel TransferVm { get; private set; }
     public QuizViewModel QuizVM { get; private set; }
     public BillBoardViewModel BillBoardViewModel { get; private set; }
@@ -42,7 +43,8 @@ public partial class MainViewModel
     public ExploreViewModel ExploreVM { get; private set; }
     public AmazonSearchNotificationViewModel AmazonSearchNotificationViewModel { get; private set; }
     public PresetNotificationViewModel PresetNotificationViewModel { get; private set; }
-    public ServiceSidebarViewModel ServiceSidebar { get; } = new();
+    public ServiceSidebarViewModel ServiceSidebarViewModel { get; } = new();
+    public ServiceSidebarViewModel ServiceSidebar => ServiceSidebarViewModel;
     public ReactiveCommand<int, Unit> NavigateHome => ServiceSidebar.NavigateHome;
     public int Order => ServiceSidebar.Order;
     public GlobalSearchViewModel GlobalSearch { get; } = new();
@@ -57,6 +59,12 @@ public partial class MainViewModel
     /// The automatic sync being set up on the auto-sync page.
     /// </summary>
     public AutoSyncCreationModel AutoSyncModel { get; } = new();
+
+    /// <summary>
+    /// True once the new sync's source and destination are chosen (set by the auto-sync job); the service lists
+    /// are locked then.
+    /// </summary>
+    public bool IsValidConfigured { get; set; }
 
     public ObservableCollection<ChartsServiceViewModel> ChartsServices => ChartsVM?.ChartsServices;
 
@@ -141,7 +149,7 @@ public partial class MainViewModel
 
         SelectedSidebarItem = section;
         SelectedSection = section;
-        ServiceSidebar.CurrentInstance = section;
+        ServiceSidebarViewModel.CurrentInstance = section;
         this.RaisePropertyChanged(nameof(SelectedTab));
         ShareHandler.Refresh();
         ExportHandler.Refresh();
