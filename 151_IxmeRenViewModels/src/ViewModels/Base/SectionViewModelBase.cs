@@ -18,12 +18,14 @@ public abstract class SectionViewModelBase : ServiceTileViewModel
 {
     private TabViewModelBase _selectedTab;
     private bool _isLoading;
+    private bool _isFavourite;
 
     protected SectionViewModelBase(string name) : base(name)
     {
         ServiceInfo = new ServiceInfo { Name = name };
         SelectTabCommand = ReactiveCommand.CreateFromTask<TabViewModelBase>(SelectTabAsync);
         AddAccountCommand = ReactiveCommand.CreateFromTask(AddAccountAsync);
+        ToggleFavouriteCommand = ReactiveCommand.Create(() => { IsFavourite = !IsFavourite; });
     }
 
     public ServiceInfo ServiceInfo { get; }
@@ -88,6 +90,17 @@ public abstract class SectionViewModelBase : ServiceTileViewModel
     public ReactiveCommand<TabViewModelBase, Unit> SelectTabCommand { get; }
 
     public ReactiveCommand<Unit, Unit> AddAccountCommand { get; }
+
+    /// <summary>
+    /// Whether the user marked the service as a favourite on its tile; the tile's star toggles it.
+    /// </summary>
+    public bool IsFavourite
+    {
+        get => _isFavourite;
+        set => SetProperty(ref _isFavourite, value);
+    }
+
+    public ReactiveCommand<Unit, Unit> ToggleFavouriteCommand { get; }
 
     /// <summary>
     /// Selects a tab and loads it the first time.

@@ -47,6 +47,10 @@ public partial class MainViewModel
     public ServiceSidebarViewModel ServiceSidebar => ServiceSidebarViewModel;
     public ReactiveCommand<int, Unit> NavigateHome => ServiceSidebar.NavigateHome;
     public int Order => ServiceSidebar.Order;
+    /// <summary>
+    /// What the side bar's user panel shows: the selected section, with its user and accounts.
+    /// </summary>
+    public SectionViewModelBase UserInfoViewModel => SelectedSidebarItem;
     public GlobalSearchViewModel GlobalSearch { get; } = new();
 
     /// <summary>

@@ -125,6 +125,7 @@ public partial class MainViewModel : HelpViewModel
         {
             SetProperty(ref _selectedSidebarItem, value);
             this.RaisePropertyChanged(nameof(CanTransfer));
+            this.RaisePropertyChanged(nameof(UserInfoViewModel));
             this.RaisePropertyChanged(nameof(IsTransferButtonVisible));
         }
     }
