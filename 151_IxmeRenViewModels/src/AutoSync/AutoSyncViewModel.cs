@@ -8,6 +8,7 @@ using IxmeRen.Abstractions.FileUtils.Enum;
 using IxmeRen.Abstractions.FileUtils.FileCreators;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Models.AutoSyncModels;
+using IxmeRen.ViewModels.Models.AutoSyncModels.ReportModels;
 using IxmeRen.ViewModels.ViewModels;
 using ReactiveUI;
 
@@ -22,6 +23,7 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
 {
     private string _searchText = string.Empty;
     private bool _isFiltersPopupOpen;
+    private AutoSyncResult _result;
 
     public AutoSyncViewModel()
     {
@@ -46,9 +48,10 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
                 model.IsSelected = !model.IsSelected;
             }
         });
-        SelectAllModelsCommand = ReactiveCommand.Create(() =>
+        // The header check box hands in its new state.
+        SelectAllModelsCommand = ReactiveCommand.Create<bool?>(isChecked =>
         {
-            var select = !IsAllModelsSelected;
+            var select = isChecked ?? !IsAllModelsSelected;
             foreach (var model in VisibleAutoSyncModels)
             {
                 model.IsSelected = select;
@@ -119,6 +122,15 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
         set => SetProperty(ref _isFiltersPopupOpen, value);
     }
 
+    /// <summary>
+    /// The last run's changes, shown by the result page (set by the auto-sync run).
+    /// </summary>
+    public AutoSyncResult Result
+    {
+        get => _result;
+        set => SetProperty(ref _result, value);
+    }
+
     public bool IsAnyAutoSyncSelected => AutoSyncModels.Any(x => x.IsSelected);
 
     public bool IsAllModelsSelected => VisibleAutoSyncModels.Count > 0 && VisibleAutoSyncModels.All(x => x.IsSelected);
@@ -128,7 +140,7 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
     public ReactiveCommand<string, Unit> SelectTag { get; }
     public ReactiveCommand<string, Unit> DeselectTag { get; }
     public ReactiveCommand<AutoSyncModel, Unit> SelectModelCommand { get; }
-    public ReactiveCommand<Unit, Unit> SelectAllModelsCommand { get; }
+    public ReactiveCommand<bool?, Unit> SelectAllModelsCommand { get; }
     public ReactiveCommand<Unit, Unit> ApplyFilterCommand { get; }
     public ReactiveCommand<Unit, Unit> DeleteSelected { get; }
     public ReactiveCommand<Unit, Unit> AddAutoSyncCommand { get; }
