@@ -230,6 +230,8 @@ public sealed class LocalizationGroup() : LocalizedGroup("Localization")
     public string Logout => Get();
     public string LyricsHeaderLabel => Get();
     public string OpenSupportCasesListCommandTitle => Get();
+    public string ProblemPageHeader => Get();
+    public string ProblemPageText => Get();
     public string SignIn => Get();
     public string SignInPageDescription => Get();
     public string StartupLocationCancel => Get();

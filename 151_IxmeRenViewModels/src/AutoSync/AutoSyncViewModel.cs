@@ -6,6 +6,7 @@ using System.Reactive;
 using System.Threading.Tasks;
 using IxmeRen.Abstractions.FileUtils.Enum;
 using IxmeRen.Abstractions.FileUtils.FileCreators;
+using IxmeRen.ViewModels.AutosyncViewModels.MySyncs;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Models.AutoSyncModels;
 using IxmeRen.ViewModels.Models.AutoSyncModels.ReportModels;
@@ -75,7 +76,13 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
         ExportCommand = ReactiveCommand.Create(() => { });
         ImportCommand = ReactiveCommand.Create(() => { });
         SelectedTags.CollectionChanged += (_, _) => ApplyFilter();
+        MySyncs = new MySyncsViewModel { ParentViewModel = this };
     }
+
+    /// <summary>
+    /// The "my syncs" page's list, which hands its new syncs to this view model.
+    /// </summary>
+    public MySyncsViewModel MySyncs { get; }
 
     public AutoSyncCreationViewModel AutoSyncCreationViewModel { get; } = new();
 

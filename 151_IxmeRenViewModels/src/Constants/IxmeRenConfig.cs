@@ -12,4 +12,5 @@ public static class IxmeRenConfig
     public const string FaqPage = SiteUrl + "/faq";
     public const string ChangelogPage = SiteUrl + "/changelog";
     public const string DiscordPage = SiteUrl + "/discord";
+    public const string AffiliatePage = SiteUrl + "/affiliate";
 }

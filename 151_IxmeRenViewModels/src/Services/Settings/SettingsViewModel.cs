@@ -102,6 +102,11 @@ public class SettingsViewModel : SettingsPageViewModel, ITransferPresetProvider
     /// </summary>
     public LoggedServicesViewModel LoggedServicesViewModel { get; } = new();
 
+    /// <summary>
+    /// The settings tester that SettingsTesterPage and SettingsTesterTrackPage show.
+    /// </summary>
+    public Tester.SettingsTester MusicClient { get; } = new();
+
     public ObservableCollection<TransferPreset> AvailableTransferPresets { get; } = new();
 
     public TransferPreset SelectedTransferPreset

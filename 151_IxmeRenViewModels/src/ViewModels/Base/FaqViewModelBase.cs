@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reactive;
 using IxmeRen.Abstractions.Extensions;
+using IxmeRen.Abstractions.Localization;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.Base;
@@ -25,6 +26,11 @@ public class FaqViewModelBase : ViewModelBase
     }
 
     public ObservableCollection<FaqItemViewModel> FaqItems { get; } = new();
+
+    /// <summary>
+    /// The help pages' strings, which their reflection bindings read from the data context.
+    /// </summary>
+    public LocalizationGroup Localization => LocalizationProvider.Localization.Localization;
 
     public string SearchText
     {

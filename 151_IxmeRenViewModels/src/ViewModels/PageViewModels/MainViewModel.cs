@@ -51,6 +51,8 @@ public partial class MainViewModel : HelpViewModel
 
     public SignInWindowViewModel SignInWindowViewModel { get; set; } = new();
 
+    public Services.Updates.Updater Updater { get; } = new();
+
     public bool IsShiftKeyPressed
     {
         get => _isShiftKeyPressed;
@@ -145,6 +147,11 @@ public partial class MainViewModel : HelpViewModel
 
     public ReactiveCommand<Unit, Unit> GoHomeCommand { get; }
     public ReactiveCommand<Unit, Unit> OpenHelpCommand { get; }
+
+    /// <summary>
+    /// The affiliate window's "Join": the affiliate programme's sign-up page.
+    /// </summary>
+    public ReactiveCommand<Unit, Unit> ApplyCommand { get; } = ReactiveCommand.Create(() => IxmeRenConfig.AffiliatePage.OpenUrl());
     public ReactiveCommand<Unit, Unit> CancelTransferCommand { get; }
     public ReactiveCommand<SectionViewModelBase, Unit> SelectSectionCommand { get; }
     public ReactiveCommand<WindowClosingEventArgs, Unit> WindowClosingCommand { get; }

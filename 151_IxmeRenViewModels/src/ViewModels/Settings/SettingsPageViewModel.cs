@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Reactive;
+using Avalonia;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.Settings;
@@ -15,7 +16,8 @@ public class SettingsPageViewModel : ViewModelBase
 
     public SettingsPageViewModel()
     {
-        OnAttachedCommand = ReactiveCommand.Create(() =>
+        // The page's AttachedToVisualTree trigger hands in its event's arguments.
+        OnAttachedCommand = ReactiveCommand.Create<VisualTreeAttachmentEventArgs>(_ =>
         {
             if (SelectedTab == null && Tabs.Count > 0)
             {
@@ -24,7 +26,7 @@ public class SettingsPageViewModel : ViewModelBase
         });
         OpenSettingsTesterPage = ReactiveCommand.Create(() =>
             Constants.GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("SettingsTesterPage"));
-        RefreshSettingsCommand = ReactiveCommand.Create(() => { });
+        RefreshSettingsCommand = ReactiveCommand.Create<VisualTreeAttachmentEventArgs>(_ => { });
         SaveSettingsCommand = ReactiveCommand.Create(() => { });
         SetAllSettingsToDefault = ReactiveCommand.Create(() => { });
         LoadSettingsManualy = ReactiveCommand.Create(() => { });
@@ -46,9 +48,9 @@ public class SettingsPageViewModel : ViewModelBase
         set => SetProperty(ref _isSettingsTesterVisible, value);
     }
 
-    public ReactiveCommand<Unit, Unit> OnAttachedCommand { get; }
+    public ReactiveCommand<VisualTreeAttachmentEventArgs, Unit> OnAttachedCommand { get; }
     public ReactiveCommand<Unit, Unit> OpenSettingsTesterPage { get; }
-    public ReactiveCommand<Unit, Unit> RefreshSettingsCommand { get; }
+    public ReactiveCommand<VisualTreeAttachmentEventArgs, Unit> RefreshSettingsCommand { get; }
     public ReactiveCommand<Unit, Unit> SaveSettingsCommand { get; }
     public ReactiveCommand<Unit, Unit> SetAllSettingsToDefault { get; }
     public ReactiveCommand<Unit, Unit> LoadSettingsManualy { get; }
