@@ -1,6 +1,5 @@
 using Avalonia;
 using Avalonia.Controls;
-using IxmeRen.Abstractions.OnlineProviders;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.ViewModels.Base;
 using ReactiveUI;
@@ -28,7 +27,6 @@ public partial class ServiceTileControl : UserControl
     {
         InitializeComponent();
     }
-    private void InitializeComponent() => Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
     public ReactiveCommand<SectionViewModelBase, System.Reactive.Unit> Command
     {
         get => GetValue(CommandProperty);
