@@ -152,6 +152,7 @@ public partial class MainViewModel : HelpViewModel
     /// The affiliate window's "Join": the affiliate programme's sign-up page.
     /// </summary>
     public ReactiveCommand<Unit, Unit> ApplyCommand { get; } = ReactiveCommand.Create(() => IxmeRenConfig.AffiliatePage.OpenUrl());
+
     public ReactiveCommand<Unit, Unit> CancelTransferCommand { get; }
     public ReactiveCommand<SectionViewModelBase, Unit> SelectSectionCommand { get; }
     public ReactiveCommand<WindowClosingEventArgs, Unit> WindowClosingCommand { get; }
