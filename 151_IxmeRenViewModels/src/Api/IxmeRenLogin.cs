@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using IxmeRen.LicenseServer;
 using IxmeRen.Shared.Licensing.Enum;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Models.Auth;
@@ -8,9 +9,9 @@ using ReactiveUI;
 namespace IxmeRen.ViewModels.Api;
 
 /// <summary>
-/// The user's licence: the key and e-mail kept in the program's folder, and what the licence check
-/// says of the key. The licence server can't be reached from here, so the check is a plain stand-in
-/// that grants no licence: no key passes it, and none is made here.
+/// The user's licence: the key and e-mail kept in the program's folder, and what the licence server
+/// says of the key (LicenseServerClient). At the default address the server's stand-in answers, and
+/// it refuses every key: no key passes the check, and none is made here.
 /// </summary>
 public class IxmeRenLogin : ReactiveObject
 {
@@ -42,10 +43,26 @@ public class IxmeRenLogin : ReactiveObject
     public LicenseInfo UserLicenseInfo => LicenseInfo;
 
     /// <summary>
-    /// The licence that the key gives. Stand-in for the licence server: no key is granted one.
+    /// The licence that the key gives, as the licence server answers; an empty key is no licence
+    /// without asking.
     /// </summary>
-    public static IxmeRenLicense CheckKey(string key)
+    public static IxmeRenLicense CheckKey(string key) => CheckKey(Email, key, out _);
+
+    private static IxmeRenLicense CheckKey(string email, string key, out LicenseServerAnswer answer)
     {
+        answer = LicenseServerAnswer.Refused;
+        if (string.IsNullOrWhiteSpace(key))
+        {
+            return IxmeRenLicense.NoLicense;
+        }
+
+        var client = new LicenseServerClient();
+        if (client.Address == IxmeRenConfig.LicenseServer)
+        {
+            LicenseServerStandIn.Start(client.Address);
+        }
+
+        answer = client.Check(email, key);
         return IxmeRenLicense.NoLicense;
     }
 
@@ -61,11 +78,12 @@ public class IxmeRenLogin : ReactiveObject
     }
 
     /// <summary>
-    /// Checks a key that the user entered and keeps it with the e-mail when it gives a licence.
+    /// Checks a key that the user entered and keeps it with the e-mail when it gives a licence;
+    /// the answer tells a refusal from a server that wasn't reached.
     /// </summary>
-    public static LicenseInfo ApplyKey(string email, string key)
+    public static LicenseInfo ApplyKey(string email, string key, out LicenseServerAnswer answer)
     {
-        var license = CheckKey(key);
+        var license = CheckKey(email, key, out answer);
         if (license == IxmeRenLicense.NoLicense)
         {
             return new LicenseInfo(license, key);

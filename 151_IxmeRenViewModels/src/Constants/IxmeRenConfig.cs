@@ -1,7 +1,7 @@
 namespace IxmeRen.ViewModels.Constants;
 
 /// <summary>
-/// Addresses of the program's web pages.
+/// Addresses of the program's web pages and of its licence server.
 /// </summary>
 public static class IxmeRenConfig
 {
@@ -12,4 +12,11 @@ public static class IxmeRenConfig
     public const string FaqPage = SiteUrl + "/faq";
     public const string ChangelogPage = SiteUrl + "/changelog";
     public const string DiscordPage = SiteUrl + "/discord";
+
+    /// <summary>
+    /// The licence server's address when the environment variable LicenseServerVariable names none: this machine,
+    /// where the licence server's stand-in answers.
+    /// </summary>
+    public const string LicenseServer = "http://127.0.0.1:48731/";
+    public const string LicenseServerVariable = "IXMEREN_LICENSE_SERVER";
 }

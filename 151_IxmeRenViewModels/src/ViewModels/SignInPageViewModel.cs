@@ -1,5 +1,7 @@
 using System.Reactive;
 using IxmeRen.Abstractions.Extensions;
+using IxmeRen.Abstractions.Localization;
+using IxmeRen.MessageBoxManager;
 using IxmeRen.ViewModels.Api;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Models.Auth;
@@ -14,8 +16,6 @@ namespace IxmeRen.ViewModels.ViewModels;
 /// </summary>
 public class SignInPageViewModel : ViewModelBase
 {
-    private const string InvalidLicenseKeyMessage = "The licence key is not valid.";
-
     private User _currentUser = new();
     private IxmeRenLogin _loginInfoHandler;
     private LicenseInfo _licenseInfo = IxmeRenLogin.LicenseInfo;
@@ -82,15 +82,18 @@ public class SignInPageViewModel : ViewModelBase
 
     /// <summary>
     /// Checks the entered key (from the page's input, or the window's licence field when the page's
-    /// is empty); a full licence opens the main page, anything else stays here.
+    /// is empty); a full licence opens the main page, anything else stays here and shows the refusal.
     /// </summary>
     public void Authenticate()
     {
         var key = string.IsNullOrWhiteSpace(Input.Key) ? LicenseInfo.LicenseKey : Input.Key;
-        var license = IxmeRenLogin.ApplyKey(Input.Email?.Trim(), key?.Trim());
+        var license = IxmeRenLogin.ApplyKey(Input.Email?.Trim(), key?.Trim(), out var answer);
         if (!license.IsFullLicense)
         {
-            ErrorMessage = InvalidLicenseKeyMessage;
+            ErrorMessage = answer == LicenseServerAnswer.Unreachable
+                ? LocalizationProvider.CurrentLocalization.FailedResponseMessage
+                : LocalizationProvider.CurrentLocalization.IncorrectCredentials;
+            MessageBox.ShowError(ErrorMessage);
             return;
         }
 
