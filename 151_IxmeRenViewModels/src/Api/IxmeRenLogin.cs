@@ -97,6 +97,18 @@ public class IxmeRenLogin : ReactiveObject
         return LicenseInfo;
     }
 
+    /// <summary>
+    /// Signs out: the key and e-mail are forgotten and their files emptied.
+    /// </summary>
+    public static void RemoveKey()
+    {
+        Key = string.Empty;
+        Email = string.Empty;
+        File.WriteAllText(Paths.LicenseKey, Key);
+        File.WriteAllText(Paths.UserEmail, Email);
+        LicenseInfo = new LicenseInfo(IxmeRenLicense.NoLicense, Key);
+    }
+
     private static string ReadTrimmed(string path)
     {
         return File.Exists(path) ? File.ReadAllText(path).Trim() : string.Empty;

@@ -26,6 +26,7 @@ public class SignInPageViewModel : ViewModelBase
         SignInCommand = ReactiveCommand.Create(Authenticate);
         UpgradeToProCommand = ReactiveCommand.Create<string>(OpenPage);
         OpenPremiumPageCommand = UpgradeToProCommand;
+        LogOutCommand = ReactiveCommand.Create(LogOut);
     }
 
     /// <summary>
@@ -80,6 +81,8 @@ public class SignInPageViewModel : ViewModelBase
 
     public ReactiveCommand<string, Unit> OpenPremiumPageCommand { get; }
 
+    public ReactiveCommand<Unit, Unit> LogOutCommand { get; }
+
     /// <summary>
     /// Checks the entered key (from the page's input, or the window's licence field when the page's
     /// is empty); a full licence opens the main page, anything else stays here and shows the refusal.
@@ -101,6 +104,17 @@ public class SignInPageViewModel : ViewModelBase
         CurrentUser = new User { Email = IxmeRenLogin.Email, Key = IxmeRenLogin.Key };
         LoginInfoHandler = new IxmeRenLogin(CurrentUser);
         GlobalContainer.NavigationContainer?.NavigateToMainPage();
+    }
+
+    /// <summary>
+    /// The user menu's sign-out: the key is forgotten and the sign-in page shown.
+    /// </summary>
+    private void LogOut()
+    {
+        IxmeRenLogin.RemoveKey();
+        CurrentUser = new User();
+        LoginInfoHandler = new IxmeRenLogin(CurrentUser);
+        GlobalContainer.NavigationContainer?.NavigateToSignInPage();
     }
 
     private static void OpenPage(string url)
