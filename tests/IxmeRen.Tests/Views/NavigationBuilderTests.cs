@@ -5,7 +5,12 @@ using Avalonia.Controls;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Logging;
+using System.Reactive;
+using System.Windows.Input;
 using Avalonia.Threading;
+using IxmeRen.ViewModels.Services.CommandBuilders.Interfaces;
+using IxmeRen.ViewModels.Services.CommandBuilders.ShareActionViewModels;
+using ReactiveUI;
 using IxmeRen.Abstractions.Localization;
 using IxmeRen.ViewModels.Api;
 using IxmeRen.ViewModels.Constants;
@@ -61,6 +66,9 @@ public class NavigationBuilderTests
                 try
                 {
                     var view = (Control)manager.Navigate(key);
+                    // The share command opens its dialog and hands itself in (IShareCommand; the commands' job).
+                    if (key == "ShareOnDialog")
+                        view.DataContext = new TestShareCommand();
                     Assert.Equal(viewName, view.GetType().Name);
                     if (dataContextPath != null)
                         Assert.Same(Evaluate(dataContextPath), view.DataContext);
@@ -116,6 +124,21 @@ public class NavigationBuilderTests
         foreach (var name in rest)
             value = value!.GetType().GetProperty(name)!.GetValue(value);
         return value;
+    }
+
+    private class TestShareCommand : IShareCommand
+    {
+        public string Link => "https://127.0.0.1/playlist/1";
+
+        public IEnumerable<IShareActionViewModelBase> ShareActions { get; } = new List<IShareActionViewModelBase>();
+
+        public ICommand ShareCommand { get; } = ReactiveCommand.Create<IShareActionViewModelBase>(_ => { });
+
+        public ICommand CopyCommand { get; } = ReactiveCommand.Create(() => { });
+
+        public ICommand CancelCommand { get; } = ReactiveCommand.Create(() => { });
+
+        public Interaction<Unit, Unit> CloseDialog { get; } = new();
     }
 
     private class ErrorSink : ILogSink

@@ -23,6 +23,11 @@ public interface IShareCommand
     ICommand CopyCommand { get; }
 
     /// <summary>
+    /// The close button of the dialog's command template.
+    /// </summary>
+    ICommand CancelCommand { get; }
+
+    /// <summary>
     /// Raised when the dialog should close; the dialog registers the handler.
     /// </summary>
     Interaction<Unit, Unit> CloseDialog { get; }
