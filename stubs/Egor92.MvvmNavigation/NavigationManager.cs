@@ -36,12 +36,15 @@ public class NavigationManager
         _registrations[navigationKey] = (() => new TView(), dataContext);
     }
 
-    public object Navigate(string navigationKey)
+    /// <summary>
+    /// A data context given here is the view's instead of the registration's (the view never binds the other).
+    /// </summary>
+    public object Navigate(string navigationKey, object dataContext = null)
     {
         if (!_registrations.TryGetValue(navigationKey, out var registration))
             throw new InvalidOperationException($"No view is registered under the key \"{navigationKey}\".");
         var view = registration.CreateView();
-        view.DataContext = registration.DataContext;
+        view.DataContext = dataContext ?? registration.DataContext;
         if (view is Window window)
         {
             if (_dialogOwner is { IsVisible: true })

@@ -9,7 +9,9 @@ using Avalonia.Threading;
 using IxmeRen.Abstractions.Localization;
 using IxmeRen.ViewModels.Api;
 using IxmeRen.ViewModels.Constants;
+using IxmeRen.ViewModels.Models.ServicesModels;
 using IxmeRen.ViewModels.ViewModels.Builders;
+using IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs;
 using IxmeRen.Views.Controls;
 using IxmeRen.Views.Helpers;
 using IxmeRen.Views.Views;
@@ -60,9 +62,16 @@ public class NavigationBuilderTests
                 sink.Current = $"{key} ({viewName})";
                 try
                 {
-                    var view = (Control)manager.Navigate(key);
+                    // The program opens the tracks' keys with the tab of tracks that the user opened in a service
+                    // (the view reads the tab's Service, the side bar its ShellData), not with the registration's mainVm.
+                    var tab = key is "TracksControl" or "Tracks" or "YouTubeTracks" or "PlexTracks" or "SonosTracks"
+                        ? new ChartTracksTabViewModel("Top 50") { Service = new ServiceInfo { Name = "Spotify" } }
+                        : null;
+                    var view = (Control)(tab != null ? top.MainPage.Navigate(key, tab) : manager.Navigate(key));
                     Assert.Equal(viewName, view.GetType().Name);
-                    if (dataContextPath != null)
+                    if (tab != null)
+                        Assert.Same(tab, view.DataContext);
+                    else if (dataContextPath != null)
                         Assert.Same(Evaluate(dataContextPath), view.DataContext);
                     mainWindow.CaptureRenderedFrame();
                     if (view is Window window)

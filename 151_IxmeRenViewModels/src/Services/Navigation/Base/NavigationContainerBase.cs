@@ -39,12 +39,7 @@ public abstract class NavigationContainerBase
             return Dispatcher.UIThread.Invoke(() => Navigate(key, dataContext));
         }
 
-        var view = NavigationManager.Navigate(key);
-        if (dataContext != null && view is Control control)
-        {
-            control.DataContext = dataContext;
-        }
-
+        var view = NavigationManager.Navigate(key, dataContext);
         if (view is not Window)
         {
             if (CurrentKey != null)
@@ -78,12 +73,7 @@ public abstract class NavigationContainerBase
         }
 
         var (key, dataContext) = _history.Pop();
-        var view = NavigationManager.Navigate(key);
-        if (dataContext != null && view is Control control)
-        {
-            control.DataContext = dataContext;
-        }
-
+        NavigationManager.Navigate(key, dataContext);
         CurrentKey = key;
         CurrentDataContext = dataContext;
     }

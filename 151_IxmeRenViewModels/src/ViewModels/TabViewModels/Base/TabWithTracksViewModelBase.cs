@@ -3,9 +3,11 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reactive;
 using System.Threading.Tasks;
+using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Helper.MediaItemsVisibility;
 using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.Models.MusicItems.Base;
+using IxmeRen.ViewModels.ViewModels.PageViewModels;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
@@ -101,6 +103,12 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
 
     public override bool IsEmpty => MediaItems.Count == 0;
     public bool IsEmptyTabVisible => !IsLoading && IsEmpty;
+
+    /// <summary>
+    /// The main view's view model: the pages that show a tab of tracks bind their side bar to it.
+    /// </summary>
+    public MainViewModel ShellData => GlobalContainer.MainVm;
+    public MainViewModel ServiceSidebarViewModel => ShellData;
 
     public ReactiveCommand<IxmeRenWithTracksBase, Unit> SelectPlaylistCommand { get; }
     public ReactiveCommand<IxmeRenWithTracksBase, Unit> OpenPlaylistCommand { get; }
