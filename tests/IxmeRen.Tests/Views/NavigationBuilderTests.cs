@@ -14,7 +14,9 @@ using ReactiveUI;
 using IxmeRen.Abstractions.Localization;
 using IxmeRen.ViewModels.Api;
 using IxmeRen.ViewModels.Constants;
+using IxmeRen.ViewModels.Models.ServicesModels;
 using IxmeRen.ViewModels.ViewModels.Builders;
+using IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs;
 using IxmeRen.Views.Controls;
 using IxmeRen.Views.Helpers;
 using IxmeRen.Views.Views;
@@ -65,12 +67,21 @@ public class NavigationBuilderTests
                 sink.Current = $"{key} ({viewName})";
                 try
                 {
-                    var view = (Control)manager.Navigate(key);
-                    // The share command opens its dialog and hands itself in (IShareCommand; the commands' job).
-                    if (key == "ShareOnDialog")
-                        view.DataContext = new TestShareCommand();
+                    // The program opens these keys with what their caller hands in, not with the registration's
+                    // mainVm: the tracks' keys with the handedIn of tracks that the user opened in a service (the view reads
+                    // the handedIn's Service, the side bar its ShellData), the share dialog with the share command that opens it.
+                    object? handedIn = key switch
+                    {
+                        "TracksControl" or "Tracks" or "YouTubeTracks" or "PlexTracks" or "SonosTracks" =>
+                            new ChartTracksTabViewModel("Top 50") { Service = new ServiceInfo { Name = "Spotify" } },
+                        "ShareOnDialog" => new TestShareCommand(),
+                        _ => null
+                    };
+                    var view = (Control)(handedIn != null ? top.MainPage.Navigate(key, handedIn) : manager.Navigate(key));
                     Assert.Equal(viewName, view.GetType().Name);
-                    if (dataContextPath != null)
+                    if (handedIn != null)
+                        Assert.Same(handedIn, view.DataContext);
+                    else if (dataContextPath != null)
                         Assert.Same(Evaluate(dataContextPath), view.DataContext);
                     mainWindow.CaptureRenderedFrame();
                     if (view is Window window)
