@@ -9,6 +9,7 @@ using System.Reactive;
 using System.Windows.Input;
 using Avalonia.Threading;
 using IxmeRen.ViewModels.Services.CommandBuilders.Interfaces;
+using IxmeRen.ViewModels.ViewModels.InitializationViewModels.Logins;
 using IxmeRen.ViewModels.Services.CommandBuilders.ShareActionViewModels;
 using ReactiveUI;
 using IxmeRen.Abstractions.Localization;
@@ -68,13 +69,16 @@ public class NavigationBuilderTests
                 try
                 {
                     // The program opens these keys with what their caller hands in, not with the registration's
-                    // mainVm: the tracks' keys with the handedIn of tracks that the user opened in a service (the view reads
-                    // the handedIn's Service, the side bar its ShellData), the share dialog with the share command that opens it.
+                    // mainVm: the tracks' keys with the tab of tracks that the user opened in a service (the view reads
+                    // the tab's Service, the side bar its ShellData), the share dialog with the share command that opens it, the web sign-in
+                    // page with the service's sign-in.
                     object? handedIn = key switch
                     {
                         "TracksControl" or "Tracks" or "YouTubeTracks" or "PlexTracks" or "SonosTracks" =>
                             new ChartTracksTabViewModel("Top 50") { Service = new ServiceInfo { Name = "Spotify" } },
                         "ShareOnDialog" => new TestShareCommand(),
+                        "WebViewLoginPage" => new WebPageLoginViewModel("Deezer", "http://127.0.0.1:9/login", "http://127.0.0.1:9/done",
+                            _ => Task.CompletedTask),
                         _ => null
                     };
                     var view = (Control)(handedIn != null ? top.MainPage.Navigate(key, handedIn) : manager.Navigate(key));
