@@ -5,11 +5,19 @@ using Avalonia.Controls;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Logging;
+using System.Reactive;
+using System.Windows.Input;
 using Avalonia.Threading;
+using IxmeRen.ViewModels.Services.CommandBuilders.Interfaces;
+using IxmeRen.ViewModels.ViewModels.InitializationViewModels.Logins;
+using IxmeRen.ViewModels.Services.CommandBuilders.ShareActionViewModels;
+using ReactiveUI;
 using IxmeRen.Abstractions.Localization;
 using IxmeRen.ViewModels.Api;
 using IxmeRen.ViewModels.Constants;
+using IxmeRen.ViewModels.Models.ServicesModels;
 using IxmeRen.ViewModels.ViewModels.Builders;
+using IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs;
 using IxmeRen.Views.Controls;
 using IxmeRen.Views.Helpers;
 using IxmeRen.Views.Views;
@@ -60,9 +68,24 @@ public class NavigationBuilderTests
                 sink.Current = $"{key} ({viewName})";
                 try
                 {
-                    var view = (Control)manager.Navigate(key);
+                    // The program opens these keys with what their caller hands in, not with the registration's
+                    // mainVm: the tracks' keys with the tab of tracks that the user opened in a service (the view reads
+                    // the tab's Service, the side bar its ShellData), the share dialog with the share command that opens it, the web sign-in
+                    // page with the service's sign-in.
+                    object? handedIn = key switch
+                    {
+                        "TracksControl" or "Tracks" or "YouTubeTracks" or "PlexTracks" or "SonosTracks" =>
+                            new ChartTracksTabViewModel("Top 50") { Service = new ServiceInfo { Name = "Spotify" } },
+                        "ShareOnDialog" => new TestShareCommand(),
+                        "WebViewLoginPage" => new WebPageLoginViewModel("Deezer", "http://127.0.0.1:9/login", "http://127.0.0.1:9/done",
+                            _ => Task.CompletedTask),
+                        _ => null
+                    };
+                    var view = (Control)(handedIn != null ? top.MainPage.Navigate(key, handedIn) : manager.Navigate(key));
                     Assert.Equal(viewName, view.GetType().Name);
-                    if (dataContextPath != null)
+                    if (handedIn != null)
+                        Assert.Same(handedIn, view.DataContext);
+                    else if (dataContextPath != null)
                         Assert.Same(Evaluate(dataContextPath), view.DataContext);
                     mainWindow.CaptureRenderedFrame();
                     if (view is Window window)
@@ -116,6 +139,21 @@ public class NavigationBuilderTests
         foreach (var name in rest)
             value = value!.GetType().GetProperty(name)!.GetValue(value);
         return value;
+    }
+
+    private class TestShareCommand : IShareCommand
+    {
+        public string Link => "https://127.0.0.1/playlist/1";
+
+        public IEnumerable<IShareActionViewModelBase> ShareActions { get; } = new List<IShareActionViewModelBase>();
+
+        public ICommand ShareCommand { get; } = ReactiveCommand.Create<IShareActionViewModelBase>(_ => { });
+
+        public ICommand CopyCommand { get; } = ReactiveCommand.Create(() => { });
+
+        public ICommand CancelCommand { get; } = ReactiveCommand.Create(() => { });
+
+        public Interaction<Unit, Unit> CloseDialog { get; } = new();
     }
 
     private class ErrorSink : ILogSink

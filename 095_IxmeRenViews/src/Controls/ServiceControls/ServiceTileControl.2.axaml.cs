@@ -1,6 +1,5 @@
 using Avalonia;
 using Avalonia.Controls;
-using IxmeRen.Abstractions.OnlineProviders;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.ViewModels.Base;
 using ReactiveUI;
