@@ -105,17 +105,6 @@ if retry:
     excl -= retry
     print(f'retrying {len(retry)} code-behinds whose .axaml is out', file=sys.stderr)
     converge()
-# An .axaml that failed while its code-behind was out (its class missing) is tried again now that the code-behind is
-# in; if that costs any file that is in now, the first answer stays.
-back = {p for p in excl if p.endswith('.axaml') and os.path.exists(p + '.cs') and p + '.cs' not in excl}
-if back:
-    saved = set(excl)
-    excl -= back
-    print(f'retrying {len(back)} .axaml whose code-behind is in', file=sys.stderr)
-    converge()
-    if not excl <= saved:
-        excl = saved
-        out = build(excl)
 fatal = sorted({l.strip() for l in out.splitlines() if ': error ' in l and 'CS5001' not in l})
 if fatal:
     print('errors left that are not per file:\n' + '\n'.join(fatal[:20]), file=sys.stderr)

@@ -33,12 +33,6 @@ public abstract class SectionViewModelBase : ServiceTileViewModel
     public ServiceInfo Service => ServiceInfo;
 
     /// <summary>
-    /// The main view model, whose loading state disables the section's tile.
-    /// </summary>
-    public IxmeRen.ViewModels.ViewModels.PageViewModels.MainViewModel MainViewModel =>
-        IxmeRen.ViewModels.Constants.GlobalContainer.MainVm;
-
-    /// <summary>
     /// The image of the service's items that have none.
     /// </summary>
     public string FallbackMusicItemCoverPath => ServiceInfo.FallbackImage;
