@@ -1,3 +1,4 @@
+using System.Reflection;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Headless;
@@ -25,6 +26,11 @@ public class MessageBoxTests
         };
         viewModel.SetButtons(ButtonEnum.YesNo);
         var window = new MsBoxHyperlinkWindow { DataContext = viewModel };
+        // Message boxes that other tests asked for (without a desktop lifetime they are never shown) leave their
+        // windows on the static close action; this test's box starts alone there.
+        Dispatcher.UIThread.RunJobs();
+        typeof(MsBoxHyperlinkViewModel).GetField(nameof(MsBoxHyperlinkViewModel.WindowCloseAction),
+            BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
         MsBoxHyperlinkViewModel.WindowCloseAction += window.Close;
 
         var result = new MsBoxWindowBase<MsBoxHyperlinkWindow, ButtonResult, MsBoxHyperlinkViewModel>(window, viewModel)
