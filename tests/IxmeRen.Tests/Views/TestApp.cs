@@ -2,6 +2,7 @@ using System.Windows.Input;
 using Avalonia;
 using Avalonia.Headless;
 using Avalonia.Markup.Xaml.Styling;
+using Avalonia.ReactiveUI;
 using Avalonia.Themes.Fluent;
 using ReactiveUI;
 using Xunit;
@@ -16,7 +17,7 @@ using Xunit.Abstractions;
 namespace IxmeRen.Tests.Views;
 
 /// <summary>
-/// The application the view tests run in: the Fluent theme, the program's light theme resources, the general platform
+/// The application the view tests run in, on ReactiveUI as Program starts the program: the Fluent theme, the program's light theme resources, the general platform
 /// resources and the common styles, and a "Navigation" resource whose MainPage.NavigateBack the back buttons bind to.
 /// </summary>
 public class TestApp : Application
@@ -25,7 +26,8 @@ public class TestApp : Application
 
     public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<TestApp>()
         .UseSkia()
-        .UseHeadless(new AvaloniaHeadlessPlatformOptions { UseHeadlessDrawing = false });
+        .UseHeadless(new AvaloniaHeadlessPlatformOptions { UseHeadlessDrawing = false })
+        .UseReactiveUI();
 
     public override void Initialize()
     {

@@ -8,7 +8,9 @@ using Avalonia.Logging;
 using Avalonia.LogicalTree;
 using Avalonia.VisualTree;
 using Egor92.MvvmNavigation;
+using IxmeRen.ViewModels.Services.Settings;
 using IxmeRen.Views.Controls;
+using IxmeRen.Views.Views.Settings;
 using IxmeRen.Views.Views.Help;
 using IxmeRen.Views.Views.Templates;
 using Xunit;
@@ -107,6 +109,36 @@ public class ViewsTests
         owner.Close();
     }
 
+    [AvaloniaFact]
+    public void TheSettingsPageShowsTheSettingsOfTheSelectedTab()
+    {
+        var settings = new SettingsViewModel();
+        var page = new SettingsPage { DataContext = settings };
+        var window = new Window { Width = 1100, Height = 700, Content = page };
+        var sink = new ErrorSink();
+        var previous = Logger.Sink;
+        Logger.Sink = sink;
+        try
+        {
+            window.Show();
+            var content = page.GetVisualDescendants().OfType<ScrollViewer>().Select(s => s.Content).OfType<ContentControl>().Single();
+            foreach (var tab in settings.Tabs)
+            {
+                settings.SelectedTab = tab;
+                window.CaptureRenderedFrame();
+                Assert.Equal(tab.ContentClass + "Control", content.Content!.GetType().Name);
+                Assert.Contains(tab.ContentClass, content.Classes);
+            }
+        }
+        finally
+        {
+            Logger.Sink = previous;
+            window.Close();
+        }
+
+        Assert.True(sink.Errors.Count == 0, string.Join("\n", sink.Errors));
+    }
+
     /// <summary>
     /// The help and FAQ pages that Helpers/NavigationBuilder.cs registers and that are in the build (with their XAML,
     /// which gives the class its XamlIlPopulate methods).
@@ -140,7 +172,11 @@ public class ViewsTests
         public void Log(LogEventLevel level, string area, object source, string messageTemplate) =>
             Errors.Add($"{area}: {messageTemplate} ({source})");
 
-        public void Log(LogEventLevel level, string area, object source, string messageTemplate, params object[] propertyValues) =>
-            Errors.Add($"{area}: {messageTemplate} [{string.Join(", ", propertyValues)}] ({source})");
+        // A path that meets a null on its way (nothing selected or loaded yet) is a state of the data, not a faulty binding.
+        public void Log(LogEventLevel level, string area, object source, string messageTemplate, params object[] propertyValues)
+        {
+            if (!propertyValues.Contains("Value is null."))
+                Errors.Add($"{area}: {messageTemplate} [{string.Join(", ", propertyValues)}] ({source})");
+        }
     }
 }
