@@ -40,8 +40,6 @@ public class IxmeRenLogin : ReactiveObject
 
     public bool IsOsx => OperatingSystem.IsMacOS();
 
-    public LicenseInfo UserLicenseInfo => LicenseInfo;
-
     /// <summary>
     /// The licence that the key gives, as the licence server answers; an empty key is no licence
     /// without asking.

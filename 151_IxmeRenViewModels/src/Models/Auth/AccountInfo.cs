@@ -43,6 +43,4 @@ public class AccountInfo
             DisplayName = login;
         }
     }
-
-    public string GetCred(string key) => Credentials.TryGetValue(key, out var value) ? value : null;
 }

@@ -6,5 +6,4 @@ public class IxmeRenAlbum : IxmeRenWithTracksBase
 {
     public string Artist { get; set; } = string.Empty;
     public string Year { get; set; } = string.Empty;
-    public string UPC { get; set; } = string.Empty;
 }

@@ -13,7 +13,6 @@ public class IxmeRenPlayList : IxmeRenWithTracksBase
     private bool _isProcessing;
 
     public string Owner { get; set; } = string.Empty;
-    public bool IsOwned { get; set; } = true;
     public bool CanBeSelected { get; set; } = true;
     public bool IsPublic { get; set; } = true;
 

@@ -8,4 +8,6 @@ public class ServiceIcons
     public string DefaultImage { get; set; } = string.Empty;
 
     public string DefaultAlbumImage { get; set; } = string.Empty;
+
+    public string DefaultPlaylistImage { get; set; } = string.Empty;
 }

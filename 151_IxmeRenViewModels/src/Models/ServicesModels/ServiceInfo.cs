@@ -20,7 +20,7 @@ public class ServiceInfo : ReactiveObject
     public string FallbackImagePath => FallbackImage;
     public string FallbackSource => FallbackImage;
     public bool IsHeaderVisible { get; set; } = true;
-    public ServiceImages Images { get; } = new();
+    public ServiceIcons Images { get; } = new();
 
     public AuthorizationState AuthorizationState
     {

@@ -55,13 +55,6 @@ public class FaqViewModelBase : ViewModelBase
     public ReactiveCommand<Unit, Unit> SelectNextCommand { get; }
     public ReactiveCommand<Unit, Unit> SelectPreviousCommand { get; }
 
-    public void SetItems(IEnumerable<FaqItemViewModel> items)
-    {
-        _allItems.Clear();
-        _allItems.AddRange(items);
-        Filter();
-    }
-
     /// <summary>
     /// Opens an item: its page when it has one, else its answer below the question.
     /// </summary>

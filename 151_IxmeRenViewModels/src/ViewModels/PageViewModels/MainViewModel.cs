@@ -46,7 +46,6 @@ public partial class MainViewModel : HelpViewModel
         PasteCommand = ReactiveCommand.Create(() => FocusedTextBox()?.Paste());
         DeleteCommand = ReactiveCommand.Create(DeleteSelectedText);
         SelectAllCommand = ReactiveCommand.Create(() => FocusedTextBox()?.SelectAll());
-        SelectSectionCommand = ReactiveCommand.Create<SectionViewModelBase>(section => SelectedSidebarItem = section);
     }
 
     public SignInWindowViewModel SignInWindowViewModel { get; set; } = new();
@@ -154,7 +153,6 @@ public partial class MainViewModel : HelpViewModel
     public ReactiveCommand<Unit, Unit> ApplyCommand { get; } = ReactiveCommand.Create(() => IxmeRenConfig.AffiliatePage.OpenUrl());
 
     public ReactiveCommand<Unit, Unit> CancelTransferCommand { get; }
-    public ReactiveCommand<SectionViewModelBase, Unit> SelectSectionCommand { get; }
     public ReactiveCommand<WindowClosingEventArgs, Unit> WindowClosingCommand { get; }
 
     /// <summary>

@@ -64,14 +64,6 @@ public class QuizViewModel : QuizResultsViewModel
     public ReactiveCommand<Unit, Unit> BackCommand { get; }
     public ReactiveCommand<Unit, Unit> ShowHelp { get; }
 
-    public void SetQuestions(IEnumerable<QuizQuestion> questions)
-    {
-        _questions.Clear();
-        _questions.AddRange(questions);
-        this.RaisePropertyChanged(nameof(QuestionsCount));
-        Restart();
-    }
-
     private void Restart()
     {
         Score = 0;

@@ -1,4 +1,3 @@
-using System;
 using System.Threading.Tasks;
 using IxmeRen.ViewModels.ViewModels.Base;
 
@@ -12,8 +11,6 @@ public class SmartPlaylistServicesViewModel : StartViewModelBase
 {
     private SectionViewModelBase _selectedService;
 
-    public event Func<SectionViewModelBase, Task> ServiceSelected;
-
     public SectionViewModelBase SelectedService
     {
         get => _selectedService;
@@ -23,6 +20,6 @@ public class SmartPlaylistServicesViewModel : StartViewModelBase
     protected override Task SelectServiceAsync(SectionViewModelBase section)
     {
         SelectedService = section;
-        return ServiceSelected?.Invoke(section) ?? Task.CompletedTask;
+        return Task.CompletedTask;
     }
 }

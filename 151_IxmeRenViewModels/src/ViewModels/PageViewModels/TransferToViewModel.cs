@@ -1,4 +1,3 @@
-using System;
 using System.Threading.Tasks;
 using IxmeRen.ViewModels.ViewModels.Base;
 
@@ -12,8 +11,6 @@ public class TransferToViewModel : StartViewModelBase
 {
     private SectionViewModelBase _destination;
 
-    public event Func<SectionViewModelBase, Task> DestinationSelected;
-
     public SectionViewModelBase Destination
     {
         get => _destination;
@@ -23,6 +20,6 @@ public class TransferToViewModel : StartViewModelBase
     protected override Task SelectServiceAsync(SectionViewModelBase section)
     {
         Destination = section;
-        return DestinationSelected?.Invoke(section) ?? Task.CompletedTask;
+        return Task.CompletedTask;
     }
 }

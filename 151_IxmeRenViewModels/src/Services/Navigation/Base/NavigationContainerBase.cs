@@ -26,8 +26,6 @@ public abstract class NavigationContainerBase
     /// </summary>
     public string CurrentKey { get; private set; }
 
-    public bool CanNavigateBack => _history.Count > 0;
-
     /// <summary>
     /// Shows the view registered under the key; a data context given here replaces the one of the
     /// registration (the views registered without one get theirs this way).

@@ -42,11 +42,6 @@ public class NavigationContainer : NavigationContainerBase
         NavigationManager.Navigate("SignInWindow");
     }
 
-    public void OpenDiscountWindow()
-    {
-        NavigationManager.Navigate("DiscountWindow");
-    }
-
     /// <summary>
     /// Shows the main view, which builds its own navigation, and opens its start page there.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace IxmeRen.ViewModels.Services.Navigation.Containers;
 
 /// <summary>
-/// The pages of a transfer: destination choice, match and result.
+/// The pages of a transfer.
 /// </summary>
 public class TransferNavigation
 {
@@ -13,8 +13,4 @@ public class TransferNavigation
     }
 
     public void NavigateToTransferToPage() => _container.Navigate("TransferToPage");
-
-    public void NavigateToMatchPage() => _container.Navigate("MatchPage");
-
-    public void NavigateToResultPage() => _container.Navigate("ResultPage");
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using IxmeRen.Abstractions.Extensions;
 using IxmeRen.ViewModels.Models.Auth;
 using IxmeRen.ViewModels.ViewModels.InitializationViewModels.Base;
 
@@ -22,8 +21,6 @@ public class ExternalWebPageLoginViewModel : LoginViewModelBase
     public string LoginUrl { get; }
 
     private Func<Task> Cancel { get; }
-
-    public void OpenLoginPage() => LoginUrl.OpenUrl();
 
     public Task OnClosePageAsync() => Cancel?.Invoke() ?? Task.CompletedTask;
 }

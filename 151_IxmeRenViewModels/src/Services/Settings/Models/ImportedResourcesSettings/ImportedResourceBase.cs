@@ -19,8 +19,6 @@ public abstract class ImportedResourceBase : ReactiveObject
         set => this.RaiseAndSetIfChanged(ref _name, value ?? string.Empty);
     }
 
-    public DateTime ImportDate { get; set; } = DateTime.Now;
-
     /// <summary>
     /// Where the resource is: a file path or a web address.
     /// </summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using IxmeRen.Abstractions;
 using IxmeRen.Abstractions.FileUtils.Enum;
 using IxmeRen.Abstractions.FileUtils.FileCreators;
 using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings.Containers;
@@ -8,8 +7,8 @@ using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings.Cont
 namespace IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings.Providers;
 
 /// <summary>
-/// Reads the resources imported into a source from their JSON file (made empty when missing), keeps
-/// them in the container, and saves them back.
+/// Reads the resources imported into a source from their JSON file (made empty when missing), and keeps
+/// them in the container.
 /// </summary>
 public abstract class ImportedResourcesProviderBase<T> where T : ImportedResourceBase
 {
@@ -22,11 +21,5 @@ public abstract class ImportedResourcesProviderBase<T> where T : ImportedResourc
             ImportedResourcesContainer<T>.Set(filePath, resources);
             return resources;
         });
-    }
-
-    public Task SaveResourcesAsync(string filePath, List<T> resources)
-    {
-        ImportedResourcesContainer<T>.Set(filePath, resources);
-        return Task.Run(() => DataReadWriter.Save(filePath, resources));
     }
 }
