@@ -39,7 +39,7 @@ public class NavigationBuilderTests
         AsyncImage.ImageCache ??= new ConcurrentDictionary<string, WeakReference<string>>();
         var resources = Application.Current!.Resources;
         var navigationResource = resources["Navigation"];
-        var sink = new ErrorSink();
+        var sink = new ViewsTests.ErrorSink();
         var previousSink = Logger.Sink;
         var mainWindow = new MainWindow();
         try
@@ -154,25 +154,5 @@ public class NavigationBuilderTests
         public ICommand CancelCommand { get; } = ReactiveCommand.Create(() => { });
 
         public Interaction<Unit, Unit> CloseDialog { get; } = new();
-    }
-
-    private class ErrorSink : ILogSink
-    {
-        public string Current { get; set; } = "";
-
-        public List<string> Errors { get; } = new();
-
-        public bool IsEnabled(LogEventLevel level, string area) =>
-            level >= LogEventLevel.Warning && area is LogArea.Binding or LogArea.Property or LogArea.Control or LogArea.Visual;
-
-        public void Log(LogEventLevel level, string area, object? source, string messageTemplate) =>
-            Errors.Add($"{Current}: {area}: {messageTemplate} ({source})");
-
-        // A path that meets a null on its way (nothing selected yet) is a state of the data, not a faulty binding.
-        public void Log(LogEventLevel level, string area, object? source, string messageTemplate, params object?[] propertyValues)
-        {
-            if (!propertyValues.Contains("Value is null."))
-                Errors.Add($"{Current}: {area}: {messageTemplate} [{string.Join(", ", propertyValues)}] ({source})");
-        }
     }
 }

@@ -162,21 +162,24 @@ public class ViewsTests
         return root;
     }
 
-    private class ErrorSink : ILogSink
+    /// <summary>The binding and layout warnings and errors that Avalonia logs, each after the view being opened.</summary>
+    internal class ErrorSink : ILogSink
     {
+        public string Current { get; set; } = "";
+
         public List<string> Errors { get; } = new();
 
         public bool IsEnabled(LogEventLevel level, string area) =>
             level >= LogEventLevel.Warning && area is LogArea.Binding or LogArea.Property or LogArea.Control or LogArea.Visual;
 
         public void Log(LogEventLevel level, string area, object source, string messageTemplate) =>
-            Errors.Add($"{area}: {messageTemplate} ({source})");
+            Errors.Add($"{Current}: {area}: {messageTemplate} ({source})");
 
         // A path that meets a null on its way (nothing selected or loaded yet) is a state of the data, not a faulty binding.
         public void Log(LogEventLevel level, string area, object source, string messageTemplate, params object[] propertyValues)
         {
             if (!propertyValues.Contains("Value is null."))
-                Errors.Add($"{area}: {messageTemplate} [{string.Join(", ", propertyValues)}] ({source})");
+                Errors.Add($"{Current}: {area}: {messageTemplate} [{string.Join(", ", propertyValues)}] ({source})");
         }
     }
 }
