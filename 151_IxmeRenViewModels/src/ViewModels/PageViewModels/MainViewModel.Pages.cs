@@ -48,9 +48,9 @@ public partial class MainViewModel
     public ReactiveCommand<int, Unit> NavigateHome => ServiceSidebar.NavigateHome;
     public int Order => ServiceSidebar.Order;
     /// <summary>
-    /// What the side bar's user panel shows: the selected section, with its user and accounts.
+    /// What the side bar's user panel shows: the selected section's user and accounts.
     /// </summary>
-    public SectionViewModelBase UserInfoViewModel => SelectedSidebarItem;
+    public object UserInfoViewModel => SelectedSidebarItem?.UserInfoViewModel;
     public GlobalSearchViewModel GlobalSearch { get; } = new();
 
     /// <summary>
@@ -125,6 +125,7 @@ public partial class MainViewModel
             BillBoardViewModel = new BillBoardViewModel();
             ChartsVM = new ChartsViewModel();
             ExploreVM = new ExploreViewModel();
+            BuildSections();
         }));
         steps.Add(new BuildStep("Support", () =>
         {
@@ -139,25 +140,6 @@ public partial class MainViewModel
             TransferVm = new TransferViewModel(this, OpenSignInWindowAsync);
             QuizVM = new QuizViewModel();
         }));
-    }
-
-    /// <summary>
-    /// Opens a section picked on the start page: it becomes the side bar's selection.
-    /// </summary>
-    private Task OpenSectionAsync(SectionViewModelBase section)
-    {
-        if (!SidebarItems.Contains(section))
-        {
-            SidebarItems.Add(section);
-        }
-
-        SelectedSidebarItem = section;
-        SelectedSection = section;
-        ServiceSidebarViewModel.CurrentInstance = section;
-        this.RaisePropertyChanged(nameof(SelectedTab));
-        ShareHandler.Refresh();
-        ExportHandler.Refresh();
-        return Task.CompletedTask;
     }
 
     private Task OpenSignInWindowAsync()

@@ -76,6 +76,7 @@ public partial class MainViewModel : HelpViewModel
         {
             SetProperty(ref _isBusy, value);
             this.RaisePropertyChanged(nameof(IsIdle));
+            this.RaisePropertyChanged(nameof(CanTransfer));
         }
     }
 
@@ -102,7 +103,13 @@ public partial class MainViewModel : HelpViewModel
     public string SearchText
     {
         get => _searchText;
-        set => SetProperty(ref _searchText, value ?? string.Empty);
+        set
+        {
+            if (SetProperty(ref _searchText, value ?? string.Empty))
+            {
+                FilterSidebar();
+            }
+        }
     }
 
     public bool IsTrial => IxmeRenLogin.LicenseInfo.IsTrial;
@@ -127,6 +134,8 @@ public partial class MainViewModel : HelpViewModel
             SetProperty(ref _selectedSidebarItem, value);
             this.RaisePropertyChanged(nameof(CanTransfer));
             this.RaisePropertyChanged(nameof(UserInfoViewModel));
+            this.RaisePropertyChanged(nameof(Navigator));
+            this.RaisePropertyChanged(nameof(SelectedTab));
             this.RaisePropertyChanged(nameof(IsTransferButtonVisible));
         }
     }

@@ -1,15 +1,14 @@
-using ReactiveUI;
+using IxmeRen.ViewModels.ViewModels.InitializationViewModels.Base;
 
 namespace IxmeRen.ViewModels.ViewModels.Templates;
 
 /// <summary>
-/// What a service's tile shows: its name, description and a line of additional information (for
-/// example the signed-in account).
+/// What a service's tile shows: its name, description and, under the logo, its sign-in (the
+/// signed-in account, the sign-in's progress and the add-account button).
 /// </summary>
 public class ServiceTileViewModel : ViewModelBase
 {
     private string _description = string.Empty;
-    private string _additionalInfo = string.Empty;
 
     public ServiceTileViewModel(string name)
     {
@@ -24,15 +23,8 @@ public class ServiceTileViewModel : ViewModelBase
         set => SetProperty(ref _description, value);
     }
 
-    public string AdditionalInfo
-    {
-        get => _additionalInfo;
-        set
-        {
-            SetProperty(ref _additionalInfo, value);
-            this.RaisePropertyChanged(nameof(IsAdditionalInfoVisible));
-        }
-    }
-
-    public bool IsAdditionalInfoVisible => !string.IsNullOrEmpty(AdditionalInfo);
+    /// <summary>
+    /// The service's sign-in, as the tile's additional information shows it.
+    /// </summary>
+    public InitializationManagerViewModelBase AdditionalInfo { get; protected set; }
 }

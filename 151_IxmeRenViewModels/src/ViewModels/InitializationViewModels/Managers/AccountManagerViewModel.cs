@@ -1,3 +1,4 @@
+using IxmeRen.ViewModels.ViewModels.Base;
 using IxmeRen.ViewModels.ViewModels.InitializationViewModels.Base;
 
 namespace IxmeRen.ViewModels.ViewModels.InitializationViewModels.Managers;
@@ -7,4 +8,7 @@ namespace IxmeRen.ViewModels.ViewModels.InitializationViewModels.Managers;
 /// </summary>
 public class AccountManagerViewModel : InitializationManagerViewModelBase
 {
+    public AccountManagerViewModel(SectionViewModelBase service) : base(service)
+    {
+    }
 }

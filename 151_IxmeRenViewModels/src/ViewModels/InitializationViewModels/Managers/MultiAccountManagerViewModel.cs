@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Reactive;
 using IxmeRen.ViewModels.Models.Auth;
+using IxmeRen.ViewModels.ViewModels.Base;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.InitializationViewModels.Managers;
@@ -10,7 +11,7 @@ namespace IxmeRen.ViewModels.ViewModels.InitializationViewModels.Managers;
 /// </summary>
 public class MultiAccountManagerViewModel : AccountManagerViewModel
 {
-    public MultiAccountManagerViewModel()
+    public MultiAccountManagerViewModel(SectionViewModelBase service) : base(service)
     {
         Accounts.CollectionChanged += (_, _) => this.RaisePropertyChanged(nameof(HasAccounts));
         SelectAccountCommand = ReactiveCommand.Create<IxmeRenAccountModel>(item => CurrentAccount = item?.AccountInfo);

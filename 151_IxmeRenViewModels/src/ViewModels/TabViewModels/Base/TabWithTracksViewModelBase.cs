@@ -1,8 +1,12 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
 using System.Reactive;
 using System.Threading.Tasks;
+using IxmeRen.Abstractions.Collections;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Helper.MediaItemsVisibility;
 using IxmeRen.ViewModels.Models.MusicItems;
@@ -31,6 +35,8 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
         OpenItemCommand = SelectPlaylistCommand;
         SelectAllInSelectedMediaItemHotkey = ReactiveCommand.Create(() => SelectAll(!IsAllSelected));
         SelectAllTracksCommand = SelectAllInSelectedMediaItemHotkey;
+        SortingContext = new SortingContext(() => SelectedPlaylist != null ? Tracks : MediaItems);
+        this.WhenAnyValue(x => x.IsLoading).Subscribe(_ => this.RaisePropertyChanged(nameof(IsEmptyTabVisible)));
     }
 
     /// <summary>
@@ -41,7 +47,10 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
         get => _mediaItems;
         set
         {
+            Watch(_mediaItems, false);
             SetProperty(ref _mediaItems, value ?? new ObservableCollection<IxmeRenModelBase>());
+            Watch(_mediaItems, true);
+            UpdateSelectionInfo();
             this.RaisePropertyChanged(nameof(Items));
             this.RaisePropertyChanged(nameof(Playlists));
             this.RaisePropertyChanged(nameof(Albums));
@@ -72,8 +81,13 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
         get => _tracks;
         set
         {
+            Watch(_tracks, false);
             SetProperty(ref _tracks, value ?? new ObservableCollection<IxmeRenTrack>());
+            Watch(_tracks, true);
+            UpdateSelectionInfo();
             this.RaisePropertyChanged(nameof(FilteredTracks));
+            this.RaisePropertyChanged(nameof(IsEmpty));
+            this.RaisePropertyChanged(nameof(IsEmptyTabVisible));
         }
     }
 
@@ -177,9 +191,64 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
 
     protected void UpdateSelectionInfo()
     {
-        SelectionInfo.Count = SelectedPlaylist != null
-            ? Tracks.Count(x => x.IsSelected)
-            : MediaItems.Count(x => x.IsSelected);
+        IList<IxmeRenModelBase> items = SelectedPlaylist != null ? Tracks.ToList<IxmeRenModelBase>() : MediaItems;
+        SelectionInfo.Count = items.Count(x => x.IsSelected);
+        IsAllSelected = items.Count > 0 && SelectionInfo.Count == items.Count;
+    }
+
+    /// <summary>
+    /// What is ticked, as items with their tracks: with an item open, one item of its ticked tracks; else the
+    /// ticked items, their tracks read where they aren't yet.
+    /// </summary>
+    public async Task<IReadOnlyList<IxmeRenWithTracksBase>> GetSelectedItemsAsync()
+    {
+        if (SelectedPlaylist != null)
+        {
+            var tracks = Tracks.Where(x => x.IsSelected).ToList();
+            if (tracks.Count == 0)
+            {
+                return Array.Empty<IxmeRenWithTracksBase>();
+            }
+
+            var item = new IxmeRenPlayList
+            {
+                Id = SelectedPlaylist.Id, Title = SelectedPlaylist.Title, Description = SelectedPlaylist.Description,
+                Url = SelectedPlaylist.Url, ImageUrl = SelectedPlaylist.ImageUrl,
+                AllTracks = new ObservableCollection<IxmeRenTrack>(tracks)
+            };
+            return new[] { item };
+        }
+
+        var items = MediaItems.OfType<IxmeRenWithTracksBase>().Where(x => x.IsSelected).ToList();
+        foreach (var item in items)
+        {
+            await LoadTracksAsync(item);
+        }
+
+        return items;
+    }
+
+    /// <summary>
+    /// Follows the ticks of the items (their check boxes) into the selection info.
+    /// </summary>
+    private void Watch(IEnumerable<IxmeRenModelBase> items, bool watch)
+    {
+        foreach (var item in items)
+        {
+            item.PropertyChanged -= OnItemPropertyChanged;
+            if (watch)
+            {
+                item.PropertyChanged += OnItemPropertyChanged;
+            }
+        }
+    }
+
+    private void OnItemPropertyChanged(object sender, PropertyChangedEventArgs e)
+    {
+        if (e.PropertyName == nameof(IxmeRenModelBase.IsSelected))
+        {
+            UpdateSelectionInfo();
+        }
     }
 
     protected override void OnSearchTextChanged(string searchText)
