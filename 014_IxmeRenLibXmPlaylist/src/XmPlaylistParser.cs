@@ -34,12 +34,6 @@ public static class XmPlaylistParser
 
             var jsonresponse = JsonConvert.DeserializeObject<XmPlaylistPlaylistResponse>(response.Content);
 
-            //end reached
-            if (jsonresponse.Next == null)
-            {
-                break;
-            }
-
             // Title and creator come from the first page that gets added.
             playlist ??= new XmPlaylistPlaylist
             {
@@ -49,6 +43,12 @@ public static class XmPlaylistParser
 
             playlist.Songs ??= new List<XmPlaylistSong>();
             playlist.Songs.AddRange(jsonresponse.Songs);
+
+            //end reached: the last page's songs are kept too
+            if (jsonresponse.Next == null)
+            {
+                break;
+            }
 
             // Each page returns the link to the next one.
             url = jsonresponse.Next;

@@ -35,9 +35,9 @@ namespace IxmeRen.Lib.MusicBrainz
             new UrlValidator().Validate(url);
             _document = await GetDocument(url);
             var playlist = ParsePlaylist();
-            // ParseTracks is lazy, so the loop below and every later enumeration of AllTracks
-            // re-run the selectors against _document.
-            playlist.AllTracks = ParseTracks();
+            // ToList runs the lazy parser once, so the loop below edits the same Track objects
+            // that the playlist keeps.
+            playlist.AllTracks = ParseTracks().ToList();
             foreach (var track in playlist.AllTracks)
             {
                 track.Album = playlist.Title;

@@ -101,7 +101,8 @@ namespace IxmeRen.Lib.VirtualDJUrl
             }
 
 
-            for (int i = 0; i < nodesSongs.Count; i++)
+            // XPath counts sections from 1.
+            for (int i = 1; i <= nodesSongs.Count; i++)
             {
                 // Rows without a second span are skipped. In each row span[2] holds the title and
                 // span[1] holds the artist.

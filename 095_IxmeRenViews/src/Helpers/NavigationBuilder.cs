@@ -213,6 +213,7 @@ public static class NavigationBuilder
         mainPageNavigation.Register<BrowserLoginPage>("ExternalBrowserLoginPage");
         mainPageNavigation.Register<SendTwoFactorAuthCodePage>("SendTwoFactorAuthCode");
         mainPageNavigation.Register<FreeTextControl>("FreeText");
+        mainPageNavigation.Register<MoviesInputControl>("MoviesInputPage");
         mainPageNavigation.Register<ConfirmWindow>("Confirm");
         mainPageNavigation.Register<CreatePlaylistWindow>("CreatePlaylist");
         mainPageNavigation.Register<CreateSmartPlaylistWindow>("CreateSmartPlaylistPage");

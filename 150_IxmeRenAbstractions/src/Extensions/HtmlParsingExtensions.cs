@@ -54,13 +54,14 @@ public static class HtmlParsingExtensions
     public static HtmlNode GetSingleNodeByXPath(this HtmlNode node, string xPath) => node.SelectSingleNode(xPath);
 
     /// <summary>
-    /// The first descendant carrying the class, or null.
+    /// The first descendant carrying the class, or null. A class name given with spaces around it (as
+    /// some parsers copy it from the page's attribute) is matched without them.
     /// </summary>
     public static HtmlNode GetSingleDescendantByClass(this HtmlNode node, string className)
-        => node.Descendants().FirstOrDefault(x => x.HasClass(className));
+        => node.Descendants().FirstOrDefault(x => x.HasClass(className.Trim()));
 
     public static IEnumerable<HtmlNode> GetDescendantsByClass(this HtmlNode node, string className)
-        => node.Descendants().Where(x => x.HasClass(className));
+        => node.Descendants().Where(x => x.HasClass(className.Trim()));
 
     /// <summary>
     /// The first node of the sequence with this element name, or null.
