@@ -19,10 +19,10 @@ namespace IxmeRen.ViewModels.Services.MusicServices.WebUrls;
 /// site's parser and gives what the page holds, as the views list it (a page's tracks as one playlist,
 /// an album page as an album, a single-track page as a track). The catalogues that need no address
 /// (radio stations, You42, HDtracks, Defected's releases, Soribada's charts) have a reader each
-/// without one. A page that the parser can't read throws: the parser's own error where it gives one,
+/// without one; a movie or show page gives its title's soundtrack. A page that the parser can't read throws: the parser's own error where it gives one,
 /// else a <see cref="WrongUrlException"/> saying that the address is not a page of that site.
 /// </summary>
-public static partial class WebUrlReaders
+public static class WebUrlReaders
 {
     /// <summary>
     /// How many pages of Defected's release list the releases tab reads.
@@ -129,7 +129,7 @@ public static partial class WebUrlReaders
         Read("Time", url, async () => (await Lib.Time.TimeServiceParser.ParsePageAsync(url)).ToContent());
 
     public static Task<ImportedContent> Subreddit(string url) =>
-        Read("Subreddit", url, async () => (await Lib.Subreddit.SubredditParser.GetSubredditAsync(url)).ToContent());
+        Read("Subreddit", url, async () => (await Task.Run(() => Lib.Subreddit.SubredditParser.GetSubredditAsync(url))).ToContent());
 
     /// <summary>
     /// A TikTok chart's paged JSON: the address ends where the start offset goes (e.g. "...?start=").
