@@ -68,9 +68,7 @@ public class TxtParser
     public async Task<TxtParseResult<Playlist>> GetPlaylist(string filePath, Encoding encoding)
     {
         var tracksResult = await GetTracks(filePath, encoding);
-        // Only a backslash separates folders here, so a path with forward slashes keeps its
-        // folders in the title.
-        var titleWithExtension = filePath.Split(@"\").Last();
+        var titleWithExtension = System.IO.Path.GetFileName(filePath);
         // Removes every ".txt" in the name, not only the extension.
         var title = titleWithExtension.Replace(".txt", "");
         var playlist = new Playlist

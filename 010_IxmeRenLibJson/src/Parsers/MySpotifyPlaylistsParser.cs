@@ -32,7 +32,8 @@ namespace IxmeRen.Lib.Json.Parsers
                     playlists.Add(new DefaultPlayListModel
                     {
                         Title = item.Title,
-                        Tracks = item.Items.Select(item =>
+                        // An entry with no "track" object (a podcast episode) is left out.
+                        Tracks = item.Items.Where(item => item.TrackModel != null).Select(item =>
                         {
                             return new TrackModel
                             {

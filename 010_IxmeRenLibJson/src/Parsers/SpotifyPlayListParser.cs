@@ -21,12 +21,11 @@ namespace IxmeRen.Lib.Json.Parsers
                 return false;
             }
 
-            // An entry with no "track" object yields a null here, which the copy below does not
-            // handle.
+            // An entry with no "track" object (a podcast episode) is left out.
             List<SpotifyTrackModel> items = result.Items.Select(item =>
             {
                 return item.TrackModel;
-            }).ToList();
+            }).Where(track => track != null).ToList();
 
             // An empty item list is treated as no match so recursion can continue into children.
             if (items.Count == 0)
