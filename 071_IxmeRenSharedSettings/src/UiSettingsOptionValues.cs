@@ -32,6 +32,7 @@ namespace IxmeRen.Shared.Settings
             [SettingsOptionType.SkipEdit] = "Skip \"Edit\" words",
             [SettingsOptionType.SkipEP] = "Skip \"EP\" words",
             [SettingsOptionType.SkipMixCut] = "Skip \"Mix Cut\" words",
+            [SettingsOptionType.SkipHQ] = "Skip \"HQ\" words",
             [SettingsOptionType.SkipNotMatchedTracks] = "Skip songs without matched track titles",
             [SettingsOptionType.SkipNotMatchedArtists] = "Skip songs without matched artists",
             [SettingsOptionType.SkipNotMatchedIsrcTracks] = "Match only by same ISRC",

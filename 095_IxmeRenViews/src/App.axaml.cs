@@ -74,6 +74,8 @@ public partial class App : Application
 
         // This class never detaches the handler, so it stays attached for the life of the process.
         SettingsViewModel.ThemeChanged += SwitchTheme;
+        // The theme the user picked last is applied as a pick is.
+        SettingsViewModel.SelectedTheme = SettingsViewModel.SavedTheme;
 
         AvaloniaXamlLoader.Load(this);
 

@@ -134,11 +134,13 @@ public sealed class CurrentLocalizationGroup() : LocalizedGroup("CurrentLocaliza
     public string ReadOnlyFileSystemError => Get();
     public string ReceiptDateTimeFormat => Get();
     public string RussianLanguage => Get();
+    public string SettingsNotLoaded => Get();
     public string SpanishLanguage => Get();
     public string StartsWithRule => Get();
     public string Title => Get();
     public string Track => Get();
     public string UkrainianLanguage => Get();
+    public string WebHooksInfo => Get();
 }
 
 public sealed class ExportAsFileGroup() : LocalizedGroup("ExportAsFile")
@@ -391,7 +393,9 @@ public sealed class SettingsGroup() : LocalizedGroup("Settings")
 {
     public string ClearCache => Get();
     public string CsvTip => Get();
+    public string Import => Get();
     public string PathFormat => Get();
+    public string Theme => Get();
     public string TxtFormat => Get();
 }
 
@@ -643,6 +647,10 @@ public sealed class StringsGroup() : LocalizedGroup("Strings")
 
 public sealed class TesterGroup() : LocalizedGroup("Tester")
 {
+    public string ByTitle => Get();
+    public string ByTitleAndArtist => Get();
+    public string Dropped => Get();
+    public string Kept => Get();
     public string Run => Get();
 }
 

@@ -13,6 +13,7 @@ public static class IxmeRenConfig
     public const string ChangelogPage = SiteUrl + "/changelog";
     public const string DiscordPage = SiteUrl + "/discord";
     public const string AffiliatePage = SiteUrl + "/affiliate";
+    public const string DonatePage = SiteUrl + "/donate";
 
     /// <summary>
     /// The licence server's address when the environment variable LicenseServerVariable names none: this machine,

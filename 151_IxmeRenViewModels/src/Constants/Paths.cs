@@ -30,6 +30,7 @@ public static class Paths
     public static string MusicServicesData => InAppFolder("MusicServicesData.json");
     public static string RunAppSettings => InAppFolder("RunAppSettings.json");
     public static string SelectedTheme => InAppFolder("SelectedTheme.json");
+    public static string Settings => InAppFolder("Settings.json");
     public static string TransferTracker => InAppFolder("TransferTracker.json");
     public static string UserEmail => InAppFolder("UserEmail.txt");
     public static string WindowInfo => InAppFolder("WindowInfo.json");

@@ -136,6 +136,37 @@ public partial class SettingsTesterPage : UserControl
     }
 
     /// <summary>
+    /// A result row as the page's own row shows a SettingsTestResult: the caption in 130 units, then the user's, the
+    /// server's and the data's values and the status in the header's columns, each in its colour.
+    /// </summary>
+    private static Control BuildResultItem()
+    {
+        var row = new Grid { Height = 30, ColumnDefinitions = new ColumnDefinitions("130,*") };
+        var caption = new ControlWithTipControl
+        {
+            Margin = new Thickness(0, 0, 2, 0),
+            VerticalAlignment = VerticalAlignment.Center,
+            Content = CreateColumnText("Caption", default)
+        };
+        caption.Bind(ControlWithTipControl.TextProperty, new Binding("Caption"));
+        row.Children.Add(caption);
+
+        var values = new Grid { ColumnDefinitions = new ColumnDefinitions("40*,30*,25*,50") };
+        Grid.SetColumn(values, 1);
+        var columns = new[] { ("UserName", "UserNameColor"), ("ServerName", "ServerColor"), ("Data", "DataColor"), ("Status", "MainColor") };
+        for (var index = 0; index < columns.Length; index++)
+        {
+            var text = CreateColumnText(columns[index].Item1, new Thickness(index == 0 ? 5 : 10, 0, 0, 0));
+            text.Bind(TextBlock.ForegroundProperty, new Binding(columns[index].Item2));
+            Grid.SetColumn(text, index);
+            values.Children.Add(text);
+        }
+
+        row.Children.Add(values);
+        return row;
+    }
+
+    /// <summary>
     /// Trimming with an ellipsis keeps long values inside their star column; padding is applied per
     /// column.
     /// </summary>

@@ -34,6 +34,25 @@ public static class FilesProvider
         return file?.TryGetLocalPath();
     }
 
+    /// <summary>
+    /// Asks for a file to open; the local path picked, or null when the user cancels.
+    /// </summary>
+    public static async Task<string> SelectOpenFilePath(IEnumerable<IxmeRenFileType> fileTypes)
+    {
+        var storageProvider = MainWindowProvider.MainWindow?.StorageProvider;
+        if (storageProvider == null || !storageProvider.CanOpen)
+        {
+            return null;
+        }
+
+        var files = await storageProvider.OpenFilePickerAsync(new FilePickerOpenOptions
+        {
+            FileTypeFilter = fileTypes?.Select(ToPickerType).ToList()
+        });
+
+        return files.FirstOrDefault()?.TryGetLocalPath();
+    }
+
     private static FilePickerFileType ToPickerType(IxmeRenFileType fileType)
     {
         return new FilePickerFileType(fileType.Name)

@@ -1,3 +1,5 @@
+using IxmeRen.Abstractions.Extensions;
+using IxmeRen.ViewModels.Constants;
 using ReactiveUI;
 using System;
 using System.Reactive;
@@ -5,7 +7,9 @@ using System.Reactive;
 namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
 
 /// <summary>
-/// The notification that offers a transfer preset; PresetSelected is set by the main view (it opens the transfer page).
+/// The notification that a transfer preset is active: its title (the preset's name, the settings' preset unless
+/// another is given), donating (its page) or going on with the trial to the transfer (PresetSelected, which the
+/// main view sets: it opens the transfer page).
 /// </summary>
 public class PresetNotificationViewModel : ViewModelBase
 {
@@ -13,13 +17,13 @@ public class PresetNotificationViewModel : ViewModelBase
 
     public PresetNotificationViewModel()
     {
-        DonateClickedCommand = ReactiveCommand.Create(() => { });
-        TrialClicked = ReactiveCommand.Create(() => { });
+        DonateClickedCommand = ReactiveCommand.Create(() => IxmeRenConfig.DonatePage.OpenUrl());
+        TrialClicked = ReactiveCommand.Create(() => PresetSelected?.Invoke());
     }
 
     public string Title
     {
-        get => _title;
+        get => string.IsNullOrEmpty(_title) ? MainViewModel?.SettingsVM?.SelectedTransferPreset?.Name ?? string.Empty : _title;
         set => this.RaiseAndSetIfChanged(ref _title, value);
     }
 

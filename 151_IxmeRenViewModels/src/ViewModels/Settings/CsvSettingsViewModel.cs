@@ -5,13 +5,14 @@ using System.Reactive;
 namespace IxmeRen.ViewModels.ViewModels.Settings;
 
 /// <summary>
-/// The CSV settings control: its tab and the tip on CSV columns.
+/// The CSV settings control: its tab and the tip on CSV files (the page on getting a CSV file).
 /// </summary>
 public class CsvSettingsViewModel : ViewModelBase
 {
     public CsvSettingsViewModel()
     {
-        ShowCsvTip = ReactiveCommand.Create(() => { });
+        ShowCsvTip = ReactiveCommand.Create(() =>
+            Constants.GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("GetCsv Help Page"));
     }
 
     public SettingsTab SelectedSettingsTab { get; set; } = new();

@@ -1,13 +1,15 @@
 using System.Collections.ObjectModel;
 using System.Reactive;
+using System.Threading.Tasks;
 using Avalonia;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.Settings;
 
 /// <summary>
-/// The settings page: its tabs and the one shown. Reading, saving and resetting the settings
-/// belong to the settings job.
+/// The settings page: its tabs and the one shown, and its commands: reading the settings again, saving them,
+/// setting them to their defaults, loading them from a file and opening the settings tester (the settings
+/// view model does each).
 /// </summary>
 public class SettingsPageViewModel : ViewModelBase
 {
@@ -24,12 +26,15 @@ public class SettingsPageViewModel : ViewModelBase
                 SelectedTab = Tabs[0];
             }
         });
-        OpenSettingsTesterPage = ReactiveCommand.Create(() =>
-            Constants.GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("SettingsTesterPage"));
-        RefreshSettingsCommand = ReactiveCommand.Create<VisualTreeAttachmentEventArgs>(_ => { });
-        SaveSettingsCommand = ReactiveCommand.Create(() => { });
-        SetAllSettingsToDefault = ReactiveCommand.Create(() => { });
-        LoadSettingsManualy = ReactiveCommand.Create(() => { });
+        OpenSettingsTesterPage = ReactiveCommand.CreateFromTask(async () =>
+        {
+            await RunSettingsTesterAsync();
+            Constants.GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("SettingsTesterPage");
+        });
+        RefreshSettingsCommand = ReactiveCommand.CreateFromTask<VisualTreeAttachmentEventArgs>(_ => RefreshSettingsAsync());
+        SaveSettingsCommand = ReactiveCommand.CreateFromTask(SaveSettingsAsync);
+        SetAllSettingsToDefault = ReactiveCommand.CreateFromTask(SetDefaultSettingsAsync);
+        LoadSettingsManualy = ReactiveCommand.CreateFromTask(LoadSettingsFromFileAsync);
     }
 
     public string Title { get; set; } = string.Empty;
@@ -54,4 +59,10 @@ public class SettingsPageViewModel : ViewModelBase
     public ReactiveCommand<Unit, Unit> SaveSettingsCommand { get; }
     public ReactiveCommand<Unit, Unit> SetAllSettingsToDefault { get; }
     public ReactiveCommand<Unit, Unit> LoadSettingsManualy { get; }
+
+    protected virtual Task RefreshSettingsAsync() => Task.CompletedTask;
+    protected virtual Task SaveSettingsAsync() => Task.CompletedTask;
+    protected virtual Task SetDefaultSettingsAsync() => Task.CompletedTask;
+    protected virtual Task LoadSettingsFromFileAsync() => Task.CompletedTask;
+    protected virtual Task RunSettingsTesterAsync() => Task.CompletedTask;
 }

@@ -1,3 +1,4 @@
+using System;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Data;
@@ -43,9 +44,11 @@ public partial class TransferSettingsControl : UserControl
             .WhenAnyValue(x => x.SelectedTransferPreset.TransferAccuracy)
             .BindTo(this, x => x.TransferAccuracySlider.Value);
 
+        // Written to the preset selected at the time: a binding to the preset's path wrote the value that the slider
+        // takes from a newly picked preset into the preset picked before.
         TransferAccuracySlider
             .WhenAnyValue(x => x.Value)
-            .BindTo(this, x => x._settingsViewModel.SelectedTransferPreset.TransferAccuracy);
+            .Subscribe(value => _settingsViewModel.SelectedTransferPreset.TransferAccuracy = (uint)value);
 
         base.OnInitialized();
     }

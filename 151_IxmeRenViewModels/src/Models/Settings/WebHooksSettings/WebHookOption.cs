@@ -1,6 +1,8 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Reactive;
+using IxmeRen.Abstractions.Localization;
+using IxmeRen.MessageBoxManager;
 using IxmeRen.ViewModels.Services.Settings.SpecificOptions;
 using ReactiveUI;
 
@@ -14,12 +16,12 @@ public class WebHookOption : ReactiveObject
 {
     public WebHookOption(string displayName)
     {
-        EnableWebHooksOption = new BoolOption { DisplayName = displayName };
+        EnableWebHooksOption = new BoolOption { DisplayName = displayName, Display = displayName };
         EnableWebHooksOption.WhenAnyValue(x => x.Checked)
             .Subscribe(_ => this.RaisePropertyChanged(nameof(IsWebHooksEnabled)));
         AddWebHookEndpointCommand = ReactiveCommand.Create(() => Endpoints.Add(new WebHookEndpoint()));
         DeleteWebHookEndpointCommand = ReactiveCommand.Create<WebHookEndpoint>(endpoint => Endpoints.Remove(endpoint));
-        ShowWebHooksInfoCommand = ReactiveCommand.Create(() => { });
+        ShowWebHooksInfoCommand = ReactiveCommand.CreateFromTask(() => MessageBox.ShowHelp(LocalizationProvider.CurrentLocalization.WebHooksInfo));
     }
 
     public BoolOption EnableWebHooksOption { get; }
@@ -35,7 +37,7 @@ public class WebHookOption : ReactiveObject
     public ReactiveCommand<WebHookEndpoint, Unit> DeleteWebHookEndpointCommand { get; }
 
     /// <summary>
-    /// Explains what the web hook posts (logic: settings issue).
+    /// Explains what the web hook posts.
     /// </summary>
     public ReactiveCommand<Unit, Unit> ShowWebHooksInfoCommand { get; }
 }

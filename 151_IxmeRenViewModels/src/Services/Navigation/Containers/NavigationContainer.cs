@@ -1,7 +1,9 @@
 using System.Threading.Tasks;
 using Avalonia.Threading;
 using Egor92.MvvmNavigation;
+using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.Services.Navigation.Base;
+using IxmeRen.ViewModels.Services.Settings;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
 
 namespace IxmeRen.ViewModels.Services.Navigation.Containers;
@@ -43,7 +45,8 @@ public class NavigationContainer : NavigationContainerBase
     }
 
     /// <summary>
-    /// Shows the main view, which builds its own navigation, and opens its start page there.
+    /// Shows the main view, which builds its own navigation, and opens its start page there, then the page
+    /// that the view settings name to open on, if it is another.
     /// </summary>
     public Task NavigateToMainPage()
     {
@@ -51,6 +54,10 @@ public class NavigationContainer : NavigationContainerBase
         {
             Navigate("Main");
             MainPage?.PagesNavigation.NavigateToStartPage();
+            if (SettingsViewModel.ViewSettingsTab.SelectedInitialPage == InitialPageKey.AutoSyncs)
+            {
+                MainPage?.PagesNavigation.NavigateTo("AutoSyncMySyncsPage");
+            }
         }).GetTask();
     }
 }

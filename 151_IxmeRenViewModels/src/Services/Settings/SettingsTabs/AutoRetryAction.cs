@@ -1,23 +1,34 @@
+using System;
 using ReactiveUI;
-using System.Reactive;
 
 namespace IxmeRen.ViewModels.Services.Settings.SettingsTabs;
 
 /// <summary>
-/// What a transfer retries on its own when a search fails.
+/// What a transfer retries on its own when a search fails (the switch of the retries, and each word that a
+/// retry leaves out): a setting, shown with its text and tip.
 /// </summary>
-public class AutoRetryAction : IxmeRen.ViewModels.ViewModels.ViewModelBase
+public class AutoRetryAction : IxmeRenSettingsOption
 {
-    private bool _isActive;
+    public AutoRetryAction()
+    {
+        this.WhenAnyValue(x => x.Checked).Subscribe(_ => this.RaisePropertyChanged(nameof(IsActive)));
+    }
 
-    public string Text { get; set; } = string.Empty;
+    public string Text
+    {
+        get => Display;
+        set => Display = value;
+    }
 
-    public string TipText { get; set; } = string.Empty;
+    public string TipText
+    {
+        get => DisplayName;
+        set => DisplayName = value;
+    }
 
     public bool IsActive
     {
-        get => _isActive;
-        set => this.RaiseAndSetIfChanged(ref _isActive, value);
+        get => Checked;
+        set => Checked = value;
     }
-
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using IxmeRen.Abstractions.Enum;
 using IxmeRen.Abstractions.Localization;
+using IxmeRen.Shared.Settings.Enums;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Models.Settings;
 using ReactiveUI;
@@ -9,11 +10,24 @@ using ReactiveUI;
 namespace IxmeRen.ViewModels.Services.Settings.SettingsTabs;
 
 /// <summary>
-/// The other settings: the program's language (kept in Paths.LanguageSettings).
+/// The other settings: the program's general ones, the auto-syncs' and the services' without a tab of their own;
+/// and the program's language (kept in Paths.LanguageSettings).
 /// </summary>
 public class OtherSettingsTab : SettingsTab
 {
     private LanguageEnum _selectedLanguage = LocalizationProvider.SelectedLanguage;
+
+    public OtherSettingsTab()
+    {
+        AddOptions(SettingsOptionType.SaveCreds, SettingsOptionType.WeakHardwareOrLowInternet,
+            SettingsOptionType.SaveRecentTransfersOnlyForLast24Hours, SettingsOptionType.EmptyPlaylistsWithDescription,
+            SettingsOptionType.EmptyPlaylistsWithCover, SettingsOptionType.StartupAutoSyncs,
+            SettingsOptionType.RunSyncsInParallel, SettingsOptionType.AmazonFollowArtists,
+            SettingsOptionType.AmazonAuthenticatedSearch, SettingsOptionType.AmazonAdditionalSearch,
+            SettingsOptionType.SearchUploadsYoutubeMusic, SettingsOptionType.TransferOnlyVideos,
+            SettingsOptionType.DisplayOnlyLikedTracksFromStationsPandora, SettingsOptionType.TransferToScrobbles,
+            SettingsOptionType.LoadTidalDailyDiscoveryPlaylist, SettingsOptionType.LoadQobuzMyWeeklyPlaylist);
+    }
 
     /// <summary>
     /// The languages the program has texts for; the first is the default.

@@ -1,14 +1,20 @@
+using IxmeRen.Shared.Settings.Enums;
 using ReactiveUI;
 using System.Reactive;
 
 namespace IxmeRen.ViewModels.Services.Settings.SettingsTabs;
 
 /// <summary>
-/// Spotify's settings: the accuracy of its searches.
+/// Spotify's settings: the accuracy of its searches, and liking a playlist instead of copying it.
 /// </summary>
 public class SpotifySettingsTab : SettingsTab
 {
     private uint _transferAccuracy = 80;
+
+    public SpotifySettingsTab()
+    {
+        AddOptions(SettingsOptionType.LikePlaylistInsteadOfCloning);
+    }
 
     public uint TransferAccuracy
     {

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
+using IxmeRen.Shared.Consts;
+using IxmeRen.Shared.Settings.Enums;
 using IxmeRen.ViewModels.Models.Settings.WebHooksSettings;
 
 namespace IxmeRen.ViewModels.Services.Settings.SettingsTabs;
@@ -7,7 +11,14 @@ namespace IxmeRen.ViewModels.Services.Settings.SettingsTabs;
 /// </summary>
 public class WebHooksSettingsTab : SettingsTab
 {
-    public WebHookOption SendAutoSyncResultWebHookOption { get; } = new("Send auto-sync results");
+    public WebHooksSettingsTab()
+    {
+        SendAutoSyncResultWebHookOption.EnableWebHooksOption.Type = SettingsOptionType.SendAutoSyncResultToEndpoint;
+    }
+
+    public WebHookOption SendAutoSyncResultWebHookOption { get; } = new(UiSettingOptionConsts.SendAutoSyncResultToEndpoint);
+
+    public override IEnumerable<IxmeRenSettingsOption> AllOptions => base.AllOptions.Append(SendAutoSyncResultWebHookOption.EnableWebHooksOption);
 
     public WebHookOption Settings => SendAutoSyncResultWebHookOption;
 }

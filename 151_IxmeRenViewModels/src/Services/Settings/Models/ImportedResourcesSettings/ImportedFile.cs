@@ -1,24 +1,29 @@
+using System.Linq;
 using System.Text;
 using IxmeRen.Abstractions.Models;
+using IxmeRen.ViewModels.Constants;
 using Newtonsoft.Json;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings;
 
 /// <summary>
-/// An imported file and the text encoding it is read with (kept by its web name).
+/// An imported file and the text encoding it is read with (kept by its web name; shown as one of
+/// Encodings.AllEncodings).
 /// </summary>
 public class ImportedFile : ImportedResourceBase
 {
     private string _path = string.Empty;
     private string _encodingName = System.Text.Encoding.UTF8.WebName;
 
+    [JsonProperty]
     public string Path
     {
         get => _path;
         set => this.RaiseAndSetIfChanged(ref _path, value ?? string.Empty);
     }
 
+    [JsonProperty]
     public string EncodingName
     {
         get => _encodingName;
@@ -32,7 +37,8 @@ public class ImportedFile : ImportedResourceBase
     [JsonIgnore]
     public IxmeRenEncoding Encoding
     {
-        get => new(System.Text.Encoding.GetEncoding(EncodingName));
+        get => Encodings.AllEncodings.FirstOrDefault(x => x.WebName == EncodingName)
+               ?? new IxmeRenEncoding(System.Text.Encoding.GetEncoding(EncodingName));
         set => EncodingName = value?.WebName;
     }
 

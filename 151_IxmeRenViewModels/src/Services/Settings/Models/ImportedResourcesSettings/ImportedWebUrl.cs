@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings;
@@ -9,6 +10,7 @@ public class ImportedWebUrl : ImportedResourceBase
 {
     private string _url = string.Empty;
 
+    [JsonProperty]
     public string Url
     {
         get => _url;
