@@ -37,7 +37,7 @@ public static class FilesProvider
     /// <summary>
     /// Asks for a file to open; the local path picked, or null when the user cancels.
     /// </summary>
-    public static async Task<string> SelectOpenFilePath(string title, IEnumerable<IxmeRenFileType> fileTypes)
+    public static async Task<string> SelectOpenFilePath(IEnumerable<IxmeRenFileType> fileTypes, string title = null)
     {
         var storageProvider = MainWindowProvider.MainWindow?.StorageProvider;
         if (storageProvider == null || !storageProvider.CanOpen)

@@ -48,7 +48,7 @@ public class FileSectionViewModel : ImportedResourcesSectionViewModel<ImportedFi
     {
         if (string.IsNullOrEmpty(path))
         {
-            path = await FilesProvider.SelectOpenFilePath(Name, new[] { FileType });
+            path = await FilesProvider.SelectOpenFilePath(new[] { FileType }, Name);
             if (string.IsNullOrEmpty(path))
             {
                 return false;
