@@ -5,7 +5,7 @@ namespace IxmeRen.AppEnvironment.Helper;
 
 public static class VersionLoader
 {
-    private const string Url = "https://updates.example/files/version.txt";
+    private static string Url => UpdateServerAddress.FileUrl("version.txt");
     public static async Task<string> GetAvailableVersion()
     {
         var request = RestSharpRequest.RequestPrepare(Url);

@@ -13,7 +13,7 @@ public class VersionChange
 
 public static class VersionsChangesLoader
 {
-    private const string VersionChangesFileUrl = "https://updates.example/files/version_changes.json";
+    private static string VersionChangesFileUrl => UpdateServerAddress.FileUrl("version_changes.json");
     public static async Task<string> GetLastVersionChanges()
     {
         // A failed or empty download is not caught here; a null list or null Changes would throw

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using IxmeRen.AppEnvironment;
 using IxmeRen.LicenseServer;
 using IxmeRen.Shared.Licensing.Enum;
 using IxmeRen.ViewModels.Constants;
@@ -20,8 +21,10 @@ public class IxmeRenLogin : ReactiveObject
     /// </summary>
     public static string AppLocalFolder { get; set; } = AppDomain.CurrentDomain.BaseDirectory;
 
-    public static string AppVersion { get; } =
-        typeof(IxmeRenLogin).Assembly.GetName().Version?.ToString(3) ?? "1.0.0";
+    /// <summary>
+    /// The program's version, which the update check compares with the update server's.
+    /// </summary>
+    public static string AppVersion => IxmeRenEnvironment.AppVersion;
 
     public static string Key { get; private set; } = string.Empty;
 

@@ -1,40 +1,24 @@
-using ReactiveUI;
-using System.Reactive;
+using IxmeRen.ViewModels.Constants;
 
 namespace IxmeRen.ViewModels.ViewModels.Base;
 
 /// <summary>
-/// A question of the FAQ and its answer.
+/// A question of the FAQ, answered by the help page registered under PageKey.
 /// </summary>
 public class FaqItemViewModel : ViewModelBase
 {
-    private string _question = string.Empty;
-    private string _answer = string.Empty;
-    private string _url = string.Empty;
-    private bool _isExpanded;
-
-    public string Question
+    public FaqItemViewModel(string question, string pageKey)
     {
-        get => _question;
-        set => this.RaiseAndSetIfChanged(ref _question, value);
+        Question = question;
+        PageKey = pageKey;
     }
 
-    public string Answer
-    {
-        get => _answer;
-        set => this.RaiseAndSetIfChanged(ref _answer, value);
-    }
+    public string Question { get; }
 
-    public string Url
-    {
-        get => _url;
-        set => this.RaiseAndSetIfChanged(ref _url, value);
-    }
+    public string PageKey { get; }
 
-    public bool IsExpanded
-    {
-        get => _isExpanded;
-        set => this.RaiseAndSetIfChanged(ref _isExpanded, value);
-    }
-
+    /// <summary>
+    /// Opens the page that answers the question.
+    /// </summary>
+    public void Open() => GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(PageKey);
 }

@@ -2,23 +2,24 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reactive;
-using IxmeRen.Abstractions.Extensions;
 using IxmeRen.Abstractions.Localization;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.Base;
 
 /// <summary>
-/// A list of questions and answers that the user searches and steps through.
+/// A list of questions that the user searches and steps through; opening one shows the page that answers it.
 /// </summary>
 public class FaqViewModelBase : ViewModelBase
 {
-    private readonly List<FaqItemViewModel> _allItems = new();
+    private readonly List<FaqItemViewModel> _allItems;
     private string _searchText = string.Empty;
     private FaqItemViewModel _selectedFaqItem;
 
-    public FaqViewModelBase()
+    public FaqViewModelBase(IEnumerable<FaqItemViewModel> items)
     {
+        _allItems = items.ToList();
+        Filter();
         OpenFaqItemCommand = ReactiveCommand.Create<FaqItemViewModel>(Open);
         OpenSelectedCommand = ReactiveCommand.Create(() => Open(SelectedFaqItem));
         SelectNextCommand = ReactiveCommand.Create(() => Move(1));
@@ -55,25 +56,7 @@ public class FaqViewModelBase : ViewModelBase
     public ReactiveCommand<Unit, Unit> SelectNextCommand { get; }
     public ReactiveCommand<Unit, Unit> SelectPreviousCommand { get; }
 
-    /// <summary>
-    /// Opens an item: its page when it has one, else its answer below the question.
-    /// </summary>
-    private static void Open(FaqItemViewModel item)
-    {
-        if (item == null)
-        {
-            return;
-        }
-
-        if (!string.IsNullOrEmpty(item.Url))
-        {
-            item.Url.OpenUrl();
-        }
-        else
-        {
-            item.IsExpanded = !item.IsExpanded;
-        }
-    }
+    private static void Open(FaqItemViewModel item) => item?.Open();
 
     private void Move(int step)
     {
@@ -91,8 +74,7 @@ public class FaqViewModelBase : ViewModelBase
     {
         FaqItems.Clear();
         foreach (var item in _allItems.Where(x => string.IsNullOrWhiteSpace(SearchText)
-                     || x.Question.Contains(SearchText.Trim(), System.StringComparison.OrdinalIgnoreCase)
-                     || x.Answer.Contains(SearchText.Trim(), System.StringComparison.OrdinalIgnoreCase)))
+                     || x.Question.Contains(SearchText.Trim(), System.StringComparison.OrdinalIgnoreCase)))
         {
             FaqItems.Add(item);
         }

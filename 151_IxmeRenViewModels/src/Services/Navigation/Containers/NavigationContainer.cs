@@ -1,6 +1,8 @@
 using System.Threading.Tasks;
+using Avalonia.Controls;
 using Avalonia.Threading;
 using Egor92.MvvmNavigation;
+using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Services.Navigation.Base;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
 
@@ -43,7 +45,26 @@ public class NavigationContainer : NavigationContainerBase
     }
 
     /// <summary>
-    /// Shows the main view, which builds its own navigation, and opens its start page there.
+    /// Opens the sign-in window (the user menu's "Enter licence key") and completes when it is closed.
+    /// </summary>
+    public Task OpenSignInWindowAsync()
+    {
+        var completion = new TaskCompletionSource();
+        if (Navigate("SignInWindow") is Window window)
+        {
+            window.Closed += (_, _) => completion.TrySetResult();
+        }
+        else
+        {
+            completion.TrySetResult();
+        }
+
+        return completion.Task;
+    }
+
+    /// <summary>
+    /// Shows the main view, which builds its own navigation, and opens its start page there; then asks the update
+    /// server for a newer version and, after an update, shows what changed.
     /// </summary>
     public Task NavigateToMainPage()
     {
@@ -51,6 +72,12 @@ public class NavigationContainer : NavigationContainerBase
         {
             Navigate("Main");
             MainPage?.PagesNavigation.NavigateToStartPage();
+            if (GlobalContainer.MainVm is { } mainVm)
+            {
+                _ = mainVm.Updater.CheckForUpdateAsync();
+                _ = mainVm.Updater.ShowChangesAfterUpdateAsync();
+                _ = mainVm.CheckOnlineModeAsync();
+            }
         }).GetTask();
     }
 }
