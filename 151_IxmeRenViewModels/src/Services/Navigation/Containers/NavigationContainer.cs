@@ -1,6 +1,8 @@
 using System.Threading.Tasks;
+using Avalonia.Controls;
 using Avalonia.Threading;
 using Egor92.MvvmNavigation;
+using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.Services.Navigation.Base;
 using IxmeRen.ViewModels.Services.Settings;
@@ -45,8 +47,27 @@ public class NavigationContainer : NavigationContainerBase
     }
 
     /// <summary>
+    /// Opens the sign-in window (the user menu's "Enter licence key") and completes when it is closed.
+    /// </summary>
+    public Task OpenSignInWindowAsync()
+    {
+        var completion = new TaskCompletionSource();
+        if (Navigate("SignInWindow") is Window window)
+        {
+            window.Closed += (_, _) => completion.TrySetResult();
+        }
+        else
+        {
+            completion.TrySetResult();
+        }
+
+        return completion.Task;
+    }
+
+    /// <summary>
     /// Shows the main view, which builds its own navigation, and opens its start page there, then the page
-    /// that the view settings name to open on, if it is another.
+    /// that the view settings name to open on, if it is another; then asks the update server for a newer version
+    /// and, after an update, shows what changed.
     /// </summary>
     public Task NavigateToMainPage()
     {
@@ -57,6 +78,13 @@ public class NavigationContainer : NavigationContainerBase
             if (SettingsViewModel.ViewSettingsTab.SelectedInitialPage == InitialPageKey.AutoSyncs)
             {
                 MainPage?.PagesNavigation.NavigateTo("AutoSyncMySyncsPage");
+            }
+
+            if (GlobalContainer.MainVm is { } mainVm)
+            {
+                _ = mainVm.Updater.CheckForUpdateAsync();
+                _ = mainVm.Updater.ShowChangesAfterUpdateAsync();
+                _ = mainVm.CheckOnlineModeAsync();
             }
         }).GetTask();
     }
