@@ -21,7 +21,7 @@ namespace IxmeRen.ViewModels.ViewModels.PageViewModels;
 /// <summary>
 /// The program's sections: made once by SectionsBuilder and handed to the pages that list them (the start
 /// page's groups with the favourites first, the transfer destinations, the smart playlists, the stats, the
-/// auto-sync sides, the settings' imported resources), the side bar of the sections opened, and opening one.
+/// settings' imported resources), the side bar of the sections opened, and opening one.
 /// </summary>
 public partial class MainViewModel
 {
@@ -56,12 +56,6 @@ public partial class MainViewModel
         StatsVM.SetGroups(GroupSections(Sections));
         foreach (var section in Sections)
         {
-            AutoSyncModel.SourceModel.Services.Add(section);
-            if (section.CanCreatePlaylist)
-            {
-                AutoSyncModel.DestinationModel.Services.Add(section);
-            }
-
             if (section is IImportedResourcesService<ImportedFile> files)
             {
                 SettingsVM.ImportedFiles.Add(files);
