@@ -92,10 +92,9 @@ public abstract class ImportedResourcesSectionViewModel<T> : SectionViewModelBas
         }
 
         _contents[resource.Location] = content;
-        var items = content.Playlists.Concat<IxmeRenModelBase>(content.Albums).Concat(content.Artists).ToList();
-        if (items.Count == 1)
+        if (content.Playlists.Count == 1)
         {
-            resource.Name = items[0].Title;
+            resource.Name = content.Playlists[0].Title;
         }
 
         foreach (var (kind, category) in _categories)
@@ -147,7 +146,9 @@ public abstract class ImportedResourcesSectionViewModel<T> : SectionViewModelBas
                 }
 
                 var resourceItems = ItemsOf(content, kind).ToList();
-                if (resourceItems.Count == 1 && kind != MediaItemKind.Tracks && !string.IsNullOrEmpty(resource.Name))
+                // A resource of one playlist stands for it: the playlist shows the resource's name, which the
+                // settings rename.
+                if (resourceItems.Count == 1 && kind == MediaItemKind.Playlists && !string.IsNullOrEmpty(resource.Name))
                 {
                     resourceItems[0].Title = resource.Name;
                 }
