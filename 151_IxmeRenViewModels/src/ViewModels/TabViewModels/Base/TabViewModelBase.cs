@@ -114,7 +114,7 @@ public abstract class TabViewModelBase : ViewModelBase
         }
     }
 
-    public string SearchWatermark { get; protected set; } = string.Empty;
+    public string SearchWatermark { get; protected set; } = "Search";
 
     public virtual bool IsEmpty => false;
 
