@@ -214,6 +214,7 @@ public static class NavigationBuilder
         mainPageNavigation.Register<SendTwoFactorAuthCodePage>("SendTwoFactorAuthCode");
         mainPageNavigation.Register<FreeTextControl>("FreeText");
         mainPageNavigation.Register<MoviesInputControl>("MoviesInputPage");
+        mainPageNavigation.Register<WebUrlInputControl>("WebUrlInputPage");
         mainPageNavigation.Register<ConfirmWindow>("Confirm");
         mainPageNavigation.Register<CreatePlaylistWindow>("CreatePlaylist");
         mainPageNavigation.Register<CreateSmartPlaylistWindow>("CreateSmartPlaylistPage");

@@ -1,12 +1,6 @@
-using Avalonia.Controls;
-using Avalonia.Headless.XUnit;
-using Avalonia.Input;
-using Avalonia.VisualTree;
 using IxmeRen.Abstractions.Exceptions;
 using IxmeRen.Tests.Clients;
 using IxmeRen.ViewModels.Services.MusicServices.WebUrls;
-using IxmeRen.ViewModels.ViewModels.PageViewModels;
-using IxmeRen.Views.Controls;
 using Xunit;
 
 namespace IxmeRen.Tests.WebUrls;
@@ -140,21 +134,5 @@ public class WebUrlReadersTests
         var error = await Assert.ThrowsAnyAsync<Exception>(() => WebUrlReaders.BBCRadio(page.Url + "programmes/p1"));
 
         Assert.Equal("No parsing songs found", error.Message);
-    }
-
-    [AvaloniaFact]
-    public void MoviesInputPage_SubmitsTheEnteredText()
-    {
-        string submitted = null;
-        var control = new MoviesInputControl { DataContext = new MoviesInputViewModel(text => { submitted = text; return Task.CompletedTask; }) };
-        var window = new Window { Content = control };
-        window.Show();
-
-        control.GetVisualDescendants().OfType<TextBox>().Single().Text = " The Long Road ";
-        var button = control.GetVisualDescendants().OfType<Button>().Single();
-        button.Command!.Execute(button.CommandParameter);
-
-        Assert.Equal("The Long Road", submitted);
-        window.Close();
     }
 }

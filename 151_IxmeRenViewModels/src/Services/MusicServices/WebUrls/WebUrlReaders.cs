@@ -187,8 +187,14 @@ public static class WebUrlReaders
     public static Task<ImportedContent> Billboard(string url) =>
         Read("Billboard", url, async () => (await Lib.BillboardUrl.BillboardParser.GetPlaylist(url)).ToContent());
 
-    public static Task<ImportedContent> TikTokWeekly(string url) =>
-        Read("TikTok weekly chart", url, async () => (await new Lib.Charts.ChartsClient().LoadTikTokWeekly(url)).ToContent());
+    /// <summary>
+    /// The part names every chart alike, so a page without chart rows is not a chart.
+    /// </summary>
+    public static Task<ImportedContent> TikTokWeekly(string url) => Read("TikTok weekly chart", url, async () =>
+    {
+        var chart = await new Lib.Charts.ChartsClient().LoadTikTokWeekly(url);
+        return chart.AllTracks?.Any() == true ? chart.ToContent() : null;
+    });
 
     public static Task<ImportedContent> HypeMachine(string url) =>
         Read("Hype Machine", url, async () => (await new Lib.HypeMachine.HypeMachinePlaylistLoader().LoadPage(url)).ToContent());

@@ -1,12 +1,15 @@
 using System;
+using Newtonsoft.Json;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings;
 
 /// <summary>
 /// A file or web address that the user imported into a source (for example an M3U playlist or a
-/// Billboard chart URL); the source reads its items from it.
+/// Billboard chart URL); the source reads its items from it. Its properties are saved as JSON (ReactiveObject's
+/// data contract would leave them out).
 /// </summary>
+[JsonObject(MemberSerialization.OptOut)]
 public abstract class ImportedResourceBase : ReactiveObject
 {
     private string _name = string.Empty;
