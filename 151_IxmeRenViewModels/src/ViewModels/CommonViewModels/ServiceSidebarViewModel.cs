@@ -7,7 +7,7 @@ using ReactiveUI;
 namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
 
 /// <summary>
-/// The side bar of a service's page: the services the user can switch to, and the one shown.
+/// The side bar of a service's page: the services the user opened, to switch to, and the one shown.
 /// </summary>
 public class ServiceSidebarViewModel : ViewModelBase
 {
@@ -16,7 +16,8 @@ public class ServiceSidebarViewModel : ViewModelBase
 
     public ServiceSidebarViewModel()
     {
-        NavigateToServicePage = ReactiveCommand.Create<SectionViewModelBase>(section => CurrentInstance = section);
+        NavigateToServicePage = ReactiveCommand.CreateFromTask<SectionViewModelBase>(section =>
+            GlobalContainer.MainVm?.OpenSectionAsync(section) ?? System.Threading.Tasks.Task.CompletedTask);
         NavigateHome = ReactiveCommand.Create<int>(_ =>
             GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateToStartPage());
     }
