@@ -1,5 +1,8 @@
+using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using IxmeRen.Lib.SeratoDj.Exceptions;
 using IxmeRen.Lib.SeratoDj.Models;
@@ -8,9 +11,6 @@ namespace IxmeRen.Lib.SeratoDj.Writers;
 
 public class CrateWriter
 {
-    private string _pathPrefix = "J";
-    private string _previousPathPrefix = string.Empty;
-
     /// <summary>
     /// Overwrites any existing file at path. Tracks are written in list order; an empty list yields
     /// only the version and sort headers.
@@ -20,14 +20,13 @@ public class CrateWriter
         using var stream = new FileStream(path, FileMode.Create, FileAccess.Write);
         using var writer = new BinaryWriter(stream, Encoding.UTF8);
 
-        // Every tag and text is written as two bytes per character, low byte then a zero byte.
-        WriteStringWithNullTerminator(writer, "vrsn");
-        writer.Write(new byte[] { 0x00, 0x00, 0x00, 0x38 });
+        // Every chunk is a four-letter tag, the length of its data (four bytes, big-endian) and the
+        // data; texts are UTF-16 big-endian, as ChunkParser reads them. The version text is 0x38
+        // bytes long.
+        WriteChunk(writer, "vrsn", Text("1.0/Serato ScratchLive Crate"));
 
-        WriteStringWithNullTerminator(writer, "8 1 . 0 / Serato Scratch Live Crate");
-
-        WriteStringWithNullTerminator(writer, "osrt");
-        writer.Write(new byte[] { 0x00, 0x00, 0x00, 0x13 });
+        // The sort column: "#" (tvcn), not reversed (brev), 0x13 bytes in all.
+        WriteChunk(writer, "osrt", Chunk("tvcn", Text("#")).Concat(Chunk("brev", new byte[] { 0x00 })).ToArray());
 
         foreach (var track in tracks)
         {
@@ -35,29 +34,25 @@ public class CrateWriter
         }
     }
 
-    private void WriteSong(BinaryWriter writer, Track track)
+    private static void WriteSong(BinaryWriter writer, Track track)
     {
-        _previousPathPrefix = _pathPrefix;
-        // The path prefix alternates between "J" and "L" from one track to the next, starting with
-        // "J" on a new writer.
-        WriteField(writer, "otrk", $"{_pathPrefix}ptrk   {track.Path}");
-        _pathPrefix = _previousPathPrefix == "J" ? "L" : "J";
+        // A track of the crate is its file's path (ptrk) inside a track chunk (otrk).
+        WriteChunk(writer, "otrk", Chunk("ptrk", Text(track.Path)));
     }
 
-    private static void WriteField(BinaryWriter writer, string tag, string value)
+    private static void WriteChunk(BinaryWriter writer, string tag, byte[] data)
     {
-        WriteStringWithNullTerminator(writer, tag);
-        // Only one length byte is written, so a value longer than 255 characters wraps modulo 256.
-        writer.Write(new byte[] { 0x00, 0x00, 0x00, (byte)value.Length });
-        WriteStringWithNullTerminator(writer, value);
+        writer.Write(Chunk(tag, data));
     }
 
-    private static void WriteStringWithNullTerminator(BinaryWriter writer, string value)
+    private static byte[] Chunk(string tag, byte[] data)
     {
-        foreach (var c in value)
-        {
-            writer.Write((byte)c);
-            writer.Write((byte)0x00);
-        }
+        var chunk = new byte[8 + data.Length];
+        Encoding.ASCII.GetBytes(tag, 0, 4, chunk, 0);
+        BinaryPrimitives.WriteUInt32BigEndian(chunk.AsSpan(4), (uint)data.Length);
+        data.CopyTo(chunk, 8);
+        return chunk;
     }
+
+    private static byte[] Text(string value) => Encoding.BigEndianUnicode.GetBytes(value ?? string.Empty);
 }

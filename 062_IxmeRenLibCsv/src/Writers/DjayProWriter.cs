@@ -14,8 +14,8 @@ public class DjayProWriter : WriterBase
     }
 
     /// <summary>
-    /// Appends one line per track in the header's column order. Every branch yields an empty
-    /// string, so the lines hold commas and nothing else.
+    /// Appends one line per track in the header's column order; columns other than the title,
+    /// artist, album and time stay empty.
     /// </summary>
     public override async Task WriteInFile(string pathToFile,
         System.Collections.Generic.List<TrackModel> tracks)
@@ -35,13 +35,13 @@ public class DjayProWriter : WriterBase
         {
             var headerColumnsContent = headerColumns.Select(column =>
                 Constants.DjayProColumns.TitleColumnNames.Contains(column)
-                    ? string.Empty
+                    ? track.Title
                     : Constants.DjayProColumns.ArtistColumnNames.Contains(column)
-                        ? string.Empty
+                        ? track.Artist
                         : Constants.DjayProColumns.AlbumColumnNames.Contains(column)
-                            ? string.Empty
+                            ? track.Album
                             : Constants.DjayProColumns.TimeColumnNames.Contains(column)
-                                ? string.Empty
+                                ? track.Duration
                                 : string.Empty);
 
 

@@ -1,4 +1,4 @@
-using IxmeRen.ViewModels.Models.ServicesModels;
+using IxmeRen.Lib.Sonos.Models.UPnP.Bodies.Response;
 using ReactiveUI;
 using System.Collections.ObjectModel;
 using System.Reactive;
@@ -6,17 +6,17 @@ using System.Reactive;
 namespace IxmeRen.ViewModels.ViewModels.SectionViewModels;
 
 /// <summary>
-/// Sonos's panel in the side bar: the speakers found and the one picked (found by Sonos's section).
+/// Sonos's panel in the side bar: the speakers found and the one picked (found by Sonos's section, which reads the one picked).
 /// </summary>
 public class SonosUserInfo : ViewModelBase
 {
     private string _additionalInfo = string.Empty;
-    private NamedItem _selectedSpeaker;
+    private SonosSpeaker _selectedSpeaker;
 
     public SonosUserInfo()
     {
         Speakers.CollectionChanged += (_, _) => this.RaisePropertyChanged(nameof(HasSpeakers));
-        SelectSpeakerCommand = ReactiveCommand.Create<NamedItem>(speaker => SelectedSpeaker = speaker);
+        SelectSpeakerCommand = ReactiveCommand.Create<SonosSpeaker>(speaker => SelectedSpeaker = speaker);
     }
 
     public string AdditionalInfo
@@ -25,17 +25,17 @@ public class SonosUserInfo : ViewModelBase
         set => this.RaiseAndSetIfChanged(ref _additionalInfo, value);
     }
 
-    public ObservableCollection<NamedItem> Speakers { get; } = new();
+    public ObservableCollection<SonosSpeaker> Speakers { get; } = new();
 
 
     public bool HasSpeakers => Speakers.Count > 0;
-    public NamedItem SelectedSpeaker
+    public SonosSpeaker SelectedSpeaker
     {
         get => _selectedSpeaker;
         set => this.RaiseAndSetIfChanged(ref _selectedSpeaker, value);
     }
 
-    public ReactiveCommand<NamedItem, Unit> SelectSpeakerCommand { get; }
+    public ReactiveCommand<SonosSpeaker, Unit> SelectSpeakerCommand { get; }
 
     public ReactiveCommand<Unit, Unit> LogoutCommand { get; set; }
 

@@ -2,6 +2,7 @@ using ReactiveUI;
 using System;
 using System.Collections.ObjectModel;
 using System.Reactive;
+using System.Threading.Tasks;
 
 namespace IxmeRen.ViewModels.ViewModels.SelectPages;
 
@@ -15,7 +16,6 @@ public class SelectPageViewModelBase<T> : ViewModelBase
 
     public SelectPageViewModelBase()
     {
-        SelectCommand = ReactiveCommand.Create<T>(item => { SelectedItem = item; Selected?.Invoke(item); });
         ContinueCommand = ReactiveCommand.Create(() => Selected?.Invoke(SelectedItem));
         NavigateBackCommand = ReactiveCommand.Create(() => IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
     }
@@ -36,10 +36,31 @@ public class SelectPageViewModelBase<T> : ViewModelBase
 
     public Action<T> Selected { get; set; }
 
-    public ReactiveCommand<T, Unit> SelectCommand { get; }
+    /// <summary>
+    /// The page's confirm button (the pages that name it so): picks the selected item.
+    /// </summary>
+    public ReactiveCommand<Unit, Unit> SelectCommand => ContinueCommand;
 
     public ReactiveCommand<Unit, Unit> ContinueCommand { get; }
 
     public ReactiveCommand<Unit, Unit> NavigateBackCommand { get; }
 
+    /// <summary>
+    /// Opens the page (its navigation key) over the current one and waits for the user: the item confirmed, after
+    /// which the page closes, or the default when the user goes back.
+    /// </summary>
+    public async Task<T> ChooseAsync(string pageKey)
+    {
+        var choice = new TaskCompletionSource<T>();
+        Selected = item =>
+        {
+            if (choice.TrySetResult(item))
+            {
+                IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.NavigateBack();
+            }
+        };
+        using var back = NavigateBackCommand.Subscribe(_ => choice.TrySetResult(default));
+        IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(pageKey, this);
+        return await choice.Task;
+    }
 }

@@ -38,6 +38,11 @@ public class MediaItemsTabViewModel : TabWithTracksViewModelBase
 
     public MediaItemKind Kind { get; }
 
+    /// <summary>
+    /// The page that shows an opened item's tracks (sections with their own pages give theirs).
+    /// </summary>
+    public string TracksPageKey { get; set; } = "Tracks";
+
     public override async Task LoadAsync()
     {
         var items = (await _loadItems()).ToList();
@@ -70,7 +75,7 @@ public class MediaItemsTabViewModel : TabWithTracksViewModelBase
         await base.OpenItemAsync(item);
         if (item != null && Kind != MediaItemKind.Tracks)
         {
-            GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("Tracks", this);
+            GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(TracksPageKey, this);
         }
     }
 }

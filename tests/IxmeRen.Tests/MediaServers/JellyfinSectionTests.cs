@@ -1,0 +1,74 @@
+using System.Net;
+using System.Net.Sockets;
+using IxmeRen.Lib.Emby.Core.Models;
+using IxmeRen.MediaServer;
+using IxmeRen.ViewModels.Models.Auth;
+using IxmeRen.ViewModels.Models.MusicItems;
+using IxmeRen.ViewModels.ViewModels.Builders;
+using IxmeRen.ViewModels.ViewModels.SectionViewModels.MediaServers;
+using IxmeRen.ViewModels.ViewModels.TabViewModels;
+using Xunit;
+
+namespace IxmeRen.Tests.MediaServers;
+
+/// <summary>
+/// The Jellyfin section as the program builds it, signed in to the stand-in media server on 127.0.0.1 with what
+/// its form keeps.
+/// </summary>
+public sealed class JellyfinSectionTests : IDisposable
+{
+    private const string Library = """
+        {"Tracks": [
+          {"Name": "Alpha", "Artists": ["Ann"], "Album": "First", "AlbumArtist": "Ann", "Seconds": 200},
+          {"Name": "Beta", "Artists": ["Bob"], "Album": "Second", "AlbumArtist": "Bob", "Seconds": 180}],
+         "Playlists": [{"Name": "Mix", "Tracks": ["Beta", "Alpha"]}]}
+        """;
+
+    private readonly MediaServerStandIn _server;
+    private readonly string _address;
+    private readonly EmbyJellyfinSectionViewModel _section =
+        SectionsBuilder.Build().OfType<EmbyJellyfinSectionViewModel>().Single(x => x.Name == "Jellyfin");
+
+    public JellyfinSectionTests()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        _address = $"127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}";
+        probe.Stop();
+        _server = new MediaServerStandIn($"http://{_address}/", "ann", "secret", MediaLibrary.FromJson(Library));
+    }
+
+    public void Dispose() => _server.Dispose();
+
+    private Task<bool> SignIn(string password)
+    {
+        var account = new AccountInfo();
+        account.SaveCreds(new AuthorizationData("ann", password, _address));
+        return _section.AuthorizeAsync(account);
+    }
+
+    [Fact]
+    public async Task Signed_in_it_shows_the_servers_playlists_with_their_tracks()
+    {
+        Assert.True(_section.RequiresSignIn);
+
+        Assert.True(await SignIn("secret"));
+        var tab = (MediaItemsTabViewModel)_section.Tabs[0];
+        await _section.SelectTabAsync(tab);
+
+        Assert.False(_section.RequiresSignIn);
+        Assert.Equal("ann", _section.InitializationManager.Username);
+        var playlist = Assert.IsType<IxmeRenPlayList>(Assert.Single(tab.MediaItems));
+        Assert.Equal("Mix", playlist.Title);
+        Assert.Equal(new[] { ("Beta", "Bob"), ("Alpha", "Ann") }, playlist.AllTracks.Select(x => (x.Title, x.Artist)));
+    }
+
+    [Fact]
+    public async Task A_wrong_password_leaves_it_signed_out()
+    {
+        Assert.False(await SignIn("wrong"));
+
+        Assert.True(_section.RequiresSignIn);
+        Assert.Null(_section.InitializationManager.CurrentAccount);
+    }
+}
