@@ -1,4 +1,5 @@
 using IxmeRen.Lib.Rekordbox;
+using IxmeRen.Lib.Rekordbox.Helpers;
 using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.ViewModels.SectionViewModels.Dj;
 using Xunit;
@@ -39,7 +40,10 @@ public sealed class DjSectionTests : IDisposable
         var alpha = Track("Alpha");
 
         await Write(section, "First", alpha, Track("Missing", isFile: false));
-        await Write(section, "Second", Track("Beta"), alpha);
+        // A track read from a rekordbox file has its address ("file://localhost/...") for a location.
+        var beta = Track("Beta");
+        beta.Url = RekordboxHelper.ConfigureTrackPath(beta.Url);
+        await Write(section, "Second", beta, alpha);
 
         var collection = new RekordboxParser().GetCollection(section.FilePath);
         Assert.Equal(new[] { "Alpha", "Beta" }, collection.TracksCollection.Select(x => x.Title));

@@ -27,7 +27,12 @@ public class NamedItemsSelector : ReactiveObject
     public NamedItem SelectedItem
     {
         get => _selectedItem;
-        set => this.RaiseAndSetIfChanged(ref _selectedItem, value);
+        set
+        {
+            this.RaiseAndSetIfChanged(ref _selectedItem, value);
+            this.RaisePropertyChanged(nameof(SelectedServer));
+            this.RaisePropertyChanged(nameof(SelectedAccount));
+        }
     }
 
     public NamedItem SelectedServer => SelectedItem;

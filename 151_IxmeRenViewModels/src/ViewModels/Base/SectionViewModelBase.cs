@@ -79,6 +79,11 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     public string LogoPath => LogoKey.ToString();
 
     /// <summary>
+    /// Style class of the service in the lists of services (the auto-sync's sides).
+    /// </summary>
+    public string ClassName => LogoPath;
+
+    /// <summary>
     /// Style classes of the service's icon in the side bar's list, and of the icon of the selected one.
     /// </summary>
     public string Icon { get; protected set; } = string.Empty;

@@ -154,7 +154,8 @@ public abstract class DjSectionViewModel : SectionViewModelBase
         }
 
         return (await ReadPlaylistsAsync(path))
-            .Select(x => new IxmeRenPlayList { Id = path + "|" + x, Title = x, Url = path }).ToList();
+            .Select(x => new IxmeRenPlayList { Id = path + "|" + x, Title = x, Url = path, IsTracksCountHidden = true })
+            .ToList();
     }
 
     /// <summary>
@@ -181,7 +182,8 @@ public abstract class DjSectionViewModel : SectionViewModelBase
     protected abstract Task<IEnumerable<string>> ReadPlaylistsAsync(string path);
 
     /// <summary>
-    /// The track's file: its location (a path or a file:// address) when that file exists; else null.
+    /// The track's file: its location (a path or a file:// address, as file readers keep it) when that file exists;
+    /// else null.
     /// </summary>
     protected static string LocalPath(IxmeRenTrack track)
     {
@@ -198,7 +200,17 @@ public abstract class DjSectionViewModel : SectionViewModelBase
                 return null;
             }
 
-            location = uri.LocalPath;
+            if (uri.IsUnc && uri.Host == "localhost")
+            {
+                // A DJ program's address of a file on this computer, not a share: "file://localhost/C:/Music/a.mp3",
+                // "file://localhost//home/me/a.mp3".
+                var path = Uri.UnescapeDataString(uri.AbsolutePath).TrimStart('/');
+                location = path.Length > 1 && path[1] == ':' ? path : "/" + path;
+            }
+            else
+            {
+                location = uri.LocalPath;
+            }
         }
 
         return File.Exists(location) ? Path.GetFullPath(location) : null;

@@ -86,10 +86,34 @@ public class TraktorSectionViewModel : DjSectionViewModel
         Task.FromResult(PlaylistsRoot(Load(path)).SubNodes.Nodes
             .Where(x => x.Type == NmlConstants.NmlTypePlaylist).Select(x => x.Name));
 
+    /// <summary>
+    /// Reads the file; the lists that it holds no entries of are read as empty ones.
+    /// </summary>
     private static NmlLibrary Load(string path)
     {
         using var stream = File.OpenRead(path);
-        return (NmlLibrary)Serializer.Deserialize(stream);
+        var library = (NmlLibrary)Serializer.Deserialize(stream);
+        library.Collection ??= new NmlCollection();
+        library.Collection.Entries ??= [];
+        FillEmptyLists(PlaylistsRoot(library));
+        return library;
+    }
+
+    private static void FillEmptyLists(NmlPlaylistsNode node)
+    {
+        if (node.Playlist != null)
+        {
+            node.Playlist.Entries ??= [];
+        }
+
+        if (node.SubNodes != null)
+        {
+            node.SubNodes.Nodes ??= [];
+            foreach (var subNode in node.SubNodes.Nodes)
+            {
+                FillEmptyLists(subNode);
+            }
+        }
     }
 
     /// <summary>
