@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reactive;
 using System.Threading;
 using System.Threading.Tasks;
 using IxmeRen.Abstractions.Exceptions;
@@ -40,7 +38,6 @@ using IxmeRen.ViewModels.ViewModels.SelectPages.Transfer;
 using IxmeRen.ViewModels.ViewModels.TabViewModels;
 using ReactiveUI;
 using RestSharp;
-using PlexTrack = IxmeRen.Lib.Plex.Models.TrackModels.Track;
 
 namespace IxmeRen.ViewModels.ViewModels.SectionViewModels.MediaServers;
 
