@@ -79,7 +79,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     public string LogoPath => LogoKey.ToString();
 
     /// <summary>
-    /// Style class of the service in the lists of services (the auto-sync's sides).
+    /// Style class of the section's item in the auto-sync lists (its logo's).
     /// </summary>
     public string ClassName => LogoPath;
 
