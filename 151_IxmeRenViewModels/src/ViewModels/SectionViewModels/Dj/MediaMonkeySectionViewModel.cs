@@ -26,7 +26,8 @@ public class MediaMonkeySectionViewModel : DjSectionViewModel
     {
     }
 
-    protected override Task<string> PickFileAsync(string title) => FilesProvider.SelectOpenFilePath(Name, new[] { FileType });
+    protected override Task<string> PickFileAsync(string title) =>
+        FilesProvider.SelectOpenFilePath(title: Name, fileTypes: new[] { FileType });
 
     protected override async Task WritePlaylistAsync(string path, string title, bool replace)
     {

@@ -32,7 +32,7 @@ public class TraktorSectionViewModel : DjSectionViewModel
 
     protected override async Task<string> PickFileAsync(string title) =>
         await SectionSettings.IsOnAsync(SettingsOptionType.TransferMusicToExistingTraktorTrackCollection)
-            ? await FilesProvider.SelectOpenFilePath(Name, new[] { FileType })
+            ? await FilesProvider.SelectOpenFilePath(title: Name, fileTypes: new[] { FileType })
             : await base.PickFileAsync(title);
 
     protected override Task WritePlaylistAsync(string path, string title, bool replace)

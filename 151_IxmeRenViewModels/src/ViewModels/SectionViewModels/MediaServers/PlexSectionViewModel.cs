@@ -423,7 +423,8 @@ public class PlexSectionViewModel : SectionViewModelBase
                 return;
             }
 
-            var path = await FilesProvider.SelectOpenFilePath(Constants.Commands.LoadFromM3U, new[] { new IxmeRenFileType("M3U", "m3u", "m3u8") });
+            var path = await FilesProvider.SelectOpenFilePath(title: Constants.Commands.LoadFromM3U,
+                fileTypes: new[] { new IxmeRenFileType("M3U", "m3u", "m3u8") });
             if (path == null)
             {
                 return;
