@@ -19,5 +19,10 @@ public class LoginFormViewModel : ViewModelBase
 
     public LoginViewModelBase CurrentLoginForm { get; }
 
+    /// <summary>
+    /// The service signed in to (the form's logo).
+    /// </summary>
+    public Models.ServicesModels.ServiceInfo Service => CurrentLoginForm.Service;
+
     public ReactiveCommand<Unit, Unit> BackCommand { get; }
 }
