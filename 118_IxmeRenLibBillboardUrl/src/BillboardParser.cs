@@ -109,7 +109,7 @@ namespace IxmeRen.Lib.BillboardUrl
 
            var tracks = charts.DocumentNode.SelectNodes(HtmlParsingExtensions.ByClassName("o-chart-results-list-row-container"));
             var client = new Client();
-            var infoTasks = new List<Task<IEnumerable<YoutubeTrack>>>();
+            var infoTasks = new List<Task<YoutubeTrack>>();
             if (tracks == null)
             {
                 return new List<YoutubeTrack>();
@@ -120,13 +120,33 @@ namespace IxmeRen.Lib.BillboardUrl
                 string artist = track.SelectSingleNode("."+HtmlParsingExtensions.ById("title-of-a-story"))?.NextSibling?.NextSibling?.InnerText;
                 // The search runs only when the queue releases it; the query puts the artist
                 // first, then the song.
-                infoTasks.Add(_manager.Enqueue(() => client.Tracks.SearchTracksAnonymousAsync($"{artist.Format()} {songName.Format()}")));
+                infoTasks.Add(_manager.Enqueue(() => SearchRow(client, songName.Format(), artist.Format())));
             }
             // Every search finishes before results are read, so Result below never blocks.
             await Task.WhenAll(infoTasks);
-            // The output keeps chart order, one entry per row; a search with no hits gives null
-            // for that row.
-            return infoTasks.Select(x => x.Result?.FirstOrDefault()).ToList();
+            // The output keeps chart order, one entry per row.
+            return infoTasks.Select(x => x.Result).ToList();
+        }
+
+        /// <summary>
+        /// The row's first YouTube Music hit; a search that finds nothing or fails (the service can't be
+        /// reached) keeps the row's own title and artist.
+        /// </summary>
+        private static async Task<YoutubeTrack> SearchRow(Client client, string songName, string artist)
+        {
+            try
+            {
+                var found = (await client.Tracks.SearchTracksAnonymousAsync($"{artist} {songName}").ConfigureAwait(false))?.FirstOrDefault();
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            return new YoutubeTrack { Title = songName, Artist = artist };
         }
 
         /// <summary>

@@ -107,7 +107,7 @@ public partial class MainViewModel
     public ReactiveCommand<Unit, Unit> MoveToMySyncs { get; } = NavigateCommand("AutoSyncMySyncsPage");
     public ReactiveCommand<Unit, Unit> ShowSmartPlaylists { get; } = NavigateCommand("SmartPlaylistServicesPage");
     public ReactiveCommand<Unit, Unit> ShowSmartPlaylistQuiz { get; } = NavigateCommand("QuizPage");
-    public ReactiveCommand<Unit, Unit> ShowUserTrackingHistory { get; } = NavigateCommand("ResultHistory");
+    public ReactiveCommand<Unit, Unit> ShowUserTrackingHistory { get; } = NavigateCommand("StatsPage");
     public ReactiveCommand<string, Unit> Command_Help => OpenUrlCommand;
 
     private static ReactiveCommand<Unit, Unit> NavigateCommand(string key) =>

@@ -53,7 +53,7 @@ public partial class MainViewModel
         SetSectionGroups();
         TransferToVM.SetGroups(GroupSections(Sections.Where(x => x.CanCreatePlaylist)));
         SmartPlaylistServicesVM.SetGroups(GroupSections(Sections.Where(x => x.CanCreatePlaylist)));
-        StatsVM.SetGroups(GroupSections(Sections));
+        StatsVM.SetGroups(GroupSections(Sections.Where(StatsViewModel.HasLibrary)));
         foreach (var section in Sections)
         {
             if (section is IImportedResourcesService<ImportedFile> files)

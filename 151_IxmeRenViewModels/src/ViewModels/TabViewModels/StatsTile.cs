@@ -1,10 +1,12 @@
+using IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
 using ReactiveUI;
 using System.Reactive;
 
 namespace IxmeRen.ViewModels.ViewModels.TabViewModels;
 
 /// <summary>
-/// A figure of the statistics shown as a tile (for example the count of transferred tracks).
+/// A figure of the statistics shown as a tile (for example the count of transferred tracks), and what the tile
+/// opens: the plot of the figure, or a page.
 /// </summary>
 public class StatsTile : ViewModelBase
 {
@@ -37,4 +39,13 @@ public class StatsTile : ViewModelBase
         set => this.RaiseAndSetIfChanged(ref _iconClass, value);
     }
 
+    /// <summary>
+    /// The plot that the tile opens.
+    /// </summary>
+    public TabViewModelBase Tab { get; set; }
+
+    /// <summary>
+    /// The page that the tile opens where it has no plot.
+    /// </summary>
+    public string PageKey { get; set; }
 }

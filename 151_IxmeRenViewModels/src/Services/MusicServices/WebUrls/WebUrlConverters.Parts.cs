@@ -59,7 +59,7 @@ internal static partial class WebUrlConverters
             playlist.ImageUrl)]);
 
     /// <summary>
-    /// A chart row whose YouTube Music search found nothing has no track and is left out.
+    /// A chart row is its YouTube Music hit, or the row's own title and artist where the search found none.
     /// </summary>
     public static ImportedContent ToContent(this Lib.BillboardUrl.Models.BillboardPlaylist playlist) =>
         Content([Playlist(playlist.Title, playlist.AllTracks?.Where(x => x != null)
