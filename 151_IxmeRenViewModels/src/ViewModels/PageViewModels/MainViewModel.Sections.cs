@@ -40,7 +40,7 @@ public partial class MainViewModel
     private void BuildSections()
     {
         SelectServiceCommand = ReactiveCommand.CreateFromTask<SectionViewModelBase>(OpenSectionAsync);
-        Sections = SectionsBuilder.Build();
+        Sections = SectionsBuilder.Build().Concat(new SectionViewModelBase[] { ChartsVM, ExploreVM, GlobalSearch }).ToList();
         var favourites = (System.IO.File.Exists(Paths.FavMusicServices)
             ? DataReadWriter.Load<List<string>>(Paths.FavMusicServices)
             : null) ?? new List<string>();
@@ -139,6 +139,7 @@ public partial class MainViewModel
             return;
         }
 
+        await section.OnOpenedAsync();
         GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(section.PageKey);
         if (section.SelectedTab == null && section.Tabs.Count > 0)
         {

@@ -1,10 +1,11 @@
-using ReactiveUI;
-using System.Reactive;
+using IxmeRen.Lib.BillboardUrl.Enums;
+using IxmeRen.ViewModels.Enum;
 
 namespace IxmeRen.ViewModels.ViewModels.SectionViewModels;
 
 /// <summary>
-/// A Billboard chart that the page offers.
+/// A Billboard chart that the page offers: its page, its row (the tab type) and what its rows are (songs,
+/// albums or artists).
 /// </summary>
 public class BillBoardChartItem
 {
@@ -13,5 +14,9 @@ public class BillBoardChartItem
     public string ImageUrl { get; set; } = string.Empty;
 
     public string Url { get; set; } = string.Empty;
+
+    public TabType TabType { get; set; }
+
+    public MediaItemKind Kind { get; set; } = MediaItemKind.Tracks;
 
 }

@@ -1,24 +1,64 @@
 using ReactiveUI;
+using System;
 using System.Collections.ObjectModel;
 using System.Reactive;
+using IxmeRen.ViewModels.Constants;
+using IxmeRen.ViewModels.Enum;
+using IxmeRen.ViewModels.ViewModels.Base;
+using IxmeRen.ViewModels.ViewModels.TabViewModels;
+using IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs;
+using static IxmeRen.ViewModels.Services.MusicServices.WebUrls.WebUrlReaders;
 
 namespace IxmeRen.ViewModels.ViewModels.SectionViewModels;
 
 /// <summary>
-/// The charts page: the chart sources, and the one the user picked (reading a chart belongs to the charts job).
+/// The charts, a section of the start page: the chart sources ("ChartsPage"); picking one shows its charts as
+/// tiles ("ChartsTabPage"; Billboard opens its own page), and opening a chart reads its tracks
+/// ("ChartsContentPage").
 /// </summary>
-public class ChartsViewModel : ViewModelBase
+public class ChartsViewModel : SectionViewModelBase
 {
-    private ChartsServiceViewModel _selectedChartsService;
-    private IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs.ChartTracksTabViewModel _selectedChartTab;
+    private const string BillboardLogo = "avares://IxmeRen/Assets/ChartsLogo/Billboard-charts-logo.png";
+    private const string NaverVibeChart = "https://vibe.naver.com/chart/";
+    private const string TikTokWeeklyChart = "https://tokboard.com/";
+    private const string FloChart = "https://www.music-flo.com/detail/chart/1";
 
-    public ChartsViewModel()
+    private ChartsServiceViewModel _selectedChartsService;
+    private ChartTracksTabViewModel _selectedChartTab;
+
+    public ChartsViewModel() : base("Charts", ServicesGroupKind.Catalogues)
     {
-        SelectService = ReactiveCommand.Create<ChartsServiceViewModel>(service => SelectedChartsService = service);
-        BackCommand = ReactiveCommand.Create(() => IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
-        // Loading a source's image as its tile is shown belongs to the charts job.
+        LogoKey = LogoStyleKey.WebUrl;
+        SmallLogoKey = LogoStyleKey.WebUrl;
+        LeftSideBarLogoKey = LeftSideBarLogoKey.WebUrl;
+        SelectService = ReactiveCommand.Create<ChartsServiceViewModel>(Select);
+        BackCommand = ReactiveCommand.Create(() => GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
+        // The sources' images are the program's own (their logos), so nothing is loaded as a tile is shown.
         ChartsServiceImage = ReactiveCommand.Create<ChartsServiceViewModel>(_ => { });
+        ChartsTab.BackCommand = BackCommand;
+        ChartsTab.TabOpened += tab =>
+        {
+            SelectedChartTab = tab as ChartTracksTabViewModel;
+            GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("ChartsContentPage");
+        };
+
+        ChartsServices.Add(new ChartsServiceViewModel("Billboard", BillboardLogo, "https://www.billboard.com/charts/") { PageKey = "BillBoardPage" });
+        ChartsServices.Add(new ChartsServiceViewModel("TikTok", null, TikTokWeeklyChart,
+            ("TikTok weekly chart", () => TikTokWeekly(TikTokWeeklyChart))));
+        ChartsServices.Add(new ChartsServiceViewModel("Soribada", null, "https://www.soribada.com/",
+            ("Realtime", SoribadaRealtimeChart), ("Daily", SoribadaDailyChart), ("Weekly", SoribadaWeeklyChart),
+            ("Monthly", SoribadaMonthlyChart)));
+        ChartsServices.Add(new ChartsServiceViewModel("Naver VIBE", null, NaverVibeChart + "total",
+            ("Top 100", () => NaverVibe(NaverVibeChart + "total")), ("Domestic", () => NaverVibe(NaverVibeChart + "domestic")),
+            ("Overseas", () => NaverVibe(NaverVibeChart + "oversea"))));
+        ChartsServices.Add(new ChartsServiceViewModel("FLO", null, FloChart, ("FLO chart", () => Flo(FloChart))));
+        ChartsServices.Add(new ChartsServiceViewModel("Defected", null, "https://defected.com/", ("Releases", DefectedReleases)));
+        ChartsServices.Add(new ChartsServiceViewModel("HDtracks", null, "https://www.hdtracks.com/",
+            ("New releases", HDtracksNewReleases), ("Best sellers", HDtracksBestSellers), ("Pre-orders", HDtracksPreOrders)));
+        ChartsServices.Add(new ChartsServiceViewModel("You42", null, "https://you42.com/", ("Top albums", You42TopAlbums)));
     }
+
+    public override string PageKey => "ChartsPage";
 
     public ObservableCollection<ChartsServiceViewModel> ChartsServices { get; } = new();
 
@@ -41,14 +81,33 @@ public class ChartsViewModel : ViewModelBase
     /// <summary>
     /// The charts of the picked source, as tiles.
     /// </summary>
-    public IxmeRen.ViewModels.ViewModels.TabViewModels.TilesTabViewModelBase ChartsTab { get; } = new();
+    public TilesTabViewModelBase ChartsTab { get; } = new();
 
     /// <summary>
-    /// The chart opened from the tiles.
+    /// The chart opened from the tiles (or from the Billboard page).
     /// </summary>
-    public IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs.ChartTracksTabViewModel SelectedChartTab
+    public ChartTracksTabViewModel SelectedChartTab
     {
         get => _selectedChartTab;
         set => this.RaiseAndSetIfChanged(ref _selectedChartTab, value);
+    }
+
+    private void Select(ChartsServiceViewModel service)
+    {
+        if (service == null)
+        {
+            return;
+        }
+
+        SelectedChartsService = service;
+        ChartsTab.Title = service.Name;
+        ChartsTab.OpenedTab = null;
+        ChartsTab.Tabs.Clear();
+        foreach (var chart in service.Charts)
+        {
+            ChartsTab.Tabs.Add(chart);
+        }
+
+        GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(service.PageKey);
     }
 }

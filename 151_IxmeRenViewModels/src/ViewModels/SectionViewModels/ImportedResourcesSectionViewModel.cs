@@ -22,7 +22,7 @@ namespace IxmeRen.ViewModels.ViewModels.SectionViewModels;
 /// category's resources hold. Importing reads the resource; what it gives is added to the categories of the
 /// kinds it holds and saved, so that it is there at the next start.
 /// </summary>
-public abstract class ImportedResourcesSectionViewModel<T> : SectionViewModelBase, IImportedResourcesService<T>
+public abstract partial class ImportedResourcesSectionViewModel<T> : SectionViewModelBase, IImportedResourcesService<T>
     where T : ImportedResourceBase
 {
     private readonly List<(MediaItemKind Kind, ImportedResourcesCategory<T> Category)> _categories = new();

@@ -1,13 +1,44 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using IxmeRen.ViewModels.Constants;
+using IxmeRen.ViewModels.Helper.MusicItems;
+using IxmeRen.ViewModels.Models.MusicItems;
+using IxmeRen.ViewModels.Models.MusicItems.Base;
 using IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
+using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.TabViewModels.ChartsContentTabs;
 
 /// <summary>
-/// A chart opened on the charts page: its tracks, with the commands a tab of tracks offers.
+/// A chart opened on the charts page: its tracks, read by the chart's reader, with the commands a tab of tracks
+/// offers (shown by the section page's "TracksTab" style). A chart of albums or artists without their tracks
+/// (Billboard's album and artist charts) shows its albums or artists instead.
 /// </summary>
 public class ChartTracksTabViewModel : TabWithTracksViewModelBase
 {
-    public ChartTracksTabViewModel(string title) : base(title, "ChartTracks")
+    private readonly Func<Task<ImportedContent>> _read;
+
+    public ChartTracksTabViewModel(string title, Func<Task<ImportedContent>> read, string imageUrl = null) : base(title, "TracksTab")
     {
+        _read = read;
+        ImageUrl = imageUrl ?? string.Empty;
+        BackCommand = ReactiveCommand.Create(() => GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
     }
+
+    public override async Task LoadAsync()
+    {
+        var content = await _read();
+        var tracks = content.AllTracks.ToList();
+        IxmeRenModelBase[] items = tracks.Count > 0 ? Array.Empty<IxmeRenModelBase>()
+            : content.Albums.Count > 0 ? content.Albums.ToArray() : content.Artists.ToArray();
+        ContentClass = tracks.Count > 0 ? "TracksTab" : content.Albums.Count > 0 ? "AlbumsTab" : "ArtistsTab";
+        this.RaisePropertyChanged(nameof(ContentClass));
+        this.RaisePropertyChanged(nameof(StyleClass));
+        MediaItems = new ObservableCollection<IxmeRenModelBase>(items);
+        SelectedPlaylist = tracks.Count > 0 ? tracks.ToIxmeRenPlaylist(Title) : null;
+    }
+
+    public override bool IsEmpty => SelectedPlaylist == null ? base.IsEmpty : Tracks.Count == 0;
 }
