@@ -5,11 +5,13 @@ using System.Reactive;
 namespace IxmeRen.ViewModels.Models.QuizeModels;
 
 /// <summary>
-/// A question of the quiz: its number, its track and the answers offered.
+/// A question of the quiz: its number, what it asks, its track and the answers offered.
 /// </summary>
 public class QuizQuestion
 {
     public int Number { get; set; }
+
+    public string Text { get; set; } = string.Empty;
 
     public QuizTrack Track { get; set; } = new();
 
