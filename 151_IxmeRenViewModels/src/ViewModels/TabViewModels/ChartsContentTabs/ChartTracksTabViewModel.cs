@@ -20,7 +20,7 @@ public class ChartTracksTabViewModel : TabWithTracksViewModelBase
 {
     private readonly Func<Task<ImportedContent>> _read;
 
-    public ChartTracksTabViewModel(string title, Func<Task<ImportedContent>> read, string imageUrl = null) : base(title, "TracksTab")
+    public ChartTracksTabViewModel(string title, Func<Task<ImportedContent>> read = null, string imageUrl = null) : base(title, "TracksTab")
     {
         _read = read;
         ImageUrl = imageUrl ?? string.Empty;
@@ -29,7 +29,7 @@ public class ChartTracksTabViewModel : TabWithTracksViewModelBase
 
     public override async Task LoadAsync()
     {
-        var content = await _read();
+        var content = _read == null ? new ImportedContent() : await _read();
         var tracks = content.AllTracks.ToList();
         IxmeRenModelBase[] items = tracks.Count > 0 ? Array.Empty<IxmeRenModelBase>()
             : content.Albums.Count > 0 ? content.Albums.ToArray() : content.Artists.ToArray();
