@@ -84,12 +84,17 @@ public class ChartsViewModel : SectionViewModelBase
     public TilesTabViewModelBase ChartsTab { get; } = new();
 
     /// <summary>
-    /// The chart opened from the tiles (or from the Billboard page).
+    /// The chart opened from the tiles (or from the Billboard page); it is the section's open tab, which the main
+    /// view's transfer, share and export take.
     /// </summary>
     public ChartTracksTabViewModel SelectedChartTab
     {
         get => _selectedChartTab;
-        set => this.RaiseAndSetIfChanged(ref _selectedChartTab, value);
+        set
+        {
+            this.RaiseAndSetIfChanged(ref _selectedChartTab, value);
+            SelectedTab = value;
+        }
     }
 
     private void Select(ChartsServiceViewModel service)
