@@ -69,11 +69,12 @@ public class GlobalSearchViewModel : SectionViewModelBase
     }
 
     /// <summary>
-    /// A tab for each section that can search now (a section signed in since gets one, one signed out loses it).
+    /// A tab for each section that can search now, signed in where it needs it (a section signed in since gets one,
+    /// one signed out loses it).
     /// </summary>
     private void RefreshTabs()
     {
-        var searchable = _sections().Where(x => x != this && x.CanSearch).ToList();
+        var searchable = _sections().Where(x => x != this && x.CanSearch && !x.RequiresSignIn).ToList();
         foreach (var tab in Tabs.OfType<SearchTab>().Where(x => !searchable.Contains(x.Section)).ToList())
         {
             Tabs.Remove(tab);
