@@ -189,6 +189,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
             return;
         }
 
+        OfferCommands(tab);
         SelectedTab = tab;
         if (!tab.IsLoaded)
         {

@@ -1,11 +1,12 @@
 using System.Threading.Tasks;
 using IxmeRen.ViewModels.ViewModels.Base;
+using IxmeRen.ViewModels.ViewModels.CommandViewModels;
 
 namespace IxmeRen.ViewModels.ViewModels.PageViewModels;
 
 /// <summary>
 /// The page where the user picks the service to make a smart playlist in; the smart playlist
-/// command takes it from there.
+/// command's dialog opens for it.
 /// </summary>
 public class SmartPlaylistServicesViewModel : StartViewModelBase
 {
@@ -20,6 +21,6 @@ public class SmartPlaylistServicesViewModel : StartViewModelBase
     protected override Task SelectServiceAsync(SectionViewModelBase section)
     {
         SelectedService = section;
-        return Task.CompletedTask;
+        return CreateSmartPlaylistSectionCommand.OpenAsync(section);
     }
 }

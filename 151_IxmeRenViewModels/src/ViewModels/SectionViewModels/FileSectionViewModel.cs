@@ -17,7 +17,7 @@ namespace IxmeRen.ViewModels.ViewModels.SectionViewModels;
 /// A file format: the files the user imported (picked in the file dialog), read with the format's reader
 /// in the encoding kept with each file.
 /// </summary>
-public class FileSectionViewModel : ImportedResourcesSectionViewModel<ImportedFile>
+public partial class FileSectionViewModel : ImportedResourcesSectionViewModel<ImportedFile>
 {
     private readonly Func<string, Encoding, Task<ImportedContent>> _reader;
 

@@ -33,7 +33,16 @@ public class MediaItemsTabViewModel : TabWithTracksViewModelBase
         TitleColumnHeader = title;
         EmptyTabText = kind == MediaItemKind.Tracks ? "No tracks" : "Nothing here yet";
         EmptyText = EmptyTabText;
-        BackCommand = ReactiveCommand.Create(() => GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
+        BackCommand = ReactiveCommand.Create(() =>
+        {
+            // Back on the list: no item is open any more (what is ticked is the list's again).
+            if (kind != MediaItemKind.Tracks)
+            {
+                SelectedPlaylist = null;
+            }
+
+            GlobalContainer.NavigationContainer?.MainPage?.NavigateBack();
+        });
     }
 
     public MediaItemKind Kind { get; }

@@ -1,4 +1,6 @@
+using System.Reactive;
 using System.Threading.Tasks;
+using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.CommandViewModels.Base;
 
@@ -19,6 +21,7 @@ public abstract class CommandViewModelBase : ViewModelBase
         Name = name;
         _toolTip = name;
         CommandClass = commandClass ?? name?.Replace(" ", string.Empty);
+        Command = ReactiveCommand.CreateFromTask<object>(ExecuteAsync);
     }
 
     /// <summary>
@@ -56,6 +59,11 @@ public abstract class CommandViewModelBase : ViewModelBase
         get => _isEnabled;
         set => SetProperty(ref _isEnabled, value);
     }
+
+    /// <summary>
+    /// Runs the command on its parameter: what an item's menu passes (the item).
+    /// </summary>
+    public ReactiveCommand<object, Unit> Command { get; }
 
     /// <summary>
     /// Runs the command on what the tab passes (the tab itself, or the selected item).

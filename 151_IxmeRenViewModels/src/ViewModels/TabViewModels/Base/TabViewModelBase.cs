@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Reactive;
 using System.Threading.Tasks;
 using IxmeRen.Abstractions.Collections.Interfaces;
@@ -213,9 +214,11 @@ public abstract class TabViewModelBase : ViewModelBase
     }
 
     /// <summary>
-    /// Deletes the selected items; tabs whose service can delete override it (the commands job).
+    /// Deletes the selected items: runs the tab's Delete command where its service offers one.
     /// </summary>
-    protected virtual Task DeleteSelectedAsync() => Task.CompletedTask;
+    protected virtual Task DeleteSelectedAsync() =>
+        Commands.Concat(DropDownCommands).FirstOrDefault(x => x.Name == Constants.Commands.Delete)?.ExecuteAsync(this)
+        ?? Task.CompletedTask;
 
     protected virtual void SelectAll(bool isSelected)
     {
