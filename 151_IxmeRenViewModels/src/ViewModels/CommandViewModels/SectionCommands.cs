@@ -95,6 +95,14 @@ public static class SectionCommands
             var isOpen = item != null;
             tab.Commands = new ObservableCollection<CommandViewModelBase>(isOpen ? open : list);
             tab.DropDownCommands = new ObservableCollection<CommandViewModelBase>(isOpen ? trackMenu : listMenu);
+            foreach (var name in new[]
+                     {
+                         nameof(tab.IsDropDownVisible), nameof(tab.IsOptionsVisible), nameof(tab.HasPlaylistOptions),
+                         nameof(tab.IsItemOptionsVisible), nameof(tab.IsMenuAvailable)
+                     })
+            {
+                tab.RaisePropertyChanged(name);
+            }
         });
     }
 
