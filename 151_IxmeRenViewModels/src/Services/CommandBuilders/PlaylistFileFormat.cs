@@ -9,6 +9,7 @@ using IxmeRen.Abstractions.FileTypes;
 using IxmeRen.Abstractions.FileUtils;
 using IxmeRen.Abstractions.FileUtils.Enum;
 using IxmeRen.Abstractions.FileUtils.FileCreators;
+using IxmeRen.Lib.Csv.Constants;
 using IxmeRen.Lib.Csv.Factories;
 using IxmeRen.Lib.Csv.Writers;
 using IxmeRen.ViewModels.Models.MusicItems;
@@ -107,9 +108,11 @@ public abstract class PlaylistFileFormat
                 await File.WriteAllTextAsync(path, CsvHeader + Environment.NewLine);
             }
 
-            // The CSV part's writers write the program's columns, separated by commas.
+            // The CSV part's writer writes the program's columns, separated by commas: a file of other columns would
+            // lose them.
             var writer = await new WriterFactory().GetWriter(path, Encoding.UTF8);
-            if (writer is not (IxmeRenWriter or IxmeRenDetailWriter) || header?.Contains(',') == false)
+            if (writer is not IxmeRenWriter || header != null && !header.Split(',')
+                    .All(column => IxmeRenColumns.IxmeRenColumnsNames.Any(names => names.Contains(column.Trim()))))
             {
                 throw new NotSupportedException($"The columns of {Path.GetFileName(path)} can't be written.");
             }
