@@ -2,6 +2,8 @@ using System.Reactive;
 using System.Reactive.Linq;
 using System.Text;
 using Avalonia.Controls;
+using Avalonia.Headless;
+using Avalonia.Logging;
 using Avalonia.Headless.XUnit;
 using Egor92.MvvmNavigation;
 using IxmeRen.Abstractions.FileTypes;
@@ -10,13 +12,18 @@ using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.Helper.MusicItems;
 using IxmeRen.ViewModels.Models.MusicItems;
+using IxmeRen.ViewModels.Models.SearchModels;
+using IxmeRen.ViewModels.Models.ServicesModels;
+using IxmeRen.ViewModels.Models.VMCommandModels;
 using IxmeRen.ViewModels.Services.CommandBuilders;
 using IxmeRen.ViewModels.Services.MusicServices.Files;
 using IxmeRen.ViewModels.Services.Navigation.Containers;
+using IxmeRen.ViewModels.ViewModels.CommandViewModels;
 using IxmeRen.ViewModels.ViewModels.Commands;
 using IxmeRen.ViewModels.ViewModels.SectionViewModels;
 using IxmeRen.ViewModels.ViewModels.TabViewModels;
 using IxmeRen.Views.Views.Commands;
+using IxmeRen.Views.Views.Commands.ExportAsFile;
 using ReactiveUI;
 using Xunit;
 using CommandNames = IxmeRen.ViewModels.Constants.Commands;
@@ -167,6 +174,62 @@ public sealed class CommandsTests : IDisposable
         {
             Assert.Equal(new[] { "First", "Second" }, read.AllTracks.Select(x => x.Album));
         }
+    }
+
+    /// <summary>
+    /// Each command window shows its command's view model: the windows' bindings find what they name.
+    /// </summary>
+    [AvaloniaFact]
+    public async Task Every_command_window_shows_its_view_model_without_binding_errors()
+    {
+        var section = await M3USectionAsync();
+        var tab = (MediaItemsTabViewModel)section.Tabs[0];
+        var playlist = (IxmeRenPlayList)tab.MediaItems[0];
+        var track = playlist.AllTracks[0];
+        var playlists = new MediaItemsSearcher(new[] { playlist });
+        var receipt = new ReceiptCommand(null, tab) { TargetItem = playlist };
+        var dialogs = new (Window Window, object ViewModel)[]
+        {
+            (new ConfirmWindow(), new ConfirmViewModel { Title = CommandsTexts.ConfirmDelete, ConfirmCommand = ReactiveCommand.Create(() => { }) }),
+            (new CreatePlaylistWindow(), new CreatePlaylistViewModel(new IxmeRenPlayList())),
+            (new CreateSmartPlaylistWindow(), new CreateSmartPlaylistCommand(section)),
+            (new SplitWindow(), new SplitViewModel(4)),
+            (new SortInPlaylistWindow(), new SortInPlaylistViewModel(tab, new SortModel(playlist))),
+            (new EditPlaylistWindow(), new IxmeRen.ViewModels.EditPlaylistViewModel(playlist, new MusicServiceModel())),
+            (new EditAlbumWindow(), new EditAlbumViewModel(new IxmeRenAlbum(), new MusicServiceModel())),
+            (new EditTrackWindow(), new IxmeRen.Views.ViewModels.EditTrackViewModel(track)),
+            (new AddTrackWindow(), new AddTrackViewModel((_, _) => Task.FromResult<IReadOnlyList<IxmeRenTrack>>(new[] { track }))),
+            (new AddToPlaylistWindow(), new AddToPlaylistViewModel(playlists)),
+            (new ReplaceInPlaylistWindow(), new ReplaceInPlaylistViewModel(playlists)),
+            (new ExportFileTypeChooseWindow(), new ExportPlaylistCommand(new[] { playlist })),
+            (new ExportTracksChooseWindow(), new ExportTracksViewModel(tab, tab)),
+            (new ShareOnDialogWindow(), new ShareCommandViewModel(new IxmeRenPlayList { Title = "Mix", Url = "https://music.example/mix" })),
+            (new TrackLyricsWindow(), new TrackLyricsViewModel("Ann - Alpha", "La la")),
+            (new TrackDetailsWindow(), new TrackDetailsViewModel(track)),
+            (new SelectTrackForRelatingWindow(), new SelectTrackForRelatingViewModel { Tracks = { track } }),
+            (new ReceiptWindow(), receipt)
+        };
+        await tab.OpenItemCommand.Execute(playlist);
+        var sink = new IxmeRen.Tests.Views.ViewsTests.ErrorSink();
+        var previousSink = Logger.Sink;
+        Logger.Sink = sink;
+        try
+        {
+            foreach (var (window, viewModel) in dialogs)
+            {
+                sink.Current = window.GetType().Name;
+                window.DataContext = viewModel;
+                window.Show();
+                window.CaptureRenderedFrame();
+                window.Close();
+            }
+        }
+        finally
+        {
+            Logger.Sink = previousSink;
+        }
+
+        Assert.True(sink.Errors.Count == 0, string.Join("\n", sink.Errors));
     }
 
     private static List<string> Titles(CreateSmartPlaylistCommand smart) => smart.MatchingTracks().Select(x => x.Title).ToList();
