@@ -59,6 +59,11 @@ public abstract partial class SectionViewModelBase
         throw new NotSupportedException($"{Name} can't remove tracks from playlists.");
 
     /// <summary>
+    /// True when a playlist can be left without tracks.
+    /// </summary>
+    public virtual bool CanEmptyPlaylist => CanRemoveTracks;
+
+    /// <summary>
     /// True when a playlist's tracks can be replaced by others or put in another order (sort, shuffle, replace).
     /// </summary>
     public virtual bool CanSetPlaylistTracks => CanRemoveTracks && CanAddToPlaylist;

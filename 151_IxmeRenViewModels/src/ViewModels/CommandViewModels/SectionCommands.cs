@@ -50,7 +50,8 @@ public static class SectionCommands
         Add(list, section.CanCreatePlaylist, create, new CreateSmartPlaylistSectionCommand(section, tab));
         Add(list, section.CanAddToPlaylist, addTo);
         Add(list, isPlaylists && section.CanCreatePlaylist, new CreatePlaylistCommand(section, tab, CommandNames.Merge), duplicate);
-        Add(list, isPlaylists && section.CanRemoveTracks, empty, deleteDuplicates);
+        Add(list, isPlaylists && section.CanEmptyPlaylist, empty);
+        Add(list, isPlaylists && section.CanRemoveTracks, deleteDuplicates);
         Add(list, isPlaylists && section.CanDeletePlaylist, delete);
         Add(list, section.CanMarkAsPlayed, markAsPlayed);
         Add(list, kind != MediaItemKind.Tracks, export);
@@ -61,7 +62,7 @@ public static class SectionCommands
         Add(listMenu, canEditItems, edit);
         Add(listMenu, isPlaylists && section.CanCreatePlaylist, split, duplicate);
         Add(listMenu, isPlaylists && section.CanSetPlaylistTracks, sort, shuffle);
-        Add(listMenu, isPlaylists && section.CanRemoveTracks, empty);
+        Add(listMenu, isPlaylists && section.CanEmptyPlaylist, empty);
         Add(listMenu, isPlaylists && section.CanDeletePlaylist, delete);
         Add(listMenu, kind != MediaItemKind.Tracks, export, exportCsv);
         Add(listMenu, kind is MediaItemKind.Playlists or MediaItemKind.Albums, receipt);

@@ -36,6 +36,11 @@ public partial class FileSectionViewModel
 
     public override bool CanEditTrack => CanCreatePlaylist;
 
+    /// <summary>
+    /// A playlist file without tracks can't be read.
+    /// </summary>
+    public override bool CanEmptyPlaylist => false;
+
     public override bool CanDeletePlaylist => HasPlaylists;
 
     public override Task<IxmeRenPlayList> CreatePlaylistAsync(string title, string description, CancellationToken token)
