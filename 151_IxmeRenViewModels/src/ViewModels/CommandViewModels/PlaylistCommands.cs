@@ -17,8 +17,8 @@ using CommandNames = IxmeRen.ViewModels.Constants.Commands;
 namespace IxmeRen.ViewModels.ViewModels.CommandViewModels;
 
 /// <summary>
-/// "Create playlist": the title and description in the dialog; the playlist is made in the section and gets
-/// the tracks that are ticked.
+/// "Create playlist" (and "Merge"): the title and description in the dialog; the playlist is made in the section
+/// and gets the tracks that are ticked (a section that keeps no playlist without tracks needs some).
 /// </summary>
 public class CreatePlaylistCommand : SectionCommand
 {
@@ -35,6 +35,12 @@ public class CreatePlaylistCommand : SectionCommand
         if (merging && items.Count < 2)
         {
             throw new InvalidOperationException(CommandsTexts.GetNoItemsSelectedMessage<IxmeRenPlayList>());
+        }
+
+        if (tracks.Count == 0 && !Section.CanEmptyPlaylist)
+        {
+            // The section keeps no playlist without tracks.
+            throw new InvalidOperationException(CommandsTexts.GetNoItemsSelectedMessage<IxmeRenTrack>());
         }
 
         var dialog = new CreatePlaylistViewModel(new IxmeRenPlayList { Title = merging ? string.Join(" + ", items.Select(x => x.Title)) : string.Empty });
