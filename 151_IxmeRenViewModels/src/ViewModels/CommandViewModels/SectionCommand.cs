@@ -47,7 +47,7 @@ public abstract class SectionCommand : CommandViewModelBase
     {
         try
         {
-            await RunAsync(parameter is MediaItemsTabViewModel ? null : parameter);
+            await RunAsync(parameter is TabViewModels.Base.TabViewModelBase ? null : parameter);
         }
         catch (Exception exception)
         {

@@ -88,9 +88,10 @@ public static class SectionCommands
         Add(trackMenu, section.CanShare, viewOn);
         Add(trackMenu, isPlaylists && section.CanRemoveTracks, delete);
 
-        list.AddRange(own);
-        list.Add(new ReloadCommand(section, tab));
-        open.AddRange(own.Where(_ => kind == MediaItemKind.Tracks));
+        // The tab's own commands (a file's import) and its reload: a tab of tracks shows them with its tracks.
+        var reload = new ReloadCommand(section, tab);
+        list.AddRange(own.Append(reload));
+        open.AddRange(own.Append(reload).Where(_ => kind == MediaItemKind.Tracks));
         tab.WhenAnyValue(x => x.SelectedPlaylist).Subscribe(item =>
         {
             var isOpen = item != null;
