@@ -195,6 +195,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
             return;
         }
 
+        OfferCommands(tab);
         SelectedTab = tab;
         if (!tab.IsLoaded)
         {
