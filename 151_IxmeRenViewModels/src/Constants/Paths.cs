@@ -23,6 +23,7 @@ public static class Paths
     public static string AutoSyncModels => InAppFolder("AutoSyncModels.json");
     public static string AutoSyncTracksReport => InAppFolder("AutoSyncTracksReport.json");
     public static string FavMusicServices => InAppFolder("FavMusicServices.json");
+    public static string IgnoredTracks => InAppFolder("IgnoredTracks.json");
     public static string ImageCache => InAppFolder("ImageCache.json");
     public static string LanguageSettings => InAppFolder("LanguageSettings.json");
     public static string LicenseKey => InAppFolder("LicenseKey.txt");
@@ -31,6 +32,7 @@ public static class Paths
     public static string RunAppSettings => InAppFolder("RunAppSettings.json");
     public static string SelectedTheme => InAppFolder("SelectedTheme.json");
     public static string Settings => InAppFolder("Settings.json");
+    public static string TransferHistory => InAppFolder("TransferHistory.json");
     public static string TransferTracker => InAppFolder("TransferTracker.json");
     public static string UserEmail => InAppFolder("UserEmail.txt");
     public static string WindowInfo => InAppFolder("WindowInfo.json");

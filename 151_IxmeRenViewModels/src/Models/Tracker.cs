@@ -16,4 +16,11 @@ public class Tracker
     /// Transferred tracks per destination service.
     /// </summary>
     public Dictionary<string, int> TracksByService { get; set; } = new();
+
+    /// <summary>
+    /// The day (yyyy-MM-dd) whose tracks a trial counts, and how many it searched that day.
+    /// </summary>
+    public string TrialDay { get; set; } = string.Empty;
+
+    public int TrialDayTracksCount { get; set; }
 }

@@ -39,7 +39,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
         AddAccountCommand = ReactiveCommand.CreateFromTask(AddAccountAsync);
         LogoutCommand = ReactiveCommand.CreateFromTask(LogoutAsync);
         ToggleFavouriteCommand = ReactiveCommand.Create(() => { IsFavourite = !IsFavourite; });
-        TransferCommand = ReactiveCommand.CreateFromTask(TransferAsync,
+        TransferCommand = ReactiveCommand.CreateFromTask<object>(_ => TransferAsync(),
             this.WhenAnyValue(x => x.SelectedTab, x => x.SelectedTab.SelectionInfo.Count, (tab, count) => tab != null && count > 0));
         AdditionalInfo = new NoAccountManagerViewModel(this);
         ServiceInfo.RegistrationState = RegistrationState.RegistrationNotRequired;
@@ -164,9 +164,10 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     public ReactiveCommand<Unit, Unit> LogoutCommand { get; }
 
     /// <summary>
-    /// Transfers what is selected in the open tab; enabled while something is.
+    /// Transfers what is selected in the open tab; enabled while something is. The main view's button hands in
+    /// its own data context, which the transfer doesn't need.
     /// </summary>
-    public ReactiveCommand<Unit, Unit> TransferCommand { get; }
+    public ReactiveCommand<object, Unit> TransferCommand { get; }
 
     /// <summary>
     /// Whether the user marked the service as a favourite on its tile; the tile's star toggles it.
@@ -335,10 +336,9 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     /// <summary>
     /// The transfer of the open tab's selection: it opens the choice of the destination.
     /// </summary>
-    protected virtual Task TransferAsync()
+    protected virtual async Task TransferAsync()
     {
-        GlobalContainer.NavigationContainer?.MainPage?.TransferNavigation.NavigateToTransferToPage();
-        return Task.CompletedTask;
+        GlobalContainer.MainVm?.TransferVm?.ChooseDestination(this, await GetTransferItemsAsync());
     }
 
     /// <summary>

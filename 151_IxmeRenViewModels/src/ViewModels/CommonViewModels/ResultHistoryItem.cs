@@ -6,6 +6,25 @@ namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
 /// </summary>
 public class ResultHistoryItem
 {
+    public ResultHistoryItem()
+    {
+    }
+
+    public ResultHistoryItem(ResultHistoryEntry entry)
+    {
+        Entry = entry;
+        Name = entry.Name;
+        Uploaded = entry.Found.Count;
+        NotFound = entry.NotFound.Count;
+        Failed = entry.Failed.Count;
+        Details = $"{entry.Source} → {entry.Destination}, {entry.Date.ToLocalTime():g}";
+    }
+
+    /// <summary>
+    /// The transfer that the row stands for.
+    /// </summary>
+    public ResultHistoryEntry Entry { get; }
+
     public string Name { get; set; }
 
     public int Uploaded { get; set; }

@@ -3,8 +3,8 @@ using System.Windows.Input;
 namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
 
 /// <summary>
-/// The result page's template commands: open the template settings, or pick a template for one
-/// group (the command takes the <see cref="ResultSegmentViewModel"/>).
+/// The result page's template commands: save the transfer's tracks as a file to transfer them again later (the
+/// export configurator), or only one group's (the command takes the <see cref="ResultSegmentViewModel"/>).
 /// </summary>
 public class ResultTemplateSettingsViewModel
 {

@@ -12,9 +12,16 @@ public class TrackResultViewModel
         Album = album;
     }
 
+    public TrackResultViewModel(ResultTrack track) : this(track.Title, track.Artist, track.Album)
+    {
+        Duration = track.Duration;
+    }
+
     public string Title { get; }
 
     public string Artist { get; }
 
     public string Album { get; }
+
+    public string Duration { get; } = string.Empty;
 }

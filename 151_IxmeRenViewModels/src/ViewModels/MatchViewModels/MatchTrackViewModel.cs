@@ -1,11 +1,13 @@
 using System.Windows.Input;
+using IxmeRen.ViewModels.Pages.MatchViewModels.MatchPlaylistViewModels.MatchTrackViewModels.MatchSearchViewModels;
 
 namespace IxmeRen.ViewModels.ViewModels.MatchViewModels;
 
 /// <summary>
 /// One row of a match list: a track's match, and whether the row is ticked. The comparison columns
 /// read the match under the names <see cref="Track"/>, <see cref="MatchItem"/> and
-/// <see cref="MatchedTrack"/>.
+/// <see cref="MatchedTrack"/>. The row being compared offers its candidates' choice (SelectTrackCommand) and
+/// the manual search at the destination (MatchSearchVM).
 /// </summary>
 public class MatchTrackViewModel : ViewModelBase
 {
@@ -14,6 +16,7 @@ public class MatchTrackViewModel : ViewModelBase
     public MatchTrackViewModel(TrackMatchResult track)
     {
         Track = track;
+        Sort.What = track.StatusText;
     }
 
     public TrackMatchResult Track { get; }
@@ -42,4 +45,14 @@ public class MatchTrackViewModel : ViewModelBase
     /// Takes the requested selection state (a bool).
     /// </summary>
     public ICommand SelectCommand { get; set; }
+
+    /// <summary>
+    /// Takes the candidate (a MatchSearchResultTrack) that becomes the found track.
+    /// </summary>
+    public ICommand SelectTrackCommand { get; set; }
+
+    /// <summary>
+    /// The manual search at the destination for this track.
+    /// </summary>
+    public MatchSearchViewModel MatchSearchVM { get; set; }
 }

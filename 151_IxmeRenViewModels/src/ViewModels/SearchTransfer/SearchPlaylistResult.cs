@@ -23,6 +23,11 @@ public class SearchPlaylistResult : ViewModelBase
 
     public string Name { get; }
 
+    /// <summary>
+    /// The transfer's item that was searched.
+    /// </summary>
+    public TransferViewModels.TransferJobItem Item { get; init; }
+
     public ObservableCollection<SearchTrackResult> Tracks { get; } = new();
 
     public bool IsExpanded

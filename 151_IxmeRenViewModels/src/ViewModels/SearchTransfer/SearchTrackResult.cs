@@ -29,6 +29,11 @@ public class SearchTrackResult : ViewModelBase
 
     public IxmeRenTrack SourceTrack { get; }
 
+    /// <summary>
+    /// The transfer's match of the track.
+    /// </summary>
+    public MatchViewModels.TrackMatchResult Match { get; init; }
+
     public IxmeRenTrack FoundTrack
     {
         get => _foundTrack;

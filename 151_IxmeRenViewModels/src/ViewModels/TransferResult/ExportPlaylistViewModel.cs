@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using IxmeRen.ViewModels.ViewModels.CommonViewModels;
+using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.TransferResult;
 
@@ -8,13 +12,13 @@ namespace IxmeRen.ViewModels.ViewModels.TransferResult;
 /// </summary>
 public class ExportPlaylistViewModel : ViewModelBase
 {
+    private readonly List<ExportTrackViewModel> _all;
+
     public ExportPlaylistViewModel(ResultSegmentViewModel playlist)
     {
         Playlist = playlist;
-        foreach (var track in playlist.Tracks)
-        {
-            Tracks.Add(new ExportTrackViewModel(track.Title, track.Artist));
-        }
+        _all = playlist.Tracks.Select(x => new ExportTrackViewModel(x)).ToList();
+        Filter(string.Empty);
     }
 
     /// <summary>
@@ -24,5 +28,26 @@ public class ExportPlaylistViewModel : ViewModelBase
 
     public ObservableCollection<ExportTrackViewModel> Tracks { get; } = new();
 
+    /// <summary>
+    /// Every track of the group, shown or not.
+    /// </summary>
+    public IReadOnlyList<ExportTrackViewModel> AllTracks => _all;
+
     public string TracksCount => Tracks.Count.ToString();
+
+    /// <summary>
+    /// Shows the tracks whose title or artist holds the text.
+    /// </summary>
+    public void Filter(string text)
+    {
+        Tracks.Clear();
+        foreach (var track in _all.Where(x => string.IsNullOrWhiteSpace(text) ||
+                                              x.Title.Contains(text.Trim(), StringComparison.OrdinalIgnoreCase) ||
+                                              x.Artist.Name.Contains(text.Trim(), StringComparison.OrdinalIgnoreCase)))
+        {
+            Tracks.Add(track);
+        }
+
+        this.RaisePropertyChanged(nameof(TracksCount));
+    }
 }

@@ -1,3 +1,5 @@
+using IxmeRen.ViewModels.ViewModels.CommonViewModels;
+
 namespace IxmeRen.ViewModels.ViewModels.TransferResult;
 
 /// <summary>
@@ -22,9 +24,19 @@ public class ExportTrackViewModel : ViewModelBase
 
     public ExportTrackViewModel(string title, string artist)
     {
-        Title = title;
-        Artist = new ExportTrackArtist(artist);
+        Title = title ?? string.Empty;
+        Artist = new ExportTrackArtist(artist ?? string.Empty);
     }
+
+    public ExportTrackViewModel(TrackResultViewModel track) : this(track.Title, track.Artist)
+    {
+        Track = track;
+    }
+
+    /// <summary>
+    /// The result's track that the export writes.
+    /// </summary>
+    public TrackResultViewModel Track { get; }
 
     public string Title { get; }
 

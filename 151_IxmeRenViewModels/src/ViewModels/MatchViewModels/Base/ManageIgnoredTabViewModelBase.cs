@@ -1,6 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
+using IxmeRen.Abstractions.Collections;
 using IxmeRen.Abstractions.Collections.Interfaces;
 using ReactiveUI;
 
@@ -12,11 +15,14 @@ namespace IxmeRen.ViewModels.ViewModels.MatchViewModels.Base;
 /// </summary>
 public abstract class ManageIgnoredTabViewModelBase : ViewModelBase
 {
+    private readonly List<MatchTrackViewModel> _all = new();
     private string _searchText = string.Empty;
 
     protected ManageIgnoredTabViewModelBase()
     {
         Selection = new ManageIgnoredSelection(Tracks);
+        SortingContext = new SortingContext(() => Tracks);
+        SelectAllItemsCommand = ReactiveCommand.Create<bool>(SelectAll);
     }
 
     public abstract string TabClass { get; }
@@ -27,10 +33,17 @@ public abstract class ManageIgnoredTabViewModelBase : ViewModelBase
 
     public ISortingContext SortingContext { get; protected set; }
 
+    /// <summary>
+    /// Shows the tracks whose title, artist or album holds it.
+    /// </summary>
     public string SearchText
     {
         get => _searchText;
-        set => SetProperty(ref _searchText, value);
+        set
+        {
+            SetProperty(ref _searchText, value ?? string.Empty);
+            Filter();
+        }
     }
 
     /// <summary>
@@ -42,6 +55,51 @@ public abstract class ManageIgnoredTabViewModelBase : ViewModelBase
     /// Saves the tab's choice.
     /// </summary>
     public ICommand ApplyCommand { get; set; }
+
+    public void SelectAll(bool select)
+    {
+        foreach (var track in Tracks)
+        {
+            track.IsSelected = select;
+        }
+
+        Selection.Refresh();
+    }
+
+    /// <summary>
+    /// The tracks that the tab offers, none ticked.
+    /// </summary>
+    protected void SetTracks(IEnumerable<TrackMatchResult> tracks)
+    {
+        _all.Clear();
+        foreach (var track in tracks)
+        {
+            var row = new MatchTrackViewModel(track);
+            row.SelectCommand = ReactiveCommand.Create<bool>(select =>
+            {
+                row.IsSelected = select;
+                Selection.Refresh();
+            });
+            _all.Add(row);
+        }
+
+        Filter();
+    }
+
+    private void Filter()
+    {
+        var text = SearchText.Trim();
+        Tracks.Clear();
+        foreach (var row in _all.Where(x => text.Length == 0 || new[]
+                 {
+                     x.Track.DesiredTrack.Title, x.Track.DesiredTrack.Artist, x.Track.DesiredTrack.Album
+                 }.Any(t => t?.Contains(text, StringComparison.OrdinalIgnoreCase) == true)))
+        {
+            Tracks.Add(row);
+        }
+
+        Selection.Refresh();
+    }
 }
 
 /// <summary>

@@ -8,12 +8,13 @@ namespace IxmeRen.ViewModels.Pages.MatchViewModels.MatchPlaylistViewModels.Match
 
 /// <summary>
 /// The manual search of the match search window: the query, the tracks found for it at the
-/// destination, and the loading and empty states.
+/// destination (its search, which the match view model gives), and the loading and empty states.
 /// </summary>
 public class MatchSearchViewModel : ViewModelBase
 {
     private string _searchText = string.Empty;
     private bool _isLoading;
+    private string _destinationServiceImage;
 
     public MatchSearchViewModel()
     {
@@ -53,7 +54,11 @@ public class MatchSearchViewModel : ViewModelBase
     /// <summary>
     /// Image of the destination service, shown beside each track.
     /// </summary>
-    public string DestinationServiceImage { get; set; }
+    public string DestinationServiceImage
+    {
+        get => _destinationServiceImage;
+        set => SetProperty(ref _destinationServiceImage, value);
+    }
 
     public ICommand SearchCommand { get; set; }
 }
