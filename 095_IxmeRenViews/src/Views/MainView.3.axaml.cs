@@ -25,9 +25,9 @@ public partial class MainView : UserControl
         var indicator = new Border { Name = "PART_Indicator" };
         nameScope.Register("PART_Indicator", indicator);
         indicator[!Border.BackgroundProperty] = new DynamicResourceExtension("ProgressBarUpperLayerColor");
-        // This binds by element name, so it only resolves when the bar is named "progress". With
-        // the indeterminate indicator's opposite binding, exactly one indicator shows at a time.
-        indicator[!Visual.IsVisibleProperty] = new Binding("!IsIndeterminate") { ElementName = "progress" };
+        // Binds to the bar that the template is applied to (an element name can't be resolved while the
+        // template is built). With the indeterminate indicator's opposite binding, exactly one indicator shows at a time.
+        indicator[!Visual.IsVisibleProperty] = new Binding("!IsIndeterminate") { RelativeSource = new RelativeSource(RelativeSourceMode.TemplatedParent) };
 
         var indeterminateIndicator = new Border { Name = "PART_IndeterminateIndicator" };
         nameScope.Register("PART_IndeterminateIndicator", indeterminateIndicator);

@@ -1,3 +1,6 @@
+using IxmeRen.Shared.SearchEngine.Helpers;
+using IxmeRen.Shared.SharedAbstractions.Enums;
+using IxmeRen.Shared.SharedAbstractions.Models;
 using IxmeRen.ViewModels.Models.MusicItems.Base;
 using IxmeRen.ViewModels.Models.ServicesModels;
 
@@ -25,4 +28,18 @@ public class IxmeRenTrack : IxmeRenModelBase
     public long Plays { get; set; }
 
     public string FullName => Title + " " + Artist + " " + Album;
+
+    /// <summary>
+    /// The track's version as its title and album tell it (remastered, live, remix, ...), as the search engine reads
+    /// them; the match pages show it under the title.
+    /// </summary>
+    public string AdditionalInformation
+    {
+        get
+        {
+            var track = new Track { Title = Title ?? string.Empty, Album = Album ?? string.Empty };
+            SortPriorityHelper.SetTrackCleanTitleAndAlbum(track);
+            return track.TrackVersion == TrackKeywords.None ? string.Empty : track.TrackVersion.ToString();
+        }
+    }
 }

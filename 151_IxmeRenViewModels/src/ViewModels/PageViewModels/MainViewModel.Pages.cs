@@ -142,9 +142,8 @@ public partial class MainViewModel
         }));
     }
 
-    private Task OpenSignInWindowAsync()
-    {
-        SignInWindowViewModel.Open();
-        return Task.CompletedTask;
-    }
+    /// <summary>
+    /// The sign-in window (entering a licence code); completes when it is closed.
+    /// </summary>
+    private Task OpenSignInWindowAsync() => GlobalContainer.NavigationContainer?.OpenSignInWindowAsync() ?? Task.CompletedTask;
 }

@@ -33,7 +33,7 @@ public class TransferJob
     public IReadOnlyList<IxmeRenPlayList> TargetPlaylists { get; set; }
 
     /// <summary>
-    /// True when the playlists written to are already known (a retry writes where the transfer wrote).
+    /// True for a retry of a past transfer's missed tracks, which writes where that transfer wrote.
     /// </summary>
     public bool IsRetry { get; init; }
 

@@ -107,7 +107,7 @@ public class TransferSelectTargetPlaylistViewModel : ViewModelBase
 
     public bool CanSelect => !IsLoading;
 
-    public bool IsEmpty => !IsLoading && !IsLoadFailed && _playlists.Count == 0;
+    public bool IsEmpty => !IsChoiceVisible && !IsLoading && !IsLoadFailed && _playlists.Count == 0;
 
     public bool IsPlaylistsVisible => !IsChoiceVisible && !IsLoading && !IsLoadFailed && _playlists.Count > 0;
 
@@ -159,6 +159,8 @@ public class TransferSelectTargetPlaylistViewModel : ViewModelBase
         IsChoiceVisible = true;
         IsLoadFailed = false;
         SearchText = string.Empty;
+        this.RaisePropertyChanged(nameof(IsEmpty));
+        this.RaisePropertyChanged(nameof(IsPlaylistsVisible));
         _selection = new TaskCompletionSource<IReadOnlyList<IxmeRenPlayList>>();
         this.RaisePropertyChanged(nameof(ImageUrl));
         return _selection.Task;

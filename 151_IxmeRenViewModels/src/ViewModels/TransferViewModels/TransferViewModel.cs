@@ -109,11 +109,11 @@ public class TransferViewModel : ViewModelBase
         }
 
         var missed = new IxmeRenPlayList { Title = entry.Name, AllTracks = new(entry.NotFound.Select(x => x.ToTrack())) };
-        var job = new TransferJob(entry.Source, new[] { missed }, destination) { IsRetry = true };
-        if (!string.IsNullOrEmpty(entry.TargetId))
+        var job = new TransferJob(entry.Source, new[] { missed }, destination)
         {
-            job.TargetPlaylists = new[] { new IxmeRenPlayList { Id = entry.TargetId, Title = entry.TargetName, Url = entry.TargetUrl } };
-        }
+            IsRetry = true,
+            TargetPlaylists = new[] { new IxmeRenPlayList { Id = entry.TargetId, Title = entry.TargetName, Url = entry.TargetUrl } }
+        };
 
         await RunAsync(job);
     }
@@ -160,13 +160,22 @@ public class TransferViewModel : ViewModelBase
         job.Token = cancellation.Token;
         try
         {
-            if (!await SignInAsync(job.Destination, job.Token) || !await job.Destination.PrepareDestinationAsync() ||
-                job.TargetPlaylists == null && !await ChooseTargetsAsync(job))
+            if (!await SignInAsync(job.Destination, job.Token) || !await job.Destination.PrepareDestinationAsync())
+            {
+                throw new OperationCanceledException();
+            }
+
+            if (job.IsRetry)
+            {
+                await FindRetryTargetAsync(job);
+            }
+            else if (job.TargetPlaylists == null && !await ChooseTargetsAsync(job))
             {
                 throw new OperationCanceledException();
             }
 
             await SearchAsync(job, tracker);
+            _main.StatusText = string.Empty;
             if (await IsOnAsync(SettingsOptionType.ReviewFoundSongs) && Pages != null &&
                 !await _main.MatchVM.ReviewAsync(job, job.Token))
             {
@@ -230,8 +239,15 @@ public class TransferViewModel : ViewModelBase
         _main.StatusText = $"{LocalizationProvider.Localization.Texts.LogIn}: {destination.Name}";
         var logged = destination.ServiceInfo.WhenAnyValue(x => x.RegistrationState)
             .FirstAsync(x => x == RegistrationState.Logged).ToTask(token);
+        var page = Pages?.CurrentKey;
         await destination.AddAccountCommand.Execute();
         await logged;
+        // Back from the sign-in's page to where the transfer was started.
+        if (Pages != null && Pages.CurrentKey != page)
+        {
+            Pages.NavigateBack();
+        }
+
         return true;
     }
 
@@ -305,6 +321,28 @@ public class TransferViewModel : ViewModelBase
     }
 
     /// <summary>
+    /// A retry writes into the playlist that the transfer wrote (by its id, else its title); when the destination
+    /// no longer has it, into a new one of its title.
+    /// </summary>
+    private static async Task FindRetryTargetAsync(TransferJob job)
+    {
+        var target = job.TargetPlaylists?.FirstOrDefault();
+        if (target == null)
+        {
+            return;
+        }
+
+        var playlists = (await job.Destination.GetPlaylistsAsync(job.Token)).ToList();
+        var found = playlists.FirstOrDefault(x => !string.IsNullOrEmpty(x.Id) && x.Id == target.Id) ??
+                    playlists.FirstOrDefault(x => x.Title == target.Title);
+        job.TargetPlaylists = found == null ? null : new[] { found };
+        foreach (var item in job.Items.Where(_ => !string.IsNullOrEmpty(target.Title)))
+        {
+            item.Title = target.Title;
+        }
+    }
+
+    /// <summary>
     /// Searches every track of the items at the destination (the ignored ones are not searched, nor those beyond
     /// the trial's limit) and grades what it finds.
     /// </summary>
@@ -353,8 +391,8 @@ public class TransferViewModel : ViewModelBase
     }
 
     /// <summary>
-    /// Writes the accepted tracks of each item into its playlist: a new one made now, or the ones picked. The tracks
-    /// that the destination doesn't take are kept as failed.
+    /// Writes the accepted tracks of each item into its playlist: a new one made now (none when no track is
+    /// accepted), or the ones picked. The tracks that the destination doesn't take are kept as failed.
     /// </summary>
     private async Task WriteAsync(TransferJob job)
     {
@@ -369,6 +407,12 @@ public class TransferViewModel : ViewModelBase
             {
                 accepted = accepted.GroupBy(x => string.IsNullOrEmpty(x.FoundTrack.Id) ? (object)x : x.FoundTrack.Id)
                     .Select(x => x.First()).ToList();
+            }
+
+            if (accepted.Count == 0 && job.TargetPlaylists == null)
+            {
+                // No playlist is made for nothing.
+                continue;
             }
 
             try
