@@ -32,6 +32,8 @@ public class MatchItemViewModel : ViewModelBase
 
     public ObservableCollection<MatchValueViewModel> Values { get; } = new();
 
+    public override string ToString() => Name;
+
     /// <summary>
     /// Counts the item's matches again (the ones taken out of the match are left out).
     /// </summary>

@@ -123,7 +123,8 @@ public class TransferViewModel : ViewModelBase
     /// </summary>
     public async Task<bool> RunAsync(TransferJob job)
     {
-        if (job.Destination == null || job.Items.Count == 0)
+        // One transfer at a time (the main view's queue shows it).
+        if (job.Destination == null || job.Items.Count == 0 || _main.IsBusy)
         {
             return false;
         }
@@ -360,7 +361,7 @@ public class TransferViewModel : ViewModelBase
                 foreach (var track in item.Source.AllTracks.ToList())
                 {
                     job.Token.ThrowIfCancellationRequested();
-                    done++;
+                    _main.Progress = (double)++done / total;
                     if (ignored.Contains(track))
                     {
                         item.Results.Add(new TrackMatchResult(track) { IsIgnored = true });
@@ -376,7 +377,6 @@ public class TransferViewModel : ViewModelBase
                     searched++;
                     _main.StatusText = $"{LocalizationProvider.Localization.Texts.Search} {done}/{total}: {track.Title} - {track.Artist}";
                     item.Results.Add(await job.Search.SearchAsync(track, job.Token));
-                    _main.Progress = (double)done / total;
                 }
             }
         }
