@@ -164,8 +164,8 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     public ReactiveCommand<Unit, Unit> LogoutCommand { get; }
 
     /// <summary>
-    /// Transfers what is selected in the open tab; enabled while something is. The main view's button hands in
-    /// its own data context, which the transfer doesn't need.
+    /// Transfers what is selected in the open tab; enabled while something is. The main view's button hands in its
+    /// data context, which the transfer doesn't need.
     /// </summary>
     public ReactiveCommand<object, Unit> TransferCommand { get; }
 
