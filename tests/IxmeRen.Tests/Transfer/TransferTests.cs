@@ -131,7 +131,7 @@ public class TransferTests : IDisposable
         Assert.Equal(("Road trip", 4, 1), (row.Name, row.Uploaded, row.NotFound));
         destination.Library.Add(Song("6", "Zzyzx Unknown Song", "Nobody Band", "Nothing", "2:00"));
         var retry = (ReactiveCommand<ResultHistoryItem, Unit>)history.CommandViewModels
-            .Single(x => x.CommandText == Commands.RetryTransferForMissedSongs).Command;
+            .Single(x => x.CommandText == IxmeRen.ViewModels.Constants.Commands.RetryTransferForMissedSongs).Command;
         await retry.Execute(row);
 
         Assert.Equal(new[] { "1", "2", "3", "4", "6" }, Assert.Single(destination.Playlists).AllTracks.Select(x => x.Id));
