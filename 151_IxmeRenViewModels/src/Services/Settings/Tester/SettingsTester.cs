@@ -63,7 +63,7 @@ public class SettingsTester : ViewModelBase
             })
         };
 
-        var sorter = new TrackSorter(settings, new OptionsAsRead(), preset, new SortPriorityHelper(settings));
+        var sorter = new TrackSorter(settings, new SorterHelper(), preset, new SortPriorityHelper(settings));
         var item = new ComparingTestTrackItem { Path = Row(test, test.Duration) };
         var kept = new List<ITrack>();
         foreach (var (converting, found) in searches)
