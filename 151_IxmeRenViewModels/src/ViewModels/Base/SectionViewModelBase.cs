@@ -342,10 +342,9 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     /// <summary>
     /// The transfer of the open tab's selection: it opens the choice of the destination.
     /// </summary>
-    protected virtual Task TransferAsync()
+    protected virtual async Task TransferAsync()
     {
-        GlobalContainer.NavigationContainer?.MainPage?.TransferNavigation.NavigateToTransferToPage();
-        return Task.CompletedTask;
+        GlobalContainer.MainVm?.TransferVm?.ChooseDestination(this, await GetTransferItemsAsync());
     }
 
     /// <summary>
