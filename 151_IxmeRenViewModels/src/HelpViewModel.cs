@@ -15,8 +15,23 @@ public class HelpViewModel : ViewModelBase
     {
         OpenUrlCommand = ReactiveCommand.Create<string>(OpenUrl);
         OpenLinkCommand = OpenUrlCommand;
-        OpenHelpCommand = ReactiveCommand.Create(() => OpenUrl(HelpUrl));
+        OpenHelpCommand = ReactiveCommand.Create(() =>
+        {
+            if (string.IsNullOrEmpty(HelpPageKey))
+            {
+                OpenUrl(HelpUrl);
+            }
+            else
+            {
+                GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(HelpPageKey);
+            }
+        });
     }
+
+    /// <summary>
+    /// The program's own help page (a navigation key) that OpenHelpCommand opens instead of HelpUrl.
+    /// </summary>
+    public string HelpPageKey { get; set; }
 
     /// <summary>
     /// The page that OpenHelpCommand opens: the site's help unless a service names its own.

@@ -243,7 +243,7 @@ public class SettingsViewModel : SettingsPageViewModel, ITransferPresetProvider,
     {
         _storage.Reload();
         await ApplyAsync(_storage);
-        LoggedServicesViewModel.Refresh(MainViewModel?.SidebarItems);
+        LoggedServicesViewModel.Refresh(MainViewModel?.Sections);
     }
 
     /// <summary>

@@ -1,21 +1,35 @@
-using ReactiveUI;
+using System;
 using System.Reactive;
+using System.Threading.Tasks;
+using IxmeRen.ViewModels.Constants;
+using IxmeRen.ViewModels.Models.Auth;
+using IxmeRen.ViewModels.ViewModels.InitializationViewModels.Base;
+using ReactiveUI;
 
 namespace IxmeRen.ViewModels.Templates.LoginPage;
 
 /// <summary>
-/// The Shazam sign-in form: by e-mail link or by the link of a shared library (logic: Shazam's section).
+/// The Shazam sign-in form: the user's e-mail, to which Shazam sends a sign-in link (SendLink, which the section hands
+/// in), then that link pasted in; or, with "use link", the link of a shared library straight away. The sign-in goes
+/// on with the link (the credential LinkKey).
 /// </summary>
-public class ShazamLoginViewModel : ViewModels.ViewModelBase
+public class ShazamLoginViewModel : LoginViewModelBase
 {
-    private bool _isEmailLoginEnabled = true;
-    private bool _isLinkLoginEnabled = true;
+    public const string LinkKey = "Link";
 
-    public ShazamLoginViewModel()
+    private readonly Func<string, Task> _sendLink;
+    private bool _isEmailLoginEnabled = true;
+    private bool _isLinkLoginEnabled;
+    private string _email = string.Empty;
+
+    public ShazamLoginViewModel(string serviceName, Func<string, Task> sendLink, Func<AccountInfo, Task> authorize)
+        : base(serviceName, authorize)
     {
-        LoginByEmailCommand = ReactiveCommand.Create<string>(_ => { });
-        LoginByLinkCommand = ReactiveCommand.Create<string>(_ => { });
-        CancelCommand = ReactiveCommand.Create(() => IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
+        _sendLink = sendLink;
+        LoginByEmailCommand = ReactiveCommand.CreateFromTask<string>(SendLinkAsync);
+        LoginByLinkCommand = ReactiveCommand.CreateFromTask<string>(LoginByLinkAsync);
+        CancelCommand = ReactiveCommand.Create(() => GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
+        Command_Help = ServiceHelp.OpenHelpCommand;
     }
 
     public bool IsEmailLoginEnabled
@@ -24,10 +38,17 @@ public class ShazamLoginViewModel : ViewModels.ViewModelBase
         set => this.RaiseAndSetIfChanged(ref _isEmailLoginEnabled, value);
     }
 
+    /// <summary>
+    /// The link's field; the "use link" box turns it on (and the e-mail's off).
+    /// </summary>
     public bool IsLinkLoginEnabled
     {
         get => _isLinkLoginEnabled;
-        set => this.RaiseAndSetIfChanged(ref _isLinkLoginEnabled, value);
+        set
+        {
+            this.RaiseAndSetIfChanged(ref _isLinkLoginEnabled, value);
+            IsEmailLoginEnabled = !value;
+        }
     }
 
     public ReactiveCommand<string, Unit> LoginByEmailCommand { get; }
@@ -36,10 +57,37 @@ public class ShazamLoginViewModel : ViewModels.ViewModelBase
 
     public ReactiveCommand<Unit, Unit> CancelCommand { get; }
 
+    /// <summary>
+    /// The form's help (how to sign in to Shazam).
+    /// </summary>
+    public ReactiveCommand<Unit, Unit> Command_Help { get; }
 
     /// <summary>
-    /// The main view model, for the form's help link.
+    /// What the form's help link binds (MainViewModel.Command_Help): the form's own help.
     /// </summary>
-    public IxmeRen.ViewModels.ViewModels.PageViewModels.MainViewModel MainViewModel =>
-        IxmeRen.ViewModels.Constants.GlobalContainer.MainVm;
+    public ShazamLoginViewModel MainViewModel => this;
+
+    private async Task SendLinkAsync(string email)
+    {
+        if (string.IsNullOrWhiteSpace(email))
+        {
+            return;
+        }
+
+        _email = email.Trim();
+        await (_sendLink?.Invoke(_email) ?? Task.CompletedTask);
+        IsLinkLoginEnabled = true;
+    }
+
+    private Task LoginByLinkAsync(string link)
+    {
+        if (string.IsNullOrWhiteSpace(link))
+        {
+            return Task.CompletedTask;
+        }
+
+        var accountInfo = new AccountInfo { DisplayName = _email };
+        accountInfo.SaveCred(LinkKey, link.Trim());
+        return AuthorizeAsync(accountInfo);
+    }
 }

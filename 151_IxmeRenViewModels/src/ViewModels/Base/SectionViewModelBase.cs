@@ -294,6 +294,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
             InitializationManager.CurrentAccount = accountInfo;
             ServiceInfo.RegistrationState = RegistrationState.Logged;
             ServiceInfo.ServiceAuthorizingState = ServiceAuthorizingState.Authorized;
+            OnAccountSignedIn(accountInfo);
             OnSignedIn(accountInfo);
             GlobalContainer.MainVm?.OnSectionSignedIn(this);
             return true;
@@ -321,6 +322,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     protected virtual async Task LogoutAsync()
     {
         await SignOutAsync();
+        OnAccountSignedOut();
         InitializationManager.CurrentAccount = null;
         ServiceInfo.RegistrationState = RegistrationState.Nonlogin;
         ServiceInfo.ServiceAuthorizingState = ServiceAuthorizingState.None;

@@ -50,6 +50,8 @@ public partial class MainViewModel
             section.WhenAnyValue(x => x.IsFavourite).Skip(1).Subscribe(_ => OnFavouriteChanged());
         }
 
+        SectionViewModelBase.RestoreAccounts(Sections);
+        SettingsVM.LoggedServicesViewModel.Refresh(Sections);
         SetSectionGroups();
         TransferToVM.SetGroups(GroupSections(Sections.Where(x => x.CanCreatePlaylist)));
         SmartPlaylistServicesVM.SetGroups(GroupSections(Sections.Where(x => x.CanCreatePlaylist)));

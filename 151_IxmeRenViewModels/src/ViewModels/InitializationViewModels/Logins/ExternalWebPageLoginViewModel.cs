@@ -22,5 +22,5 @@ public class ExternalWebPageLoginViewModel : LoginViewModelBase
 
     private Func<Task> Cancel { get; }
 
-    public Task OnClosePageAsync() => Cancel?.Invoke() ?? Task.CompletedTask;
+    public virtual Task OnClosePageAsync() => Cancel?.Invoke() ?? Task.CompletedTask;
 }
