@@ -103,8 +103,8 @@ public class OAuthBrowserLoginViewModel : ExternalWebPageLoginViewModel
 
         return OnUiThreadAsync(async () =>
         {
-            await AuthorizeAsync(accountInfo);
             GlobalContainer.NavigationContainer?.MainPage?.NavigateBack();
+            await AuthorizeAsync(accountInfo);
         });
     }
 

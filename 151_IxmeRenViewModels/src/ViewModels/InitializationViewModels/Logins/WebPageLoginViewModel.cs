@@ -67,7 +67,7 @@ public class WebPageLoginViewModel : LoginViewModelBase
         _isCompleted = true;
         var accountInfo = new AccountInfo();
         accountInfo.SaveCred(RedirectedUrlKey, url);
-        await AuthorizeAsync(accountInfo);
         GlobalContainer.NavigationContainer?.MainPage?.NavigateBack();
+        await AuthorizeAsync(accountInfo);
     }
 }

@@ -46,8 +46,8 @@ public class WebSessionLoginViewModel : WebPageLoginViewModel
             accountInfo.SaveCred(key, value);
         }
 
-        await AuthorizeAsync(accountInfo);
         GlobalContainer.NavigationContainer?.MainPage?.NavigateBack();
+        await AuthorizeAsync(accountInfo);
     }
 
     /// <summary>

@@ -4,6 +4,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Avalonia;
+using Avalonia.Threading;
 using IxmeRen.Abstractions.Localization;
 using IxmeRen.Lib.ExternalApiClient.Models;
 using IxmeRen.Lib.ExternalApiClient.Models.Responses;
@@ -174,6 +176,12 @@ public abstract class ServiceSectionViewModel : SectionViewModelBase
     }
 
     /// <summary>
+    /// The client of the signed-in account; none throws that the service needs a sign-in first.
+    /// </summary>
+    protected T SignedIn<T>(T client) where T : class =>
+        client ?? throw new InvalidOperationException($"Sign in to {Name} first.");
+
+    /// <summary>
     /// A credential that the sign-in can't go on without.
     /// </summary>
     protected static string Required(string value, string what) =>
@@ -250,6 +258,12 @@ public abstract class ServiceSectionViewModel : SectionViewModelBase
         SmallLogoKey = logo;
         LeftSideBarLogoKey = sideBarLogo;
     }
+
+    /// <summary>
+    /// Runs on the UI thread what a client's callback (on another thread) does to the section.
+    /// </summary>
+    protected static Task OnUiThreadAsync(Func<Task> action) =>
+        Application.Current == null || Dispatcher.UIThread.CheckAccess() ? action() : Dispatcher.UIThread.InvokeAsync(action);
 
     protected static IEnumerable<IxmeRenModelBase> Items<T>(IEnumerable<T> items, Func<T, IxmeRenModelBase> convert) =>
         (items ?? Enumerable.Empty<T>()).Where(x => x != null).Select(convert);
