@@ -60,10 +60,9 @@ public class AmazonMusicSectionViewModel : ServiceSectionViewModel
         var site = Cred(accountInfo, "SiteOrigin");
         var cookies = new CookieContainer();
         var host = new Uri(string.IsNullOrEmpty(site) ? AmazonUser.BaseUrl : site).Host;
-        foreach (var pair in Required(Cookies(accountInfo), "cookies").Split(';').Select(x => x.Split('=', 2))
-                     .Where(x => x.Length == 2 && !string.IsNullOrWhiteSpace(x[0])))
+        foreach (var cookie in ParseCookies(Required(Cookies(accountInfo), "cookies"), host))
         {
-            cookies.Add(new Cookie(pair[0].Trim(), pair[1].Trim(), "/", host));
+            cookies.Add(cookie);
         }
 
         var user = new AmazonUser(cookies, null) { SiteOrigin = site };

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using Avalonia;
@@ -118,6 +119,14 @@ public abstract class ServiceSectionViewModel : SectionViewModelBase
     /// The cookies of a web-page sign-in.
     /// </summary>
     protected static string Cookies(AccountInfo accountInfo) => Cred(accountInfo, WebSessionLoginViewModel.CookieKey);
+
+    /// <summary>
+    /// The cookies of a web-page sign-in ("name=value; ..."), set for the given host.
+    /// </summary>
+    protected static List<Cookie> ParseCookies(string cookies, string host) =>
+        (cookies ?? string.Empty).Split(';').Select(x => x.Split('=', 2))
+        .Where(x => x.Length == 2 && !string.IsNullOrWhiteSpace(x[0]))
+        .Select(x => new Cookie(x[0].Trim(), x[1].Trim(), "/", host)).ToList();
 
     /// <summary>
     /// The code of an OAuth sign-in; the service's refusal throws.

@@ -22,7 +22,7 @@ public class VirtualDjSectionViewModel : ServiceSectionViewModel
 {
     private VirtualDJClient _client;
 
-    public VirtualDjSectionViewModel() : base("VirtualDJ", true)
+    public VirtualDjSectionViewModel() : base("VirtualDJ cloud lists", true)
     {
         AddTab(AppTabs.Playlists, MediaItemKind.Playlists, async () => Items(await _client.GetPlaylists(), ToPlaylist));
         AddTab(AppTabs.Subscriptions, MediaItemKind.Playlists, async () => Items(await _client.GetSubscriptions(), ToPlaylist));
