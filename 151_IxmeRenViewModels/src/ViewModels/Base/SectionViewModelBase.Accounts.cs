@@ -177,9 +177,9 @@ public abstract partial class SectionViewModelBase
             .ToDictionary(x => x.Name, x => x.KeptAccounts().Select(a => JsonConvert.SerializeObject(a)).ToList());
 
     /// <summary>
-    /// Restores the saved accounts of the sections (at the start).
+    /// Restores the saved accounts of the sections (at the start); gives the sections signed in.
     /// </summary>
-    public static void RestoreAccounts(IEnumerable<SectionViewModelBase> sections) =>
+    public static List<SectionViewModelBase> RestoreAccounts(IEnumerable<SectionViewModelBase> sections) =>
         RestoreAccounts(sections, LoadSavedAccounts());
 
     /// <summary>
