@@ -70,22 +70,23 @@ public class ServiceAccountsTests : IDisposable
 
         Assert.Equal(new[] { restarted }, restored);
         Assert.True(restarted.IsLogged);
-        Assert.Equal("first", restarted.InitializationManager.Username);
+        // The account in use when the program closed is the current one again.
+        Assert.Equal("second", restarted.InitializationManager.Username);
         var manager = Assert.IsType<MultiAccountManagerViewModel>(restarted.InitializationManager);
-        Assert.Equal(new[] { "first", "second" }, manager.Accounts.Select(x => x.AccountInfo.DisplayName));
+        Assert.Equal(new[] { "second", "first" }, manager.Accounts.Select(x => x.AccountInfo.DisplayName));
         Assert.Empty(restarted.Sessions);
 
         // The client signs in with the saved account when a tab is first read, once.
         await restarted.SelectTabAsync(restarted.Tabs[0]);
         await restarted.ReloadTabsAsync();
-        Assert.Equal(new[] { "t1" }, restarted.Sessions);
+        Assert.Equal(new[] { "t2" }, restarted.Sessions);
 
         await restarted.LogoutCommand.Execute();
         Assert.False(restarted.IsLogged);
 
         var again = new TokenService();
         SectionViewModelBase.RestoreAccounts(new SectionViewModelBase[] { again });
-        Assert.Equal("second", again.InitializationManager.Username);
+        Assert.Equal("first", again.InitializationManager.Username);
         Assert.Single(((MultiAccountManagerViewModel)again.InitializationManager).Accounts);
     }
 

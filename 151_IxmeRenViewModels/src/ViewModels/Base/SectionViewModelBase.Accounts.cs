@@ -22,38 +22,32 @@ namespace IxmeRen.ViewModels.ViewModels.Base;
 public abstract partial class SectionViewModelBase
 {
     private AccountInfo _sessionAccount;
-    private Task _session;
+    private Task<string> _session;
 
     /// <summary>
     /// Signs the client in with the current account when it holds no session of it yet (after a restore at the start,
     /// or a switch to another account); the tabs and the library calls of a section with accounts run this first.
     /// </summary>
-    protected Task EnsureSignedInAsync()
+    protected async Task EnsureSignedInAsync()
     {
         var account = InitializationManager.CurrentAccount;
         if (account == null || ReferenceEquals(account, _sessionAccount))
         {
-            return Task.CompletedTask;
+            return;
         }
 
-        if (_session == null)
-        {
-            _session = SignInWithAsync(account);
-        }
-
-        return _session;
-    }
-
-    private async Task SignInWithAsync(AccountInfo account)
-    {
+        var session = _session ??= SignInAsync(account);
         try
         {
-            await SignInAsync(account);
+            await session;
             _sessionAccount = account;
         }
         finally
         {
-            _session = null;
+            if (ReferenceEquals(_session, session))
+            {
+                _session = null;
+            }
         }
     }
 
@@ -121,10 +115,11 @@ public abstract partial class SectionViewModelBase
     protected void SaveAccountChanges() => SaveAccounts();
 
     /// <summary>
-    /// The accounts the section keeps: all of a section with several accounts, else the signed-in one.
+    /// The accounts the section keeps: all of a section with several accounts (the current one first), else the
+    /// signed-in one.
     /// </summary>
     private List<AccountInfo> KeptAccounts() => InitializationManager is MultiAccountManagerViewModel multi
-        ? multi.Accounts.Select(x => x.AccountInfo).ToList()
+        ? multi.Accounts.Select(x => x.AccountInfo).OrderBy(x => ReferenceEquals(x, InitializationManager.CurrentAccount) ? 0 : 1).ToList()
         : new[] { InitializationManager.CurrentAccount }.Where(x => x != null && IsLogged).ToList();
 
     private void SaveAccounts() => SaveAccounts(KeptAccounts());
