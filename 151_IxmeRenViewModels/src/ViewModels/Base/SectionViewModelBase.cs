@@ -301,6 +301,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
             InitializationManager.CurrentAccount = accountInfo;
             ServiceInfo.RegistrationState = RegistrationState.Logged;
             ServiceInfo.ServiceAuthorizingState = ServiceAuthorizingState.Authorized;
+            OnAccountSignedIn(accountInfo);
             OnSignedIn(accountInfo);
             GlobalContainer.MainVm?.OnSectionSignedIn(this);
             return true;
@@ -328,6 +329,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     protected virtual async Task LogoutAsync()
     {
         await SignOutAsync();
+        OnAccountSignedOut();
         InitializationManager.CurrentAccount = null;
         ServiceInfo.RegistrationState = RegistrationState.Nonlogin;
         ServiceInfo.ServiceAuthorizingState = ServiceAuthorizingState.None;
