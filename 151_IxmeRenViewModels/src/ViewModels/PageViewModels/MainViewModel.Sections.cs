@@ -169,10 +169,17 @@ public partial class MainViewModel
         }
     }
 
+    /// <summary>
+    /// A section signed out: it leaves the signed-in services, and its page, if open, shows its sign-in.
+    /// </summary>
     public void OnSectionSignedOut(SectionViewModelBase section)
     {
         SettingsVM?.LoggedServicesViewModel.LoggedServices.Remove(section);
         this.RaisePropertyChanged(nameof(HasLoggedAccounts));
+        if (SelectedSidebarItem == section && section.RequiresSignIn)
+        {
+            _ = OpenSectionAsync(section);
+        }
     }
 
     /// <summary>
