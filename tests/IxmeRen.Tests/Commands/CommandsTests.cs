@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using System.Reactive;
 using System.Reactive.Linq;
 using System.Text;
@@ -8,9 +10,12 @@ using Avalonia.Headless.XUnit;
 using Egor92.MvvmNavigation;
 using IxmeRen.Abstractions.FileTypes;
 using IxmeRen.ViewModels.Commands;
+using IxmeRen.Lib.Emby.Core.Models;
+using IxmeRen.MediaServer;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.Helper.MusicItems;
+using IxmeRen.ViewModels.Models.Auth;
 using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.Models.SearchModels;
 using IxmeRen.ViewModels.Models.ServicesModels;
@@ -18,9 +23,12 @@ using IxmeRen.ViewModels.Models.VMCommandModels;
 using IxmeRen.ViewModels.Services.CommandBuilders;
 using IxmeRen.ViewModels.Services.MusicServices.Files;
 using IxmeRen.ViewModels.Services.Navigation.Containers;
+using IxmeRen.ViewModels.ViewModels.Base;
+using IxmeRen.ViewModels.ViewModels.Builders;
 using IxmeRen.ViewModels.ViewModels.CommandViewModels;
 using IxmeRen.ViewModels.ViewModels.Commands;
 using IxmeRen.ViewModels.ViewModels.SectionViewModels;
+using IxmeRen.ViewModels.ViewModels.SectionViewModels.MediaServers;
 using IxmeRen.ViewModels.ViewModels.TabViewModels;
 using IxmeRen.Views.Views.Commands;
 using IxmeRen.Views.Views.Commands.ExportAsFile;
@@ -31,8 +39,9 @@ using CommandNames = IxmeRen.ViewModels.Constants.Commands;
 namespace IxmeRen.Tests.Commands;
 
 /// <summary>
-/// The commands of a section's tab as the program joins them: a file section (M3U) whose playlists are files, its
-/// tab's commands, their dialogs opened through the program's navigation, and the files written.
+/// The commands of a section's tab as the program joins them: a file section (M3U) whose playlists are files and the
+/// stand-in media server's Jellyfin section, their tabs' commands, their dialogs opened through the program's
+/// navigation, and the files written.
 /// </summary>
 public sealed class CommandsTests : IDisposable
 {
@@ -63,28 +72,36 @@ public sealed class CommandsTests : IDisposable
     [AvaloniaFact]
     public async Task A_playlist_created_from_a_tab_and_deleted_from_its_menu_is_a_file_of_the_section_then_is_not()
     {
-        var section = await M3USectionAsync();
-        var tab = (MediaItemsTabViewModel)section.Tabs[0];
-        OpenDialogsInWindows();
-        tab.MediaItems[0].IsSelected = true;
-
-        tab.ExecuteCommand.Execute(tab.Commands.Single(x => x.Name == CommandNames.CreatePlaylist)).Subscribe();
-        var create = Assert.IsType<CreatePlaylistViewModel>(_dialogs.Last().DataContext);
-        create.Playlist.Title = "Night";
-        await ((ReactiveCommand<Unit, Unit>)create.ConfirmCommand).Execute();
-        await section.ReloadTabsAsync();
-        var night = tab.MediaItems.OfType<IxmeRenPlayList>().Single(x => x.Title == "Night");
+        var (night, confirm, left) = await CreateAndDeleteNightAsync(await M3USectionAsync());
         var written = await FileReaders.M3U(Path.Combine(_folder, "Night.m3u"), Encoding.UTF8);
-
-        tab.DropDownCommands.Single(x => x.Name == CommandNames.Delete).Command.Execute(night).Subscribe();
-        var confirm = Assert.IsType<ConfirmViewModel>(_dialogs.Last().DataContext);
-        await ((ReactiveCommand<Unit, Unit>)confirm.ConfirmCommand).Execute();
-        await section.ReloadTabsAsync();
 
         Assert.Equal(new[] { "Alpha", "Beta", "Gamma", "Delta" }, night.AllTracks.Select(x => x.Title));
         Assert.Equal("Night", Assert.Single(written.Playlists).Title);
         Assert.Equal("'Night' playlist", confirm.SelectedText);
-        Assert.Equal(new[] { "Road Mix" }, tab.MediaItems.Select(x => x.Title));
+        Assert.Equal(new[] { "Road Mix" }, left);
+    }
+
+    [AvaloniaFact]
+    public async Task A_playlist_created_from_a_Jellyfin_tab_and_deleted_from_its_menu_is_on_the_media_server_then_is_not()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var address = $"127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}";
+        probe.Stop();
+        using var server = new MediaServerStandIn($"http://{address}/", "ann", "secret", MediaLibrary.FromJson("""
+            {"Tracks": [{"Name": "Alpha", "Artists": ["Ann"]}, {"Name": "Beta", "Artists": ["Bob"]}],
+             "Playlists": [{"Name": "Mix", "Tracks": ["Beta", "Alpha"]}]}
+            """));
+        var jellyfin = SectionsBuilder.Build().OfType<EmbyJellyfinSectionViewModel>().Single(x => x.Name == "Jellyfin");
+        var account = new AccountInfo();
+        account.SaveCreds(new AuthorizationData("ann", "secret", address));
+        Assert.True(await jellyfin.AuthorizeAsync(account));
+        await jellyfin.SelectTabAsync(jellyfin.Tabs[0]);
+
+        var (night, _, left) = await CreateAndDeleteNightAsync(jellyfin);
+
+        Assert.Equal(new[] { "Beta", "Alpha" }, night.AllTracks.Select(x => x.Title));
+        Assert.Equal(new[] { "Mix" }, left);
     }
 
     [Fact]
@@ -233,6 +250,32 @@ public sealed class CommandsTests : IDisposable
     }
 
     private static List<string> Titles(CreateSmartPlaylistCommand smart) => smart.MatchingTracks().Select(x => x.Title).ToList();
+
+    /// <summary>
+    /// Through the section's first tab as the program runs its commands: "Night" created from the tab's first
+    /// playlist (its bar's command, confirmed in its window), read back, then deleted from its menu (confirmed); the
+    /// tab's titles after a reload.
+    /// </summary>
+    private async Task<(IxmeRenPlayList Night, ConfirmViewModel Confirm, List<string> Left)> CreateAndDeleteNightAsync(
+        SectionViewModelBase section)
+    {
+        var tab = (MediaItemsTabViewModel)section.Tabs[0];
+        OpenDialogsInWindows();
+        tab.MediaItems[0].IsSelected = true;
+
+        tab.ExecuteCommand.Execute(tab.Commands.Single(x => x.Name == CommandNames.CreatePlaylist)).Subscribe();
+        var create = Assert.IsType<CreatePlaylistViewModel>(_dialogs.Last().DataContext);
+        create.Playlist.Title = "Night";
+        await ((ReactiveCommand<Unit, Unit>)create.ConfirmCommand).Execute();
+        await section.ReloadTabsAsync();
+        var night = tab.MediaItems.OfType<IxmeRenPlayList>().Single(x => x.Title == "Night");
+
+        tab.DropDownCommands.Single(x => x.Name == CommandNames.Delete).Command.Execute(night).Subscribe();
+        var confirm = Assert.IsType<ConfirmViewModel>(_dialogs.Last().DataContext);
+        await ((ReactiveCommand<Unit, Unit>)confirm.ConfirmCommand).Execute();
+        await section.ReloadTabsAsync();
+        return (night, confirm, tab.MediaItems.Select(x => x.Title).ToList());
+    }
 
     /// <summary>
     /// The M3U section as SectionsBuilder makes it, with a playlist imported and its tab opened.

@@ -153,9 +153,9 @@ public abstract partial class SectionViewModelBase
     }
 
     /// <summary>
-    /// Gives a tab the commands of the section, once (the first time it is selected).
+    /// Gives a tab the commands of the section, once (the first time it is selected or opened).
     /// </summary>
-    private void OfferCommands(TabViewModelBase tab)
+    protected void OfferCommands(TabViewModelBase tab)
     {
         if (OfferedTabs.TryGetValue(tab, out _))
         {

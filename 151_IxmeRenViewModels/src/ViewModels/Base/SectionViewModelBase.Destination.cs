@@ -13,4 +13,10 @@ public abstract partial class SectionViewModelBase
     /// can go on; false when the user went back from a page.
     /// </summary>
     public virtual Task<bool> PrepareDestinationAsync() => Task.FromResult(true);
+
+    /// <summary>
+    /// True when a transfer writes the source's tracks to the section as they are, without searching them there (a
+    /// file, a DJ program's file): by default where the section can't be searched.
+    /// </summary>
+    public virtual bool WritesTracksAsTheyAre => !CanSearch;
 }

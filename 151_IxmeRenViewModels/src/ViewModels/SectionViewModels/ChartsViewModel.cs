@@ -2,6 +2,7 @@ using ReactiveUI;
 using System;
 using System.Collections.ObjectModel;
 using System.Reactive;
+using System.Threading.Tasks;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Enum;
 using IxmeRen.ViewModels.ViewModels.Base;
@@ -85,7 +86,8 @@ public class ChartsViewModel : SectionViewModelBase
 
     /// <summary>
     /// The chart opened from the tiles (or from the Billboard page); it is the section's open tab, which the main
-    /// view's transfer, share and export take.
+    /// view's transfer, share and export take, with the commands of a tab of tracks that apply to a chart (export,
+    /// the tracks' details and lyrics, its reload).
     /// </summary>
     public ChartTracksTabViewModel SelectedChartTab
     {
@@ -93,8 +95,26 @@ public class ChartsViewModel : SectionViewModelBase
         set
         {
             this.RaiseAndSetIfChanged(ref _selectedChartTab, value);
+            if (value != null)
+            {
+                OfferCommands(value);
+            }
+
             SelectedTab = value;
         }
+    }
+
+    /// <summary>
+    /// Reads the open chart again.
+    /// </summary>
+    public override Task ReloadTabsAsync()
+    {
+        if (SelectedChartTab != null)
+        {
+            SelectedChartTab.IsLoaded = false;
+        }
+
+        return base.ReloadTabsAsync();
     }
 
     private void Select(ChartsServiceViewModel service)

@@ -43,6 +43,12 @@ public partial class FileSectionViewModel
 
     public override bool CanDeletePlaylist => HasPlaylists;
 
+    /// <summary>
+    /// A transfer to a file writes the source's tracks into it as they are (the section's search finds only what its
+    /// files hold).
+    /// </summary>
+    public override bool WritesTracksAsTheyAre => true;
+
     public override Task<IxmeRenPlayList> CreatePlaylistAsync(string title, string description, CancellationToken token)
     {
         var folder = ImportedResourceCategories.SelectMany(x => x.ImportedResources).Select(x => Path.GetDirectoryName(x.Path))

@@ -26,7 +26,7 @@ namespace IxmeRen.ViewModels.ViewModels.SectionViewModels.MediaServers;
 /// address (host:port), the user and the password; its playlists, albums, artists, tracks and favourite tracks as
 /// tabs; searched in its tracks, read once after the sign-in; playlists created and filled there.
 /// </summary>
-public class EmbyJellyfinSectionViewModel : SectionViewModelBase
+public partial class EmbyJellyfinSectionViewModel : SectionViewModelBase
 {
     private const string FormClass = "EmbyForm";
     private readonly Func<BaseApi> _createApi;

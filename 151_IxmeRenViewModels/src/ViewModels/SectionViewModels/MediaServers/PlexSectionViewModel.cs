@@ -48,7 +48,7 @@ namespace IxmeRen.ViewModels.ViewModels.SectionViewModels.MediaServers;
 /// library (by their file when they have one); playlists created on the server, and an M3U file of the server
 /// imported into one of its music libraries ("Load from M3U").
 /// </summary>
-public class PlexSectionViewModel : SectionViewModelBase
+public partial class PlexSectionViewModel : SectionViewModelBase
 {
     private const string NoServerText = "No Plex Media Server of the account answers.";
     private readonly PlexApi _api = new();
