@@ -105,6 +105,13 @@ public static class SectionCommands
             {
                 tab.RaisePropertyChanged(name);
             }
+
+            // The main view's share and export buttons follow the open tab's commands.
+            if (GlobalContainer.MainVm?.SelectedTab == tab)
+            {
+                GlobalContainer.MainVm.ShareHandler.Refresh();
+                GlobalContainer.MainVm.ExportHandler.Refresh();
+            }
         });
     }
 
