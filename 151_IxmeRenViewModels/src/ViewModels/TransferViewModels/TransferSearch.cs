@@ -47,7 +47,7 @@ public class TransferSearch
     public async Task<TrackMatchResult> SearchAsync(IxmeRenTrack track, CancellationToken token)
     {
         var result = new TrackMatchResult(track);
-        if (!_destination.CanSearch)
+        if (_destination.WritesTracksAsTheyAre)
         {
             result.Candidates.Add(track);
         }
