@@ -29,7 +29,7 @@ namespace IxmeRen.ViewModels.ViewModels.SectionViewModels.Services;
 /// service's client asks for (a form of credentials, the service's web page, its OAuth page in the browser), through
 /// the client; a section whose client can write offers search and playlists, and keeps several accounts.
 /// </summary>
-public abstract class ServiceSectionViewModel : SectionViewModelBase
+public abstract partial class ServiceSectionViewModel : SectionViewModelBase
 {
     /// <summary>
     /// The form class of the login-and-password form.

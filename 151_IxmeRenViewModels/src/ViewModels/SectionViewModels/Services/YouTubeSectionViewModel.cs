@@ -132,6 +132,13 @@ public class YouTubeSectionViewModel : ServiceSectionViewModel
         return Task.CompletedTask;
     }
 
+    /// <summary>
+    /// Before a transfer writes to YouTube: the account, then the channel, each on its page where there are several.
+    /// </summary>
+    public override async Task<bool> PrepareDestinationAsync() =>
+        await base.PrepareDestinationAsync() &&
+        (YouTube.Channels.Count == 0 || await YouTube.ChooseTransferChannelAsync() != null);
+
     public override bool CanSearch => true;
 
     public override Task<IReadOnlyList<IxmeRenTrack>> SearchTracksAsync(IxmeRenTrack track, CancellationToken token) =>
