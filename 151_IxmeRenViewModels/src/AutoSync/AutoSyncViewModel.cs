@@ -4,35 +4,69 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reactive;
 using System.Threading.Tasks;
-using IxmeRen.Abstractions.FileUtils.Enum;
-using IxmeRen.Abstractions.FileUtils.FileCreators;
+using IxmeRen.Abstractions.FileTypes;
+using IxmeRen.Abstractions.Localization;
+using IxmeRen.MessageBoxManager;
 using IxmeRen.ViewModels.AutosyncViewModels.MySyncs;
 using IxmeRen.ViewModels.Constants;
+using IxmeRen.ViewModels.Enum;
+using IxmeRen.ViewModels.Helper.Files;
 using IxmeRen.ViewModels.Models.AutoSyncModels;
 using IxmeRen.ViewModels.Models.AutoSyncModels.ReportModels;
+using IxmeRen.ViewModels.Models.Filter;
+using IxmeRen.ViewModels.Models.MusicItems.Base;
 using IxmeRen.ViewModels.ViewModels;
+using IxmeRen.ViewModels.ViewModels.Base;
+using IxmeRen.ViewModels.ViewModels.CommandViewModels.TransferHistory;
+using IxmeRen.ViewModels.ViewModels.PageViewModels;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.AutoSync;
 
 /// <summary>
-/// The automatic syncs: the saved ones (Paths.AutoSyncModels), the list the user filters by text
-/// and tags, and the page that creates a new one. Running the syncs, and editing, importing and
-/// exporting them, belong to the auto-sync job.
+/// The automatic syncs: the saved ones (Paths.AutoSyncModels), the list the user filters by text, tags and
+/// columns, setting up a new one (the sides on the selection page, then the creation page) or editing one, their
+/// export and import, and their runs (in the other part of this class).
 /// </summary>
-public class AutoSyncViewModel : AutoSyncPageViewModelBase
+public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
 {
+    /// <summary>
+    /// The columns of the syncs' table that filter, by the property they show.
+    /// </summary>
+    private static readonly string[] FilteredColumns =
+    {
+        nameof(AutoSyncModel.From), nameof(AutoSyncModel.SourceAccountIdentifier), nameof(AutoSyncModel.To),
+        nameof(AutoSyncModel.DestinationAccountIdentifier), nameof(AutoSyncModel.Name),
+        nameof(AutoSyncModel.SourcePlaylistTitle), nameof(AutoSyncModel.DestinationPlaylistTitle),
+        nameof(AutoSyncModel.NextSynchronization), nameof(AutoSyncModel.LastSynchronized)
+    };
+
+    private static readonly IxmeRenFileType JsonFileType = new("JSON", "json");
+
+    private readonly MainViewModel _mainViewModel;
+    private readonly IReadOnlyList<SectionViewModelBase> _sections;
+    private readonly Dictionary<string, FilterResult> _columnFilters = new();
     private string _searchText = string.Empty;
     private bool _isFiltersPopupOpen;
     private AutoSyncResult _result;
+    private AutoSyncModel _edited;
+    private Dictionary<string, List<FilterItem>> _filterLists = new Dictionary<string, List<FilterItem>>();
 
-    public AutoSyncViewModel()
+    /// <summary>
+    /// The syncs of the program's sections (the main view model's), or of the sections given.
+    /// </summary>
+    public AutoSyncViewModel(MainViewModel mainViewModel, IReadOnlyList<SectionViewModelBase> sections = null)
     {
+        _mainViewModel = mainViewModel;
+        _sections = sections ?? mainViewModel?.Sections ?? Array.Empty<SectionViewModelBase>();
         ShowFiltersCommand = ReactiveCommand.Create(() => { IsFiltersPopupOpen = !IsFiltersPopupOpen; });
         ClearFiltersCommand = ReactiveCommand.Create(() =>
         {
             SelectedTags.Clear();
+            _columnFilters.Clear();
             SearchText = string.Empty;
+            BuildFilterLists();
+            ApplyFilter();
         });
         SelectTag = ReactiveCommand.Create<string>(tag =>
         {
@@ -58,7 +92,7 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
                 model.IsSelected = select;
             }
         });
-        ApplyFilterCommand = ReactiveCommand.Create(ApplyFilter);
+        ApplyFilterCommand = ReactiveCommand.Create<FilterResult>(ApplyColumnFilter);
         DeleteSelected = ReactiveCommand.Create(() =>
         {
             foreach (var model in AutoSyncModels.Where(x => x.IsSelected).ToList())
@@ -70,13 +104,31 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
             ApplyFilter();
         });
         AddAutoSyncCommand = ReactiveCommand.Create(() =>
-            GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("AutoSyncCreationPage"));
-        EditSelected = ReactiveCommand.Create(() => { });
-        StartSelectedAutoSync = ReactiveCommand.Create(() => { });
-        ExportCommand = ReactiveCommand.Create(() => { });
-        ImportCommand = ReactiveCommand.Create(() => { });
+        {
+            _edited = null;
+            Creation.Clear();
+            Navigate("AutoSyncSynchronizationItemsSelectionPage");
+        });
+        EditSelected = ReactiveCommand.CreateFromTask(EditSelectedAsync);
+        StartSelectedAutoSync = ReactiveCommand.CreateFromTask(StartSelectedAsync);
+        ExportCommand = ReactiveCommand.CreateFromTask<string>(ExportAsync);
+        ImportCommand = ReactiveCommand.CreateFromTask<string>(ImportAsync);
+        ShowDetailsCommand = ReactiveCommand.Create<AutoSyncModel>(ShowDetails);
+        ModelCommands = new[] { new TransferHistoryDropdownCommand(LocalizationProvider.Localization.Strings["AutoSyncDetails"], ShowDetailsCommand) };
         SelectedTags.CollectionChanged += (_, _) => ApplyFilter();
+        AutoSyncModels.CollectionChanged += (_, _) => BuildFilterLists();
         MySyncs = new MySyncsViewModel { ParentViewModel = this };
+        AutoSyncCreationViewModel = new AutoSyncCreationViewModel(CreateAsync);
+        AutoSyncCreationViewModel.WhenAnyValue(x => x.SelectedSyncType).Subscribe(option =>
+        {
+            if (option != null)
+            {
+                SelectedSyncType = option.Type;
+            }
+        });
+        Creation = mainViewModel?.AutoSyncModel ?? new AutoSyncCreationModel();
+        Creation.Initialize(this, mainViewModel, _sections);
+        this.WhenAnyValue(x => x.SelectedSyncType).Subscribe(_ => ApplyFilter());
     }
 
     /// <summary>
@@ -84,7 +136,12 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
     /// </summary>
     public MySyncsViewModel MySyncs { get; }
 
-    public AutoSyncCreationViewModel AutoSyncCreationViewModel { get; } = new();
+    public AutoSyncCreationViewModel AutoSyncCreationViewModel { get; }
+
+    /// <summary>
+    /// The sides of the sync being set up (the main view model's AutoSyncModel).
+    /// </summary>
+    public AutoSyncCreationModel Creation { get; }
 
     /// <summary>
     /// The items of each sync type that the selection page lists.
@@ -94,13 +151,21 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
     public AutoSyncItemsLists Artists { get; } = new();
     public AutoSyncItemsLists Tracks { get; } = new();
 
+    public AutoSyncItemsLists ItemsOf(SyncType type) => type switch
+    {
+        SyncType.Albums => Albums,
+        SyncType.Artists => Artists,
+        SyncType.Tracks => Tracks,
+        _ => Playlists
+    };
+
     /// <summary>
     /// Every saved sync.
     /// </summary>
     public ObservableCollection<AutoSyncModel> AutoSyncModels { get; } = new();
 
     /// <summary>
-    /// The syncs that the search text and tags let through.
+    /// The syncs of the type shown that the search text, tags and column filters let through.
     /// </summary>
     public ObservableCollection<AutoSyncModel> VisibleAutoSyncModels { get; } = new();
 
@@ -110,6 +175,20 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
         AutoSyncModels.SelectMany(x => new[] { x.From, x.To }).Where(x => !string.IsNullOrEmpty(x)).Distinct();
 
     public ObservableCollection<string> SelectedTags { get; } = new();
+
+    /// <summary>
+    /// Each filtered column's values (its filter's list), by the property the column shows.
+    /// </summary>
+    public Dictionary<string, List<FilterItem>> FilterLists
+    {
+        get => _filterLists;
+        private set => SetProperty(ref _filterLists, value);
+    }
+
+    /// <summary>
+    /// What a sync's row offers in its drop-down.
+    /// </summary>
+    public IReadOnlyList<TransferHistoryDropdownCommand> ModelCommands { get; }
 
     public string SearchText
     {
@@ -130,7 +209,7 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
     }
 
     /// <summary>
-    /// The last run's changes, shown by the result page (set by the auto-sync run).
+    /// The last run's changes, shown by the result page.
     /// </summary>
     public AutoSyncResult Result
     {
@@ -148,59 +227,267 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
     public ReactiveCommand<string, Unit> DeselectTag { get; }
     public ReactiveCommand<AutoSyncModel, Unit> SelectModelCommand { get; }
     public ReactiveCommand<bool?, Unit> SelectAllModelsCommand { get; }
-    public ReactiveCommand<Unit, Unit> ApplyFilterCommand { get; }
+
+    /// <summary>
+    /// A column's filter: the values checked in its list and its search text.
+    /// </summary>
+    public ReactiveCommand<FilterResult, Unit> ApplyFilterCommand { get; }
     public ReactiveCommand<Unit, Unit> DeleteSelected { get; }
     public ReactiveCommand<Unit, Unit> AddAutoSyncCommand { get; }
     public ReactiveCommand<Unit, Unit> EditSelected { get; }
     public ReactiveCommand<Unit, Unit> StartSelectedAutoSync { get; }
-    public ReactiveCommand<Unit, Unit> ExportCommand { get; }
-    public ReactiveCommand<Unit, Unit> ImportCommand { get; }
 
     /// <summary>
-    /// Loads the saved syncs at start. Running the ones that are due belongs to the auto-sync job.
+    /// Export and import the syncs as a JSON file: the path given, else the one picked in the file dialog.
     /// </summary>
-    public Task StartInitialAutoSync()
+    public ReactiveCommand<string, Unit> ExportCommand { get; }
+    public ReactiveCommand<string, Unit> ImportCommand { get; }
+
+    /// <summary>
+    /// Opens a sync's details window.
+    /// </summary>
+    public ReactiveCommand<AutoSyncModel, Unit> ShowDetailsCommand { get; }
+
+    /// <summary>
+    /// Adds a sync to the list (saved by the caller).
+    /// </summary>
+    private void Add(AutoSyncModel model)
     {
-        return Task.Run(() =>
+        model.PropertyChanged += (_, e) =>
         {
-            var result = new JsonFileCreator<List<AutoSyncModel>>()
-                .ReadOrCreateFileWithInitialValue(Paths.AutoSyncModels, new List<AutoSyncModel>());
-            var models = result.Status == FileStatus.Success && result.Data != null ? result.Data : new List<AutoSyncModel>();
-            void Fill()
+            if (e.PropertyName == nameof(AutoSyncModel.IsSelected))
             {
-                AutoSyncModels.Clear();
-                foreach (var model in models)
-                {
-                    model.PropertyChanged += (_, e) =>
-                    {
-                        if (e.PropertyName == nameof(AutoSyncModel.IsSelected))
-                        {
-                            this.RaisePropertyChanged(nameof(IsAnyAutoSyncSelected));
-                            this.RaisePropertyChanged(nameof(IsAllModelsSelected));
-                        }
-                    };
-                    AutoSyncModels.Add(model);
-                }
-
-                this.RaisePropertyChanged(nameof(AvailableTags));
-                ApplyFilter();
+                this.RaisePropertyChanged(nameof(IsAnyAutoSyncSelected));
+                this.RaisePropertyChanged(nameof(IsAllModelsSelected));
             }
-
-            if (Avalonia.Threading.Dispatcher.UIThread.CheckAccess())
-            {
-                Fill();
-            }
-            else
-            {
-                Avalonia.Threading.Dispatcher.UIThread.Invoke(Fill);
-            }
-        });
+        };
+        AutoSyncModels.Add(model);
     }
 
     private void Save()
     {
-        IxmeRen.Abstractions.DataReadWriter.Save(Paths.AutoSyncModels, AutoSyncModels.ToList());
+        AutoSyncJson.Save(Paths.AutoSyncModels, AutoSyncModels.ToList());
         this.RaisePropertyChanged(nameof(AvailableTags));
+        BuildFilterLists();
+    }
+
+    /// <summary>
+    /// Goes on from the selection page to the creation page, with the sync type chosen and a name from the item.
+    /// </summary>
+    public Task OpenCreationPageAsync()
+    {
+        var creation = AutoSyncCreationViewModel;
+        creation.SelectedSyncType = creation.SyncTypeOptionOf(SelectedSyncType);
+        if (_edited == null)
+        {
+            creation.SyncName = Creation.SourceModel.SelectedSourceItem?.Title ?? Creation.SourceModel.SelectedService?.ServiceName;
+            creation.Description = string.Empty;
+            creation.FolderPath = string.Empty;
+            creation.StartDate = DateTime.Today;
+            creation.SelectedSynchronizationPeriod = SynchronizationPeriod.Day;
+            foreach (var option in creation.SyncOptions)
+            {
+                option.IsSelected = false;
+            }
+        }
+
+        creation.IsFolderVisible = Creation.DestinationModel.SelectedService?.Section.Group == ServicesGroupKind.Files;
+        Navigate("AutoSyncCreationPage");
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// The creation page filled in with the selected sync, whose Create then saves it in its place.
+    /// </summary>
+    private async Task EditSelectedAsync()
+    {
+        var model = AutoSyncModels.FirstOrDefault(x => x.IsSelected);
+        if (model == null)
+        {
+            return;
+        }
+
+        _edited = model;
+        await Creation.FillAsync(model);
+        var creation = AutoSyncCreationViewModel;
+        creation.SyncName = model.Name;
+        creation.Description = model.Description;
+        creation.FolderPath = model.FolderPath;
+        creation.StartDate = model.StartDate;
+        creation.SelectedSynchronizationPeriod = System.Enum.GetValues<SynchronizationPeriod>()
+            .FirstOrDefault(x => PeriodOf(x) == model.SynchronizationPeriod);
+        foreach (var option in creation.SyncOptions)
+        {
+            option.IsSelected = model.Options.Contains(option.Title);
+        }
+
+        await OpenCreationPageAsync();
+    }
+
+    /// <summary>
+    /// Makes the sync of the creation page (or the edited one) from the sides chosen and saves it; my syncs open.
+    /// </summary>
+    private async Task CreateAsync()
+    {
+        var source = Creation.SourceModel;
+        var destination = Creation.DestinationModel;
+        if (!Creation.IsValid)
+        {
+            await MessageBox.ShowError(LocalizationProvider.Localization.Strings["AutoSyncNotConfigured"]);
+            return;
+        }
+
+        var creation = AutoSyncCreationViewModel;
+        var model = _edited ?? new AutoSyncModel();
+        var type = SelectedSyncType;
+        var sourceItem = type == SyncType.Tracks ? null : source.SelectedSourceItem;
+        var destinationItem = type == SyncType.Playlists ? destination.SelectedDestinationItem : null;
+        var sameDestination = model.To == destination.SelectedService.ServiceName;
+        model.Name = string.IsNullOrWhiteSpace(creation.SyncName) ? sourceItem?.Title ?? source.SelectedService.ServiceName : creation.SyncName.Trim();
+        model.Description = creation.Description ?? string.Empty;
+        model.SyncType = type.ToString();
+        model.From = source.SelectedService.ServiceName;
+        model.To = destination.SelectedService.ServiceName;
+        model.SourceAccountIdentifier = source.AccountIdentifier;
+        model.DestinationAccountIdentifier = destination.AccountIdentifier;
+        model.SynchronizationSourceData = DataOf(model.From, model.SourceAccountIdentifier, sourceItem);
+        if (destinationItem != null || !sameDestination || _edited == null)
+        {
+            model.SynchronizationDestinationData = DataOf(model.To, model.DestinationAccountIdentifier, destinationItem);
+        }
+
+        model.SourcePlaylistTitle = model.SynchronizationSourceData.ToString();
+        model.DestinationPlaylistTitle = model.SynchronizationDestinationData.ToString();
+        model.SynchronizationPeriod = PeriodOf(creation.SelectedSynchronizationPeriod);
+        model.StartDate = creation.StartDate;
+        model.FolderPath = creation.FolderPath ?? string.Empty;
+        model.Options = creation.SyncOptions.Where(x => x.IsSelected).Select(x => x.Title).ToList();
+        if (_edited == null)
+        {
+            Add(model);
+        }
+
+        _edited = null;
+        Save();
+        ApplyFilter();
+        Creation.Clear();
+        Navigate("AutoSyncMySyncsPage");
+    }
+
+    private static AutoSyncItemsData DataOf(string service, string account, IxmeRenModelBase item) => new()
+    {
+        Service = service,
+        AccountIdentifier = account,
+        ItemIds = item == null ? new List<string>() : new List<string> { item.Id ?? string.Empty },
+        ItemTitles = item == null ? new List<string>() : new List<string> { item.Title ?? string.Empty }
+    };
+
+    public static TimeSpan PeriodOf(SynchronizationPeriod period) => period switch
+    {
+        SynchronizationPeriod.Week => TimeSpan.FromDays(7),
+        SynchronizationPeriod.Month => TimeSpan.FromDays(30),
+        _ => TimeSpan.FromDays(1)
+    };
+
+    /// <summary>
+    /// Writes the syncs to a JSON file.
+    /// </summary>
+    private async Task ExportAsync(string path)
+    {
+        path = string.IsNullOrEmpty(path) ? await FilesProvider.SelectSaveFilePath("AutoSyncs.json", new[] { JsonFileType }) : path;
+        if (!string.IsNullOrEmpty(path))
+        {
+            AutoSyncJson.Save(path, AutoSyncModels.ToList());
+        }
+    }
+
+    /// <summary>
+    /// Reads syncs from a JSON file that the export wrote: each takes the place of the sync with its id, or is added.
+    /// </summary>
+    private async Task ImportAsync(string path)
+    {
+        path = string.IsNullOrEmpty(path) ? await FilesProvider.SelectOpenFilePath(new[] { JsonFileType }) : path;
+        if (string.IsNullOrEmpty(path))
+        {
+            return;
+        }
+
+        List<AutoSyncModel> models;
+        try
+        {
+            models = AutoSyncJson.Load<List<AutoSyncModel>>(path);
+        }
+        catch (Exception exception)
+        {
+            await MessageBox.ShowError(exception.Message);
+            return;
+        }
+
+        foreach (var model in models)
+        {
+            var index = AutoSyncModels.ToList().FindIndex(x => x.Id == model.Id);
+            if (index >= 0)
+            {
+                AutoSyncModels.RemoveAt(index);
+            }
+
+            Add(model);
+        }
+
+        Save();
+        ApplyFilter();
+    }
+
+    private void ShowDetails(AutoSyncModel model)
+    {
+        if (model == null)
+        {
+            return;
+        }
+
+        string IconOf(string name) => _sections.FirstOrDefault(x => x.Name == name)?.SmallLogoKey.ToString() ?? string.Empty;
+        Navigate("AutoSyncDetailsWindow", new AutoSyncDetailsViewModel(model, IconOf(model.From), IconOf(model.To)));
+    }
+
+    private static void Navigate(string key, object dataContext = null) =>
+        GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(key, dataContext);
+
+    private void ApplyColumnFilter(FilterResult filter)
+    {
+        if (filter == null || string.IsNullOrEmpty(filter.FilterProperty))
+        {
+            return;
+        }
+
+        _columnFilters[filter.FilterProperty] = filter;
+        ApplyFilter();
+    }
+
+    /// <summary>
+    /// Each filtered column's values, with the ticks they had.
+    /// </summary>
+    private void BuildFilterLists()
+    {
+        var lists = new Dictionary<string, List<FilterItem>>();
+        foreach (var column in FilteredColumns)
+        {
+            var old = FilterLists.TryGetValue(column, out var items) ? items : new List<FilterItem>();
+            lists[column] = AutoSyncModels.Select(x => ColumnText(x, column)).Where(x => x.Length > 0).Distinct().OrderBy(x => x)
+                .Select(x => new FilterItem { Name = x, Value = x, IsChecked = old.Any(o => o.Name == x && o.IsChecked) }).ToList();
+        }
+
+        FilterLists = lists;
+    }
+
+    /// <summary>
+    /// A sync's value in a column, as the column shows it.
+    /// </summary>
+    private static string ColumnText(AutoSyncModel model, string column)
+    {
+        var value = typeof(AutoSyncModel).GetProperty(column)?.GetValue(model);
+        return value is DateTime date
+            ? date.ToString(LocalizationProvider.CurrentLocalization.ReceiptDateTimeFormat, LocalizationProvider.CurrentLocalization.Culture)
+            : value?.ToString() ?? string.Empty;
     }
 
     private void ApplyFilter()
@@ -221,6 +508,13 @@ public class AutoSyncViewModel : AutoSyncPageViewModelBase
                           || model.Name.Contains(text, StringComparison.OrdinalIgnoreCase)
                           || model.Description.Contains(text, StringComparison.OrdinalIgnoreCase);
         var matchesTags = SelectedTags.Count == 0 || SelectedTags.Any(x => x == model.From || x == model.To);
-        return matchesText && matchesTags;
+        var matchesColumns = _columnFilters.Values.All(filter =>
+        {
+            var value = ColumnText(model, filter.FilterProperty);
+            var checkedValues = (filter.FilterItems ?? Enumerable.Empty<FilterItem>()).Where(x => x.IsChecked).Select(x => x.Name).ToList();
+            return (checkedValues.Count == 0 || checkedValues.Contains(value)) &&
+                   (string.IsNullOrWhiteSpace(filter.SearchLineText) || value.Contains(filter.SearchLineText.Trim(), StringComparison.OrdinalIgnoreCase));
+        });
+        return model.SyncType == SelectedSyncType.ToString() && matchesText && matchesTags && matchesColumns;
     }
 }

@@ -1,14 +1,19 @@
+using IxmeRen.Abstractions.Providers;
 using IxmeRen.ViewModels.Enum;
+using Avalonia.Platform.Storage;
 using ReactiveUI;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Reactive;
+using System.Threading.Tasks;
 
 namespace IxmeRen.ViewModels.ViewModels;
 
 /// <summary>
-/// The page that sets up a new automatic sync: its name, type, period, start date and folder (creating it belongs to the auto-sync job).
+/// The page that sets up a new automatic sync (or a saved one being edited): its name, type, period, start date,
+/// folder and options; Create hands it to the auto-sync list.
 /// </summary>
 public class AutoSyncCreationViewModel : ViewModelBase
 {
@@ -25,12 +30,12 @@ public class AutoSyncCreationViewModel : ViewModelBase
     private SyncTypeOption _selectedSyncType;
     private SynchronizationPeriod _selectedSynchronizationPeriod;
 
-    public AutoSyncCreationViewModel()
+    public AutoSyncCreationViewModel(Func<Task> create)
     {
-        CreateCommand = ReactiveCommand.Create(() => { });
+        CreateCommand = ReactiveCommand.CreateFromTask(create);
         CancelCommand = ReactiveCommand.Create(() => IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
         ShowCalendarCommand = ReactiveCommand.Create(() => { IsCalendarOpen = !IsCalendarOpen; });
-        ShowFolderSelection = ReactiveCommand.Create(() => { IsFolderVisible = !IsFolderVisible; });
+        ShowFolderSelection = ReactiveCommand.CreateFromTask<string>(SelectFolderAsync);
     }
 
     public string Title
@@ -123,6 +128,25 @@ public class AutoSyncCreationViewModel : ViewModelBase
 
     public ReactiveCommand<Unit, Unit> ShowCalendarCommand { get; }
 
-    public ReactiveCommand<Unit, Unit> ShowFolderSelection { get; }
+    /// <summary>
+    /// Takes the folder given, or the one picked in the folder dialog when none is.
+    /// </summary>
+    public ReactiveCommand<string, Unit> ShowFolderSelection { get; }
 
+    public SyncTypeOption SyncTypeOptionOf(SyncType type) => SyncTypes.First(x => x.Type == type);
+
+    private async Task SelectFolderAsync(string path)
+    {
+        var storageProvider = MainWindowProvider.MainWindow?.StorageProvider;
+        if (string.IsNullOrEmpty(path) && storageProvider is { CanPickFolder: true })
+        {
+            var folders = await storageProvider.OpenFolderPickerAsync(new FolderPickerOpenOptions { AllowMultiple = false });
+            path = folders.FirstOrDefault()?.TryGetLocalPath();
+        }
+
+        if (!string.IsNullOrEmpty(path))
+        {
+            FolderPath = path;
+        }
+    }
 }

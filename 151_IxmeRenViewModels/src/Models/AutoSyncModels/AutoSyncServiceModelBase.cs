@@ -1,11 +1,12 @@
+using System.Windows.Input;
 using IxmeRen.ViewModels.Enum;
 using ReactiveUI;
-using System.Reactive;
 
 namespace IxmeRen.ViewModels.Models.AutoSyncModels;
 
 /// <summary>
-/// A service that an automatic sync can read from or write to, and its sign-in state.
+/// A service that an automatic sync can read from or write to, and its sign-in state; a side of the sync gives the
+/// sign-in and reload of the service row handed to its commands.
 /// </summary>
 public class AutoSyncServiceModelBase : ReactiveObject
 {
@@ -47,4 +48,7 @@ public class AutoSyncServiceModelBase : ReactiveObject
         set => this.RaiseAndSetIfChanged(ref _globalState, value);
     }
 
+    public ICommand LogInCommand { get; protected set; }
+
+    public ICommand ReloadCommand { get; protected set; }
 }

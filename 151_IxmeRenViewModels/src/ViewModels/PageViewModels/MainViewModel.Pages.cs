@@ -134,7 +134,7 @@ public partial class MainViewModel
             AmazonSearchNotificationViewModel = new AmazonSearchNotificationViewModel();
             PresetNotificationViewModel = new PresetNotificationViewModel();
         }));
-        steps.Add(new BuildStep("Auto-sync", () => AutoSyncVM = new AutoSyncViewModel()));
+        steps.Add(new BuildStep("Auto-sync", () => AutoSyncVM = new AutoSyncViewModel(this)));
         steps.Add(new BuildStep("Transfer", () =>
         {
             TransferVm = new TransferViewModel(this, OpenSignInWindowAsync);

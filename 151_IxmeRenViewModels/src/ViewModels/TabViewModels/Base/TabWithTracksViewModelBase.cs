@@ -157,6 +157,11 @@ public abstract class TabWithTracksViewModelBase : TabViewModelBase
     protected virtual Task LoadTracksAsync(IxmeRenWithTracksBase item) => Task.CompletedTask;
 
     /// <summary>
+    /// Reads an item's tracks where they aren't yet (a command on an item that wasn't opened).
+    /// </summary>
+    public Task LoadItemTracksAsync(IxmeRenWithTracksBase item) => LoadTracksAsync(item);
+
+    /// <summary>
     /// With an item open, selects its tracks; else the media items.
     /// </summary>
     protected override void SelectAll(bool isSelected)
