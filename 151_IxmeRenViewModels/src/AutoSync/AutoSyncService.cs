@@ -20,6 +20,13 @@ public class AutoSyncService : AutoSyncServiceModelBase
         ServiceName = section.Name;
         Update();
         section.ServiceInfo.Changed.Subscribe(_ => Update());
+        section.InitializationManager.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(section.InitializationManager.IsLoggingIn))
+            {
+                Update();
+            }
+        };
         section.PropertyChanged += (_, e) =>
         {
             if (e.PropertyName is nameof(SectionViewModelBase.IsLoading) or nameof(SectionViewModelBase.SelectedTab))

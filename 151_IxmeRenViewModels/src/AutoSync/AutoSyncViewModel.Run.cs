@@ -36,6 +36,8 @@ public partial class AutoSyncViewModel
 {
     private const string BackgroundArgument = "/startUpAutoSyncOnBackground";
     private static readonly HttpClient WebHooksClient = new() { Timeout = TimeSpan.FromSeconds(30) };
+    private readonly SemaphoreSlim _runs = new(1, 1);
+    private DispatcherTimer _timer;
 
     /// <summary>
     /// What one run of a sync did.
@@ -44,7 +46,9 @@ public partial class AutoSyncViewModel
 
     /// <summary>
     /// Loads the saved syncs at start and runs those that are due: always when the program opens, and in the
-    /// background start (the program started at the system's start) when the StartupAutoSyncs setting is on.
+    /// background start (the program started at the system's start) when the StartupAutoSyncs setting is on. While
+    /// the program is open, the syncs run on schedule: each minute those that are due and whose services are
+    /// signed in to.
     /// </summary>
     public Task StartInitialAutoSync() => OnUiThreadAsync(async () =>
     {
@@ -56,12 +60,25 @@ public partial class AutoSyncViewModel
 
         this.RaisePropertyChanged(nameof(AvailableTags));
         ApplyFilter();
-        if (!Environment.GetCommandLineArgs().Contains(BackgroundArgument) || IsSettingOn(SettingsOptionType.StartupAutoSyncs))
+        var isBackground = Environment.GetCommandLineArgs().Contains(BackgroundArgument);
+        if (!isBackground || IsSettingOn(SettingsOptionType.StartupAutoSyncs))
         {
             var now = DateTime.Now;
             await RunAsync(AutoSyncModels.Where(x => x.IsDue(now)).ToList());
         }
+
+        if (!isBackground && _timer == null)
+        {
+            _timer = new DispatcherTimer(TimeSpan.FromMinutes(1), DispatcherPriority.Background, async (_, _) =>
+            {
+                var now = DateTime.Now;
+                await RunAsync(AutoSyncModels.Where(x => x.IsDue(now) && IsReady(x.From) && IsReady(x.To)).ToList());
+            });
+            _timer.Start();
+        }
     });
+
+    private bool IsReady(string name) => _sections.FirstOrDefault(x => x.Name == name) is { RequiresSignIn: false };
 
     /// <summary>
     /// Runs the selected syncs now; the result page shows what changed.
@@ -89,6 +106,19 @@ public partial class AutoSyncViewModel
             return;
         }
 
+        await _runs.WaitAsync();
+        try
+        {
+            await RunAllAsync(models);
+        }
+        finally
+        {
+            _runs.Release();
+        }
+    }
+
+    private async Task RunAllAsync(IReadOnlyList<AutoSyncModel> models)
+    {
         var caches = AutoSyncJson.Load<AutoSyncCaches>(Paths.AutoSyncCaches);
         var outcomes = new List<RunOutcome>();
         if (IsSettingOn(SettingsOptionType.RunSyncsInParallel))
@@ -147,6 +177,9 @@ public partial class AutoSyncViewModel
             var destination = SectionOf(model.To);
             var items = await ReadItemsAsync(model);
             var cache = caches.Caches.FirstOrDefault(x => x.AutoSyncId == model.Id);
+            var data = model.SynchronizationDestinationData;
+            // The destination's playlists (where it lists them): a sync's playlist that is gone is made and filled anew.
+            var playlists = (await destination.GetPlaylistsAsync(CancellationToken.None)).Select(x => x.Id).ToHashSet();
             var found = new Dictionary<string, List<string>>();
             var notFound = 0;
             for (var i = 0; i < items.Count; i++)
@@ -155,8 +188,16 @@ public partial class AutoSyncViewModel
                 var key = ItemKey(item);
                 var tracks = item.AllTracks.ToList();
                 var known = cache != null && cache.TrackIdsByItem.TryGetValue(key, out var ids) ? ids.ToHashSet() : null;
+                var playlist = i < data.ItemIds.Count && (playlists.Count == 0 || playlists.Contains(data.ItemIds[i]))
+                    ? new IxmeRenPlayList { Id = data.ItemIds[i], Title = data.ItemTitles.ElementAtOrDefault(i) ?? item.Title }
+                    : null;
+                if (playlist == null && i < data.ItemIds.Count)
+                {
+                    known = null;
+                }
+
                 var added = tracks.Where(x => known == null || !known.Contains(TrackKey(x))).GroupBy(TrackKey).Select(x => x.First()).ToList();
-                var copied = await TransferAsync(model, i, item, added, destination, CancellationToken.None);
+                var copied = await TransferAsync(model, i, item, added, destination, playlist, CancellationToken.None);
                 result.Tracks.Added.AddRange(copied);
                 result.Tracks.Removed.AddRange((known ?? new HashSet<string>()).Except(tracks.Select(TrackKey))
                     .Select(x => new IxmeRenTrack { Title = x }));
@@ -199,23 +240,27 @@ public partial class AutoSyncViewModel
 
     /// <summary>
     /// The transfer of a sync's item: its tracks searched at the destination, and those found added to the item's
-    /// playlist there (the one chosen for the sync, else one made with the item's title at the first run). The
-    /// tracks of the item that were found are given back.
+    /// playlist there (the one chosen for the sync or made at its first run, else one made now with the item's
+    /// title). The tracks of the item that were found are given back.
     /// </summary>
     private static async Task<IReadOnlyList<IxmeRenTrack>> TransferAsync(AutoSyncModel model, int index, IxmeRenWithTracksBase item,
-        IReadOnlyList<IxmeRenTrack> tracks, SectionViewModelBase destination, CancellationToken token)
+        IReadOnlyList<IxmeRenTrack> tracks, SectionViewModelBase destination, IxmeRenPlayList playlist, CancellationToken token)
     {
-        var data = model.SynchronizationDestinationData;
-        IxmeRenPlayList playlist;
-        if (index < data.ItemIds.Count)
+        if (playlist == null)
         {
-            playlist = new IxmeRenPlayList { Id = data.ItemIds[index], Title = data.ItemTitles.ElementAtOrDefault(index) ?? string.Empty };
-        }
-        else
-        {
+            var data = model.SynchronizationDestinationData;
             playlist = await destination.CreatePlaylistAsync(item.Title, item.Description, token);
-            data.ItemIds.Add(playlist.Id ?? string.Empty);
-            data.ItemTitles.Add(playlist.Title ?? item.Title);
+            if (index < data.ItemIds.Count)
+            {
+                data.ItemIds[index] = playlist.Id ?? string.Empty;
+                data.ItemTitles[index] = playlist.Title ?? item.Title;
+            }
+            else
+            {
+                data.ItemIds.Add(playlist.Id ?? string.Empty);
+                data.ItemTitles.Add(playlist.Title ?? item.Title);
+            }
+
             model.DestinationPlaylistTitle = data.ToString();
         }
 

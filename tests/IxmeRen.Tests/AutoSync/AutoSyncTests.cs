@@ -67,6 +67,11 @@ public class AutoSyncTests : IDisposable
             return Task.FromResult(new IxmeRenPlayList { Id = id, Title = title });
         }
 
+        public override Task<IEnumerable<IxmeRenPlayList>> GetPlaylistsAsync(CancellationToken token) =>
+            IsUnreachable
+                ? throw new HttpRequestException("Connection refused (127.0.0.1:9)")
+                : Task.FromResult(Playlists.Keys.Select(x => new IxmeRenPlayList { Id = x }));
+
         public override Task AddTracksToPlaylistAsync(IxmeRenPlayList playlist, IReadOnlyList<IxmeRenTrack> tracks, CancellationToken token)
         {
             Playlists[playlist.Id].AddRange(tracks.Select(x => x.Id));
@@ -161,6 +166,25 @@ public class AutoSyncTests : IDisposable
         Assert.Equal((AutoSyncModel.Succeeded, playlist.Key), (road.Status, Assert.Single(road.SynchronizationDestinationData.ItemIds)));
         Assert.True(road.NextSynchronization > DateTime.Now.AddHours(23));
         Assert.Equal((string.Empty, null), (later.Status, later.LastSynchronized));
+    }
+
+    [AvaloniaFact]
+    public async Task ASyncWhosePlaylistIsGoneFromTheDestinationFillsANewOneWithAllItsTracks()
+    {
+        var source = await CsvSectionAsync(WriteCsv("road.csv", "One,A\nTwo,B\n"));
+        var destination = new Destination();
+        var sections = new SectionViewModelBase[] { source, destination };
+        AutoSyncJson.Save(Paths.AutoSyncModels, new List<AutoSyncModel> { Sync("Road", PlaylistId(source), DateTime.Now.AddHours(-1)) });
+        var autoSync = new AutoSyncViewModel(new MainViewModel(), sections);
+        await autoSync.StartInitialAutoSync();
+        destination.Playlists.Clear();
+        destination.Playlists["other"] = new List<string>();
+
+        autoSync.AutoSyncModels[0].IsSelected = true;
+        await autoSync.StartSelectedAutoSync.Execute();
+
+        Assert.Equal(new[] { "server-One", "server-Two" }, destination.Playlists["playlist-2"]);
+        Assert.Equal("playlist-2", Assert.Single(autoSync.AutoSyncModels[0].SynchronizationDestinationData.ItemIds));
     }
 
     [AvaloniaFact]
