@@ -68,14 +68,14 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
             BuildFilterLists();
             ApplyFilter();
         });
-        SelectTag = ReactiveCommand.Create<string>(tag =>
+        SelectTag = ReactiveCommand.Create<AutoSyncTag>(tag =>
         {
-            if (!string.IsNullOrEmpty(tag) && !SelectedTags.Contains(tag))
+            if (tag != null && !SelectedTags.Contains(tag))
             {
                 SelectedTags.Add(tag);
             }
         });
-        DeselectTag = ReactiveCommand.Create<string>(tag => SelectedTags.Remove(tag));
+        DeselectTag = ReactiveCommand.Create<AutoSyncTag>(tag => SelectedTags.Remove(tag));
         SelectModelCommand = ReactiveCommand.Create<AutoSyncModel>(model =>
         {
             if (model != null)
@@ -171,10 +171,10 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
 
     public ObservableCollection<AutoSyncModel> AutosyncModels => VisibleAutoSyncModels;
 
-    public IEnumerable<string> AvailableTags =>
-        AutoSyncModels.SelectMany(x => new[] { x.From, x.To }).Where(x => !string.IsNullOrEmpty(x)).Distinct();
+    public IEnumerable<AutoSyncTag> AvailableTags =>
+        AutoSyncModels.SelectMany(x => new[] { x.From, x.To }).Where(x => !string.IsNullOrEmpty(x)).Distinct().Select(x => new AutoSyncTag(x));
 
-    public ObservableCollection<string> SelectedTags { get; } = new();
+    public ObservableCollection<AutoSyncTag> SelectedTags { get; } = new();
 
     /// <summary>
     /// Each filtered column's values (its filter's list), by the property the column shows.
@@ -223,8 +223,8 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
 
     public ReactiveCommand<Unit, Unit> ShowFiltersCommand { get; }
     public ReactiveCommand<Unit, Unit> ClearFiltersCommand { get; }
-    public ReactiveCommand<string, Unit> SelectTag { get; }
-    public ReactiveCommand<string, Unit> DeselectTag { get; }
+    public ReactiveCommand<AutoSyncTag, Unit> SelectTag { get; }
+    public ReactiveCommand<AutoSyncTag, Unit> DeselectTag { get; }
     public ReactiveCommand<AutoSyncModel, Unit> SelectModelCommand { get; }
     public ReactiveCommand<bool?, Unit> SelectAllModelsCommand { get; }
 
@@ -490,12 +490,27 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
             : value?.ToString() ?? string.Empty;
     }
 
+    /// <summary>
+    /// Shows the syncs that the filters let through, in their order: the others are taken out and the missing ones put
+    /// in their place (the table keeps the rows that stay).
+    /// </summary>
     private void ApplyFilter()
     {
-        VisibleAutoSyncModels.Clear();
-        foreach (var model in AutoSyncModels.Where(Matches))
+        var visible = AutoSyncModels.Where(Matches).ToList();
+        for (var i = VisibleAutoSyncModels.Count - 1; i >= 0; i--)
         {
-            VisibleAutoSyncModels.Add(model);
+            if (!visible.Contains(VisibleAutoSyncModels[i]))
+            {
+                VisibleAutoSyncModels.RemoveAt(i);
+            }
+        }
+
+        for (var i = 0; i < visible.Count; i++)
+        {
+            if (i >= VisibleAutoSyncModels.Count || VisibleAutoSyncModels[i] != visible[i])
+            {
+                VisibleAutoSyncModels.Insert(i, visible[i]);
+            }
         }
 
         this.RaisePropertyChanged(nameof(IsAllModelsSelected));
@@ -507,7 +522,7 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
         var matchesText = text.Length == 0
                           || model.Name.Contains(text, StringComparison.OrdinalIgnoreCase)
                           || model.Description.Contains(text, StringComparison.OrdinalIgnoreCase);
-        var matchesTags = SelectedTags.Count == 0 || SelectedTags.Any(x => x == model.From || x == model.To);
+        var matchesTags = SelectedTags.Count == 0 || SelectedTags.Any(x => x.Name == model.From || x.Name == model.To);
         var matchesColumns = _columnFilters.Values.All(filter =>
         {
             var value = ColumnText(model, filter.FilterProperty);
