@@ -268,7 +268,8 @@ public partial class AutoSyncViewModel
         var matches = new List<IxmeRenTrack>();
         foreach (var track in tracks)
         {
-            var match = (await destination.SearchTracksAsync(track, token)).FirstOrDefault();
+            // A destination that can't be searched (a DJ program's file) takes the tracks as they are.
+            var match = destination.CanSearch ? (await destination.SearchTracksAsync(track, token)).FirstOrDefault() : track;
             if (match != null)
             {
                 copied.Add(track);

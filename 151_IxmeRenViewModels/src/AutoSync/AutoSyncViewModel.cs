@@ -445,7 +445,7 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
             return;
         }
 
-        string IconOf(string name) => _sections.FirstOrDefault(x => x.Name == name)?.SmallLogoKey.ToString() ?? string.Empty;
+        string IconOf(string name) => _sections.FirstOrDefault(x => x.Name == name)?.LogoPath ?? string.Empty;
         Navigate("AutoSyncDetailsWindow", new AutoSyncDetailsViewModel(model, IconOf(model.From), IconOf(model.To)));
     }
 
