@@ -39,7 +39,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
         AddAccountCommand = ReactiveCommand.CreateFromTask(AddAccountAsync);
         LogoutCommand = ReactiveCommand.CreateFromTask(LogoutAsync);
         ToggleFavouriteCommand = ReactiveCommand.Create(() => { IsFavourite = !IsFavourite; });
-        TransferCommand = ReactiveCommand.CreateFromTask(TransferAsync,
+        TransferCommand = ReactiveCommand.CreateFromTask<object>(_ => TransferAsync(),
             this.WhenAnyValue(x => x.SelectedTab, x => x.SelectedTab.SelectionInfo.Count, (tab, count) => tab != null && count > 0));
         AdditionalInfo = new NoAccountManagerViewModel(this);
         ServiceInfo.RegistrationState = RegistrationState.RegistrationNotRequired;
@@ -77,6 +77,11 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     /// Style class of the service's logo.
     /// </summary>
     public string LogoPath => LogoKey.ToString();
+
+    /// <summary>
+    /// Style class of the section's item in the auto-sync lists (its logo's).
+    /// </summary>
+    public string ClassName => LogoPath;
 
     /// <summary>
     /// Style classes of the service's icon in the side bar's list, and of the icon of the selected one.
@@ -164,9 +169,10 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     public ReactiveCommand<Unit, Unit> LogoutCommand { get; }
 
     /// <summary>
-    /// Transfers what is selected in the open tab; enabled while something is.
+    /// Transfers what is selected in the open tab; enabled while something is. The main view's button hands in its
+    /// data context, which the transfer doesn't need.
     /// </summary>
-    public ReactiveCommand<Unit, Unit> TransferCommand { get; }
+    public ReactiveCommand<object, Unit> TransferCommand { get; }
 
     /// <summary>
     /// Whether the user marked the service as a favourite on its tile; the tile's star toggles it.
@@ -189,6 +195,7 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
             return;
         }
 
+        OfferCommands(tab);
         SelectedTab = tab;
         if (!tab.IsLoaded)
         {
@@ -335,10 +342,9 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
     /// <summary>
     /// The transfer of the open tab's selection: it opens the choice of the destination.
     /// </summary>
-    protected virtual Task TransferAsync()
+    protected virtual async Task TransferAsync()
     {
-        GlobalContainer.NavigationContainer?.MainPage?.TransferNavigation.NavigateToTransferToPage();
-        return Task.CompletedTask;
+        GlobalContainer.MainVm?.TransferVm?.ChooseDestination(this, await GetTransferItemsAsync());
     }
 
     /// <summary>

@@ -33,10 +33,24 @@ public class MediaItemsTabViewModel : TabWithTracksViewModelBase
         TitleColumnHeader = title;
         EmptyTabText = kind == MediaItemKind.Tracks ? "No tracks" : "Nothing here yet";
         EmptyText = EmptyTabText;
-        BackCommand = ReactiveCommand.Create(() => GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
+        BackCommand = ReactiveCommand.Create(() =>
+        {
+            // Back on the list: no item is open any more (what is ticked is the list's again).
+            if (kind != MediaItemKind.Tracks)
+            {
+                SelectedPlaylist = null;
+            }
+
+            GlobalContainer.NavigationContainer?.MainPage?.NavigateBack();
+        });
     }
 
     public MediaItemKind Kind { get; }
+
+    /// <summary>
+    /// The page that shows an opened item's tracks (sections with their own pages give theirs).
+    /// </summary>
+    public string TracksPageKey { get; set; } = "Tracks";
 
     public override async Task LoadAsync()
     {
@@ -70,7 +84,7 @@ public class MediaItemsTabViewModel : TabWithTracksViewModelBase
         await base.OpenItemAsync(item);
         if (item != null && Kind != MediaItemKind.Tracks)
         {
-            GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("Tracks", this);
+            GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(TracksPageKey, this);
         }
     }
 }
