@@ -20,8 +20,11 @@ using IxmeRen.ViewModels.Services.Settings;
 using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings;
 using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings.Interfaces;
 using IxmeRen.ViewModels.ViewModels.Base;
+using IxmeRen.ViewModels.ViewModels.SectionViewModels.Dj;
 using IxmeRen.ViewModels.ViewModels.TabViewModels;
 using IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
+using IxmeRen.ViewModels.ViewModels.MatchViewModels;
+using IxmeRen.ViewModels.ViewModels.TransferViewModels;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.AutoSync;
@@ -172,14 +175,29 @@ public partial class AutoSyncViewModel
             Tracks = new AutoSyncItemsReport<IxmeRenTrack> { AutoSyncId = model.Id, Date = now }
         };
         var albums = new AutoSyncItemsReport<IxmeRenAlbum> { AutoSyncId = model.Id, Date = now };
+        var destination = _sections.FirstOrDefault(x => x.Name == model.To);
+        var djFile = (destination as DjSectionViewModel)?.FilePath;
         try
         {
-            var destination = SectionOf(model.To);
+            destination = SectionOf(model.To);
+            if (destination is DjSectionViewModel dj && !string.IsNullOrEmpty(model.FolderPath))
+            {
+                // A DJ program's file: the sync's own, in its folder.
+                var name = string.Concat(model.Name.Split(System.IO.Path.GetInvalidFileNameChars()));
+                dj.FilePath = System.IO.Path.Combine(model.FolderPath, $"{name}.{dj.FileType.Extensions.FirstOrDefault()}");
+            }
+
             var items = await ReadItemsAsync(model);
             var cache = caches.Caches.FirstOrDefault(x => x.AutoSyncId == model.Id);
             var data = model.SynchronizationDestinationData;
+            var removing = model.Options.Contains(IxmeRen.ViewModels.ViewModels.AutoSyncCreationViewModel.RemoveTracksOption) && destination.CanRemoveTracks;
+            if (removing)
+            {
+                await RefreshAsync(destination);
+            }
+
             // The destination's playlists (where it lists them): a sync's playlist that is gone is made and filled anew.
-            var playlists = (await destination.GetPlaylistsAsync(CancellationToken.None)).Select(x => x.Id).ToHashSet();
+            var playlists = (await destination.GetPlaylistsAsync(CancellationToken.None)).ToList();
             var found = new Dictionary<string, List<string>>();
             var notFound = 0;
             for (var i = 0; i < items.Count; i++)
@@ -188,23 +206,32 @@ public partial class AutoSyncViewModel
                 var key = ItemKey(item);
                 var tracks = item.AllTracks.ToList();
                 var known = cache != null && cache.TrackIdsByItem.TryGetValue(key, out var ids) ? ids.ToHashSet() : null;
-                var playlist = i < data.ItemIds.Count && (playlists.Count == 0 || playlists.Contains(data.ItemIds[i]))
-                    ? new IxmeRenPlayList { Id = data.ItemIds[i], Title = data.ItemTitles.ElementAtOrDefault(i) ?? item.Title }
+                var playlist = i < data.ItemIds.Count
+                    ? playlists.FirstOrDefault(x => x.Id == data.ItemIds[i]) ?? (playlists.Count == 0
+                        ? new IxmeRenPlayList { Id = data.ItemIds[i], Title = data.ItemTitles.ElementAtOrDefault(i) ?? item.Title }
+                        : null)
                     : null;
                 if (playlist == null && i < data.ItemIds.Count)
                 {
                     known = null;
                 }
 
+                var removed = (known ?? new HashSet<string>()).Except(tracks.Select(TrackKey)).ToHashSet();
                 var added = tracks.Where(x => known == null || !known.Contains(TrackKey(x))).GroupBy(TrackKey).Select(x => x.First()).ToList();
                 var copied = await TransferAsync(model, i, item, added, destination, playlist, CancellationToken.None);
                 result.Tracks.Added.AddRange(copied);
-                result.Tracks.Removed.AddRange((known ?? new HashSet<string>()).Except(tracks.Select(TrackKey))
-                    .Select(x => new IxmeRenTrack { Title = x }));
+                result.Tracks.Removed.AddRange(removed.Select(x => new IxmeRenTrack { Title = x }));
                 notFound += added.Count - copied.Count;
                 if (copied.Count > 0 && item is IxmeRenAlbum album)
                 {
                     albums.Added.Add(album);
+                }
+
+                // With the option, what the source no longer holds is taken out of the destination's playlist.
+                var taken = removing && playlist != null ? playlist.AllTracks.Where(x => removed.Contains(TrackKey(x))).ToList() : null;
+                if (taken?.Count > 0)
+                {
+                    await destination.RemoveTracksFromPlaylistAsync(playlist, taken, CancellationToken.None);
                 }
 
                 found[key] = tracks.Select(TrackKey).Distinct().ToList();
@@ -234,18 +261,35 @@ public partial class AutoSyncViewModel
             model.Status = AutoSyncModel.Failed;
             model.StatusDescription = exception.Message;
         }
+        finally
+        {
+            if (destination is DjSectionViewModel dj)
+            {
+                dj.FilePath = djFile;
+            }
+        }
 
         return new RunOutcome(model, result, albums);
     }
 
     /// <summary>
-    /// The transfer of a sync's item: its tracks searched at the destination, and those found added to the item's
-    /// playlist there (the one chosen for the sync or made at its first run, else one made now with the item's
-    /// title). The tracks of the item that were found are given back.
+    /// The transfer of a sync's item, as the transfer searches and writes without its pages: the tracks (but the
+    /// ignored ones) searched at the destination and graded (TransferSearch), and those that the transfer settings'
+    /// lowest grade accepts added to the item's playlist there (the one chosen for the sync or made at its first run,
+    /// else one made now with the item's title). The item's tracks that were written are given back.
     /// </summary>
-    private static async Task<IReadOnlyList<IxmeRenTrack>> TransferAsync(AutoSyncModel model, int index, IxmeRenWithTracksBase item,
+    private async Task<IReadOnlyList<IxmeRenTrack>> TransferAsync(AutoSyncModel model, int index, IxmeRenWithTracksBase item,
         IReadOnlyList<IxmeRenTrack> tracks, SectionViewModelBase destination, IxmeRenPlayList playlist, CancellationToken token)
     {
+        var settings = _mainViewModel.SettingsVM;
+        var search = new TransferSearch(destination, settings, settings);
+        var ignored = new IgnoredTracksList(Paths.IgnoredTracks);
+        var results = new List<TrackMatchResult>();
+        foreach (var track in tracks.Where(x => !ignored.Contains(x)))
+        {
+            results.Add(await search.SearchAsync(track, token));
+        }
+
         if (playlist == null)
         {
             var data = model.SynchronizationDestinationData;
@@ -264,25 +308,13 @@ public partial class AutoSyncViewModel
             model.DestinationPlaylistTitle = data.ToString();
         }
 
-        var copied = new List<IxmeRenTrack>();
-        var matches = new List<IxmeRenTrack>();
-        foreach (var track in tracks)
+        var accepted = results.Where(x => x.IsAccepted(SettingsViewModel.TransferSettingsTab.SelectedSearchResultFilterCategory)).ToList();
+        if (accepted.Count > 0)
         {
-            // A destination that can't be searched (a DJ program's file) takes the tracks as they are.
-            var match = destination.CanSearch ? (await destination.SearchTracksAsync(track, token)).FirstOrDefault() : track;
-            if (match != null)
-            {
-                copied.Add(track);
-                matches.Add(match);
-            }
+            await destination.AddTracksToPlaylistAsync(playlist, accepted.Select(x => x.FoundTrack).ToList(), token);
         }
 
-        if (matches.Count > 0)
-        {
-            await destination.AddTracksToPlaylistAsync(playlist, matches, token);
-        }
-
-        return copied;
+        return accepted.Select(x => x.DesiredTrack).ToList();
     }
 
     /// <summary>

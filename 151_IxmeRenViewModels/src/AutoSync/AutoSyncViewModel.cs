@@ -19,6 +19,7 @@ using IxmeRen.ViewModels.ViewModels;
 using IxmeRen.ViewModels.ViewModels.Base;
 using IxmeRen.ViewModels.ViewModels.CommandViewModels.TransferHistory;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
+using IxmeRen.ViewModels.ViewModels.SectionViewModels.Dj;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.AutoSync;
@@ -291,7 +292,7 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
             }
         }
 
-        creation.IsFolderVisible = Creation.DestinationModel.SelectedService?.Section.Group == ServicesGroupKind.Files;
+        creation.IsFolderVisible = Creation.DestinationModel.SelectedService?.Section is DjSectionViewModel;
         Navigate("AutoSyncCreationPage");
         return Task.CompletedTask;
     }
@@ -318,7 +319,7 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
             .FirstOrDefault(x => PeriodOf(x) == model.SynchronizationPeriod);
         foreach (var option in creation.SyncOptions)
         {
-            option.IsSelected = model.Options.Contains(option.Title);
+            option.IsSelected = model.Options.Contains(option.Key);
         }
 
         await OpenCreationPageAsync();
@@ -338,6 +339,12 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
         }
 
         var creation = AutoSyncCreationViewModel;
+        if (destination.SelectedService.Section is DjSectionViewModel && string.IsNullOrEmpty(creation.FolderPath))
+        {
+            await MessageBox.ShowError(LocalizationProvider.Localization.Strings["AutoSyncChooseFolder"]);
+            return;
+        }
+
         var model = _edited ?? new AutoSyncModel();
         var type = SelectedSyncType;
         var sourceItem = type == SyncType.Tracks ? null : source.SelectedSourceItem;
@@ -361,7 +368,7 @@ public partial class AutoSyncViewModel : AutoSyncPageViewModelBase
         model.SynchronizationPeriod = PeriodOf(creation.SelectedSynchronizationPeriod);
         model.StartDate = creation.StartDate;
         model.FolderPath = creation.FolderPath ?? string.Empty;
-        model.Options = creation.SyncOptions.Where(x => x.IsSelected).Select(x => x.Title).ToList();
+        model.Options = creation.SyncOptions.Where(x => x.IsSelected).Select(x => x.Key).ToList();
         if (_edited == null)
         {
             Add(model);

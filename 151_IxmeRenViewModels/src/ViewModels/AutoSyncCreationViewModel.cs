@@ -1,3 +1,4 @@
+using IxmeRen.Abstractions.Localization;
 using IxmeRen.Abstractions.Providers;
 using IxmeRen.ViewModels.Enum;
 using Avalonia.Platform.Storage;
@@ -30,8 +31,19 @@ public class AutoSyncCreationViewModel : ViewModelBase
     private SyncTypeOption _selectedSyncType;
     private SynchronizationPeriod _selectedSynchronizationPeriod;
 
+    /// <summary>
+    /// The option that takes out of the destination's playlist what the source no longer holds.
+    /// </summary>
+    public const string RemoveTracksOption = "RemoveTracks";
+
     public AutoSyncCreationViewModel(Func<Task> create)
     {
+        SyncOptions.Add(new AutoSyncOption
+        {
+            Key = RemoveTracksOption,
+            Title = LocalizationProvider.Localization.Strings["AutoSyncRemoveTracks"],
+            Description = LocalizationProvider.Localization.Strings["AutoSyncRemoveTracksDescription"]
+        });
         CreateCommand = ReactiveCommand.CreateFromTask(create);
         CancelCommand = ReactiveCommand.Create(() => IxmeRen.ViewModels.Constants.GlobalContainer.NavigationContainer?.MainPage?.NavigateBack());
         ShowCalendarCommand = ReactiveCommand.Create(() => { IsCalendarOpen = !IsCalendarOpen; });

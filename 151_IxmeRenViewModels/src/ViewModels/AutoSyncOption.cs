@@ -10,6 +10,11 @@ public class AutoSyncOption : ViewModelBase
 {
     private bool _isSelected;
 
+    /// <summary>
+    /// What a sync keeps of the option when it is ticked.
+    /// </summary>
+    public string Key { get; set; } = string.Empty;
+
     public string Title { get; set; } = string.Empty;
 
     public string Description { get; set; } = string.Empty;

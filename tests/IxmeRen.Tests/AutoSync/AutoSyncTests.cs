@@ -11,6 +11,7 @@ using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.Services.MusicServices.Files;
 using IxmeRen.ViewModels.ViewModels.Base;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
+using IxmeRen.ViewModels.ViewModels;
 using IxmeRen.ViewModels.ViewModels.SectionViewModels;
 using Xunit;
 
@@ -103,6 +104,16 @@ public class AutoSyncTests : IDisposable
         SynchronizationSourceData = { ItemIds = { playlistId }, ItemTitles = { "road" } }
     };
 
+    /// <summary>
+    /// The main view model with its settings, which the transfer's search reads.
+    /// </summary>
+    private static MainViewModel NewMain()
+    {
+        var main = new MainViewModel();
+        main.BuildSteps().Single(x => x.Message == "Settings").Build();
+        return main;
+    }
+
     private static async Task Until(Func<bool> condition)
     {
         for (var i = 0; i < 300 && !condition(); i++)
@@ -114,8 +125,9 @@ public class AutoSyncTests : IDisposable
     public async Task ASyncSetUpOnThePagesIsSavedAndListedInMySyncs()
     {
         var source = await CsvSectionAsync(WriteCsv("road.csv", "One,A\n"));
-        var main = new MainViewModel();
-        var autoSync = new AutoSyncViewModel(main, new SectionViewModelBase[] { source, new Destination() });
+        var main = NewMain();
+        var destination = new Destination();
+        var autoSync = new AutoSyncViewModel(main, new SectionViewModelBase[] { source, destination });
         var sides = autoSync.Creation;
 
         await autoSync.AddAutoSyncCommand.Execute();
@@ -123,7 +135,7 @@ public class AutoSyncTests : IDisposable
         await Until(() => autoSync.Playlists.Source.Items.Count == 1);
         sides.SourceModel.SelectedSourceItem = autoSync.Playlists.Source.Items[0];
         var chosenBeforeDestination = main.IsValidConfigured;
-        sides.DestinationModel.SelectedService = Assert.Single(sides.DestinationModel.Services);
+        sides.DestinationModel.SelectedService = sides.DestinationModel.Services.Single(x => x.Section == destination);
         await sides.AddAutoSyncCommand.Execute();
         var creation = autoSync.AutoSyncCreationViewModel;
         creation.SyncName = "Road trip";
@@ -149,14 +161,14 @@ public class AutoSyncTests : IDisposable
         {
             Sync("Road", PlaylistId(source), DateTime.Now.AddHours(-1)), Sync("Later", PlaylistId(source), DateTime.Now.AddDays(1))
         });
-        await new AutoSyncViewModel(new MainViewModel(), sections).StartInitialAutoSync();
+        await new AutoSyncViewModel(NewMain(), sections).StartInitialAutoSync();
 
         // A track is added to the file, and a day goes by.
         File.AppendAllText(path, "Two,B\n");
         var models = AutoSyncJson.Load<List<AutoSyncModel>>(Paths.AutoSyncModels);
         models[0].LastSynchronized = DateTime.Now.AddDays(-1);
         AutoSyncJson.Save(Paths.AutoSyncModels, models);
-        var restarted = new AutoSyncViewModel(new MainViewModel(), sections);
+        var restarted = new AutoSyncViewModel(NewMain(), sections);
         await restarted.StartInitialAutoSync();
 
         var playlist = Assert.Single(destination.Playlists);
@@ -175,7 +187,7 @@ public class AutoSyncTests : IDisposable
         var destination = new Destination();
         var sections = new SectionViewModelBase[] { source, destination };
         AutoSyncJson.Save(Paths.AutoSyncModels, new List<AutoSyncModel> { Sync("Road", PlaylistId(source), DateTime.Now.AddHours(-1)) });
-        var autoSync = new AutoSyncViewModel(new MainViewModel(), sections);
+        var autoSync = new AutoSyncViewModel(NewMain(), sections);
         await autoSync.StartInitialAutoSync();
         destination.Playlists.Clear();
         destination.Playlists["other"] = new List<string>();
@@ -188,12 +200,39 @@ public class AutoSyncTests : IDisposable
     }
 
     [AvaloniaFact]
+    public async Task WithItsOptionASyncTakesOutOfTheDestinationWhatTheSourceNoLongerHolds()
+    {
+        var path = WriteCsv("road.csv", "One,A\nTwo,B\n");
+        var source = await CsvSectionAsync(path);
+        var copies = new FileSectionViewModel("CSV copies", new IxmeRenFileType("CSV", "csv"), "Import CSV", FileReaders.Csv,
+            (MediaItemKind.Playlists, Path.Combine(_folder, "copies.json")));
+        var sync = Sync("Road", PlaylistId(source), DateTime.Now.AddHours(-1));
+        sync.To = copies.Name;
+        sync.Options.Add(AutoSyncCreationViewModel.RemoveTracksOption);
+        AutoSyncJson.Save(Paths.AutoSyncModels, new List<AutoSyncModel> { sync });
+        var autoSync = new AutoSyncViewModel(NewMain(), new SectionViewModelBase[] { source, copies });
+        await autoSync.StartInitialAutoSync();
+        var written = Assert.Single(Directory.GetFiles(Path.Combine(_folder, "Playlists")));
+        var first = File.ReadAllText(written);
+
+        File.WriteAllText(path, "Title,Artist\nOne,A\n");
+        autoSync.AutoSyncModels[0].IsSelected = true;
+        await autoSync.StartSelectedAutoSync.Execute();
+
+        Assert.Contains("Two", first);
+        Assert.Equal(AutoSyncModel.Succeeded, autoSync.AutoSyncModels[0].Status);
+        Assert.DoesNotContain("Two", File.ReadAllText(written));
+        Assert.Contains("One", File.ReadAllText(written));
+        Assert.Equal(new[] { "B - Two" }, autoSync.Result.Tracks.Removed.Select(x => x.Title));
+    }
+
+    [AvaloniaFact]
     public async Task ASyncWhoseDestinationCantBeReachedEndsWithItsErrorAndStaysDue()
     {
         var source = await CsvSectionAsync(WriteCsv("road.csv", "One,A\n"));
         var destination = new Destination { IsUnreachable = true };
         AutoSyncJson.Save(Paths.AutoSyncModels, new List<AutoSyncModel> { Sync("Road", PlaylistId(source), DateTime.Now.AddHours(-1)) });
-        var autoSync = new AutoSyncViewModel(new MainViewModel(), new SectionViewModelBase[] { source, destination });
+        var autoSync = new AutoSyncViewModel(NewMain(), new SectionViewModelBase[] { source, destination });
 
         await autoSync.StartInitialAutoSync();
 
@@ -215,7 +254,7 @@ public class AutoSyncTests : IDisposable
             new() { Name = "three", From = "CSV", To = "Emby", SyncType = "Playlists", StartDate = later },
             new() { Name = "four", From = "CSV", To = "Emby", SyncType = "Albums", StartDate = later }
         });
-        var autoSync = new AutoSyncViewModel(new MainViewModel(), Array.Empty<SectionViewModelBase>());
+        var autoSync = new AutoSyncViewModel(NewMain(), Array.Empty<SectionViewModelBase>());
         await autoSync.StartInitialAutoSync();
         string[] Visible() => autoSync.VisibleAutoSyncModels.Select(x => x.Name).ToArray();
 
@@ -242,7 +281,7 @@ public class AutoSyncTests : IDisposable
             new() { Name = "one", From = "CSV", To = "Emby", SyncType = "Playlists", StartDate = DateTime.Now.AddDays(1),
                 SynchronizationSourceData = { ItemIds = { "a" }, ItemTitles = { "A" } } }
         });
-        var autoSync = new AutoSyncViewModel(new MainViewModel(), Array.Empty<SectionViewModelBase>());
+        var autoSync = new AutoSyncViewModel(NewMain(), Array.Empty<SectionViewModelBase>());
         await autoSync.StartInitialAutoSync();
         var file = Path.Combine(_folder, "syncs.json");
         var exported = autoSync.AutoSyncModels[0];
