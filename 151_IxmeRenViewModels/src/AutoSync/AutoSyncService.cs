@@ -47,7 +47,7 @@ public class AutoSyncService : AutoSyncServiceModelBase
     /// <summary>
     /// The row's style class (the service's logo).
     /// </summary>
-    public string ClassName => Section.LogoPath;
+    public string ClassName => Section.ClassName;
 
     /// <summary>
     /// What the row's template reads the sign-in state and progress from.
