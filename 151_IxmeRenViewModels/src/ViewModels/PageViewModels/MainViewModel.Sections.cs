@@ -50,6 +50,8 @@ public partial class MainViewModel
             section.WhenAnyValue(x => x.IsFavourite).Skip(1).Subscribe(_ => OnFavouriteChanged());
         }
 
+        SectionViewModelBase.RestoreAccounts(Sections);
+        SettingsVM.LoggedServicesViewModel.Refresh(Sections);
         SetSectionGroups();
         TransferToVM.SetGroups(GroupSections(Sections.Where(x => x.CanCreatePlaylist)));
         SmartPlaylistServicesVM.SetGroups(GroupSections(Sections.Where(x => x.CanCreatePlaylist)));
@@ -167,10 +169,17 @@ public partial class MainViewModel
         }
     }
 
+    /// <summary>
+    /// A section signed out: it leaves the signed-in services, and its page, if open, shows its sign-in.
+    /// </summary>
     public void OnSectionSignedOut(SectionViewModelBase section)
     {
         SettingsVM?.LoggedServicesViewModel.LoggedServices.Remove(section);
         this.RaisePropertyChanged(nameof(HasLoggedAccounts));
+        if (SelectedSidebarItem == section && section.RequiresSignIn)
+        {
+            _ = OpenSectionAsync(section);
+        }
     }
 
     /// <summary>
