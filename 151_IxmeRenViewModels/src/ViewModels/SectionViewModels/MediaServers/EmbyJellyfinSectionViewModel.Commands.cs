@@ -17,8 +17,8 @@ public partial class EmbyJellyfinSectionViewModel
 
     public override bool CanRemoveTracks => true;
 
-    public override Task DeletePlaylistAsync(IxmeRenPlayList playlist, CancellationToken token) =>
-        _api.PlaylistEndpoint.DeletePlaylist(playlist.Id);
+    public override async Task DeletePlaylistAsync(IxmeRenPlayList playlist, CancellationToken token) =>
+        await (await ApiAsync()).PlaylistEndpoint.DeletePlaylist(playlist.Id);
 
     /// <summary>
     /// 013 takes every entry of a track out of the playlist: where another entry of a track taken out stays (a
@@ -34,6 +34,6 @@ public partial class EmbyJellyfinSectionViewModel
             return;
         }
 
-        await _api.PlaylistEndpoint.DeleteTracksFromPlaylist(playlist.Id, tracks.Select(x => x.Id).Distinct().ToList());
+        await (await ApiAsync()).PlaylistEndpoint.DeleteTracksFromPlaylist(playlist.Id, tracks.Select(x => x.Id).Distinct().ToList());
     }
 }

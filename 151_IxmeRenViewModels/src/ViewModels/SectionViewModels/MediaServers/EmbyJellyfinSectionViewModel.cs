@@ -42,14 +42,14 @@ public partial class EmbyJellyfinSectionViewModel : SectionViewModelBase
         ServiceInfo.RegistrationState = RegistrationState.Nonlogin;
         InitializationManager = new AccountManagerViewModel(this);
         AddTab(AppTabs.Playlists, MediaItemKind.Playlists,
-            async () => (await _api.PlaylistEndpoint.GetPlaylists()).Select(ToPlaylist));
+            async () => (await (await ApiAsync()).PlaylistEndpoint.GetPlaylists()).Select(ToPlaylist));
         AddTab(AppTabs.Albums, MediaItemKind.Albums,
-            async () => (await _api.AlbumEndpoint.GetAlbums() ?? new List<Album>()).Select(ToAlbum));
+            async () => (await (await ApiAsync()).AlbumEndpoint.GetAlbums() ?? new List<Album>()).Select(ToAlbum));
         AddTab(AppTabs.Artists, MediaItemKind.Artists,
-            async () => (await _api.ArtistEndpoint.GetArtists() ?? new List<Artist>()).Select(ToArtist));
-        AddTab(AppTabs.Tracks, MediaItemKind.Tracks, async () => (await _api.TrackEndpoint.GetAllTracks()).Select(ToTrack));
+            async () => (await (await ApiAsync()).ArtistEndpoint.GetArtists() ?? new List<Artist>()).Select(ToArtist));
+        AddTab(AppTabs.Tracks, MediaItemKind.Tracks, async () => (await (await ApiAsync()).TrackEndpoint.GetAllTracks()).Select(ToTrack));
         AddTab(AppTabs.Favorites, MediaItemKind.Tracks,
-            async () => (await _api.TrackEndpoint.GetFavoriteTracks()).Select(ToTrack));
+            async () => (await (await ApiAsync()).TrackEndpoint.GetFavoriteTracks()).Select(ToTrack));
     }
 
     public override bool CanSearch => true;
@@ -83,6 +83,15 @@ public partial class EmbyJellyfinSectionViewModel : SectionViewModelBase
         return login;
     }
 
+    /// <summary>
+    /// The client, signed in with the current account where it isn't yet (an account restored at the start).
+    /// </summary>
+    private async Task<BaseApi> ApiAsync()
+    {
+        await EnsureSignedInAsync();
+        return _api;
+    }
+
     protected override Task SignOutAsync()
     {
         _api = null;
@@ -96,31 +105,31 @@ public partial class EmbyJellyfinSectionViewModel : SectionViewModelBase
     {
         if (!_areTracksFetched)
         {
-            await _api.TrackEndpoint.FetchLocalTracks();
+            await (await ApiAsync()).TrackEndpoint.FetchLocalTracks();
             _areTracksFetched = true;
         }
 
         var query = (track.Title + " " + track.Artist).Trim();
-        return _api.TrackEndpoint.Search(query)
+        return (await ApiAsync()).TrackEndpoint.Search(query)
             .OrderByDescending(x => FuzzyStringSimilarity.CalculateFuzzyEqualValue(query, x.Name + " " + JoinManager.JoinArtists(x.Artists)))
             .Select(ToTrack).ToList();
     }
 
     public override async Task<IxmeRenPlayList> CreatePlaylistAsync(string title, string description, CancellationToken token)
     {
-        var playlist = await _api.PlaylistEndpoint.CreatePlaylist(title, new List<string>());
+        var playlist = await (await ApiAsync()).PlaylistEndpoint.CreatePlaylist(title, new List<string>());
         return new IxmeRenPlayList { Id = playlist.Id, Title = title, Description = description };
     }
 
     public override async Task AddTracksToPlaylistAsync(IxmeRenPlayList playlist, IReadOnlyList<IxmeRenTrack> tracks,
         CancellationToken token)
     {
-        var current = (await _api.TrackEndpoint.GetTracksByPlaylistId(playlist.Id)).Select(x => x.Id).ToList();
-        await _api.PlaylistEndpoint.AddTracksToPlaylist(playlist.Id, current, tracks.Select(x => x.Id).ToList());
+        var current = (await (await ApiAsync()).TrackEndpoint.GetTracksByPlaylistId(playlist.Id)).Select(x => x.Id).ToList();
+        await (await ApiAsync()).PlaylistEndpoint.AddTracksToPlaylist(playlist.Id, current, tracks.Select(x => x.Id).ToList());
     }
 
     public override async Task<IEnumerable<IxmeRenPlayList>> GetPlaylistsAsync(CancellationToken token) =>
-        (await _api.PlaylistEndpoint.GetPlaylists()).Select(ToPlaylist).ToList();
+        (await (await ApiAsync()).PlaylistEndpoint.GetPlaylists()).Select(ToPlaylist).ToList();
 
     private void AddTab(string title, MediaItemKind kind, Func<Task<IEnumerable<IxmeRenModelBase>>> load)
     {

@@ -241,6 +241,7 @@ public partial class PlexSectionViewModel : SectionViewModelBase
     /// </summary>
     public override async Task<IReadOnlyList<IxmeRenTrack>> SearchTracksAsync(IxmeRenTrack track, CancellationToken token)
     {
+        await EnsureSignedInAsync();
         if (!string.IsNullOrEmpty(track.Url) && Uri.TryCreate(track.Url, UriKind.Absolute, out var uri) && uri.IsFile)
         {
             if (!_areTracksFetched)
@@ -272,6 +273,7 @@ public partial class PlexSectionViewModel : SectionViewModelBase
     public override async Task AddTracksToPlaylistAsync(IxmeRenPlayList playlist, IReadOnlyList<IxmeRenTrack> tracks,
         CancellationToken token)
     {
+        await EnsureSignedInAsync();
         var items = tracks.Select(x => new LocalTrack { RatingKey = x.Id }).ToList();
         if (string.IsNullOrEmpty(playlist.Id) || !_playlists.TryGetValue(playlist.Id, out var serverPlaylist))
         {
@@ -285,10 +287,13 @@ public partial class PlexSectionViewModel : SectionViewModelBase
         }
     }
 
-    public override async Task<IEnumerable<IxmeRenPlayList>> GetPlaylistsAsync(CancellationToken token) =>
-        _api.CurrentServer == null
+    public override async Task<IEnumerable<IxmeRenPlayList>> GetPlaylistsAsync(CancellationToken token)
+    {
+        await EnsureSignedInAsync();
+        return _api.CurrentServer == null
             ? Enumerable.Empty<IxmeRenPlayList>()
             : (await _api.LocalMusic.GetLocalPlaylists()).Select(ToPlaylist).ToList();
+    }
 
     /// <summary>
     /// Imports an M3U file of the server (its path there) into a music library of the server (its id, a number),
@@ -359,6 +364,7 @@ public partial class PlexSectionViewModel : SectionViewModelBase
         MediaItemsTabViewModel tab = null;
         tab = new MediaItemsTabViewModel(title, kind, async () =>
         {
+            await EnsureSignedInAsync();
             if (_api.CurrentServer == null)
             {
                 tab.EmptyText = NoServerText;

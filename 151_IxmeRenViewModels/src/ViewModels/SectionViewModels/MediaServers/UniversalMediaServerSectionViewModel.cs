@@ -31,10 +31,10 @@ public class UniversalMediaServerSectionViewModel : SectionViewModelBase
     {
         ServiceInfo.RegistrationState = RegistrationState.Nonlogin;
         InitializationManager = new AccountManagerViewModel(this);
-        AddTab(AppTabs.Playlists, MediaItemKind.Playlists, async () => (await _client.Playlists.GetPlaylists()).Select(ToPlaylist));
-        AddTab(AppTabs.Albums, MediaItemKind.Albums, async () => (await _client.Albums.GetAlbums()).Select(ToAlbum));
-        AddTab(AppTabs.Artists, MediaItemKind.Artists, async () => (await _client.Artists.GetArtists()).Select(ToArtist));
-        AddTab(AppTabs.Favorites, MediaItemKind.Tracks, async () => (await _client.Tracks.GetFavorites()).Select(ToTrack));
+        AddTab(AppTabs.Playlists, MediaItemKind.Playlists, async () => (await (await ClientAsync()).Playlists.GetPlaylists()).Select(ToPlaylist));
+        AddTab(AppTabs.Albums, MediaItemKind.Albums, async () => (await (await ClientAsync()).Albums.GetAlbums()).Select(ToAlbum));
+        AddTab(AppTabs.Artists, MediaItemKind.Artists, async () => (await (await ClientAsync()).Artists.GetArtists()).Select(ToArtist));
+        AddTab(AppTabs.Favorites, MediaItemKind.Tracks, async () => (await (await ClientAsync()).Tracks.GetFavorites()).Select(ToTrack));
     }
 
     protected override LoginViewModelBase CreateLoginForm() => new CredsFormLoginViewModel(Name, AuthorizeAsync)
@@ -55,6 +55,15 @@ public class UniversalMediaServerSectionViewModel : SectionViewModelBase
         return UmsNavigationManager.Ip;
     }
 
+    /// <summary>
+    /// The client, set to the current account's server where it isn't yet (an account restored at the start).
+    /// </summary>
+    private async Task<UniversalMediaServerClient> ClientAsync()
+    {
+        await EnsureSignedInAsync();
+        return _client;
+    }
+
     protected override Task SignOutAsync()
     {
         _client = null;
@@ -70,7 +79,7 @@ public class UniversalMediaServerSectionViewModel : SectionViewModelBase
     /// An item's tracks: the medias of its folder.
     /// </summary>
     private async Task<IEnumerable<IxmeRenTrack>> LoadTracksAsync(IxmeRenWithTracksBase item) =>
-        ((await _client.Playlists.GetEntityWithTracksById(item.Id)).Medias ?? new List<UmsMediaEntity>()).Select(ToTrack);
+        ((await (await ClientAsync()).Playlists.GetEntityWithTracksById(item.Id)).Medias ?? new List<UmsMediaEntity>()).Select(ToTrack);
 
     private static IxmeRenTrack ToTrack(UmsMediaEntity media) => new() { Id = media.Id ?? string.Empty, Title = media.Name ?? string.Empty };
 
