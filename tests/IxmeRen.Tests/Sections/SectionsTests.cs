@@ -1,7 +1,10 @@
+using System.Reactive.Linq;
 using Avalonia.Headless.XUnit;
 using IxmeRen.ViewModels.Api;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Models.MusicItems;
+using IxmeRen.ViewModels.Services.Settings.EventArgs;
+using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings;
 using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings.Providers;
 using IxmeRen.ViewModels.ViewModels.Builders;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
@@ -81,6 +84,26 @@ public class SectionsTests : IDisposable
         var playlist = Assert.Single(((MediaItemsTabViewModel)restarted.SelectedTab).MediaItems.OfType<IxmeRenPlayList>());
         Assert.Equal("road", playlist.Title);
         Assert.Equal(new[] { "One", "Two" }, playlist.AllTracks.Select(x => x.Title));
+    }
+
+    [AvaloniaFact]
+    public async Task AFileRenamedInTheSettingsShowsItsNewNameInItsSection()
+    {
+        var path = CsvFile("road.csv", "Title,Artist,Album", "One,Alpha,X");
+        var main = await StartAsync();
+        var csv = Csv(main);
+        await csv.ImportFileAsync(path);
+        var playlists = csv.ImportedResourceCategories.First();
+        var file = Assert.Single(playlists.ImportedResources);
+
+        file.EditViewModel.Text = "Summer";
+        await main.SettingsVM.EditImportedFileCommand.Execute(
+            new ConfigureImportedResourceArgs<ImportedFile>(main.SettingsVM.ImportedFiles.Single(x => x == csv), playlists, file));
+        var restarted = Csv(await StartAsync());
+        await restarted.SelectTabAsync(restarted.Tabs[0]);
+
+        Assert.Equal("Summer", ((MediaItemsTabViewModel)csv.SelectedTab).MediaItems.Single().Title);
+        Assert.Equal("Summer", ((MediaItemsTabViewModel)restarted.SelectedTab).MediaItems.Single().Title);
     }
 
     [AvaloniaFact]

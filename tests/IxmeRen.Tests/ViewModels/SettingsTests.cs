@@ -5,14 +5,9 @@ using IxmeRen.Shared.Settings.TransferPresets;
 using IxmeRen.ViewModels.Api;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Enum;
-using IxmeRen.ViewModels.Models.ServicesModels;
 using IxmeRen.ViewModels.Models.Settings.WebHooksSettings;
 using IxmeRen.ViewModels.Services.Settings;
-using IxmeRen.ViewModels.Services.Settings.EventArgs;
 using IxmeRen.ViewModels.Services.Settings.Models;
-using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings;
-using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings.Interfaces;
-using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings.Providers;
 using Xunit;
 
 namespace IxmeRen.Tests.ViewModels;
@@ -105,43 +100,5 @@ public class SettingsTests : IDisposable
         Assert.False(KeepsTheMisspeltTitle());
         Assert.Equal("Bohemian Rhapsody", settings.MusicClient.SelectedResult.UserName);
         await settings.SetAllSettingsToDefault.Execute();
-    }
-
-    /// <summary>
-    /// A source of imported files as the sections are: SaveAndReloadAsync writes its category to its file and reads
-    /// it back.
-    /// </summary>
-    private sealed class ImportedFilesSource(string filePath) : IImportedResourcesService<ImportedFile>
-    {
-        public ImportedResourcesCategory<ImportedFile> Playlists { get; } = new("Playlists", filePath);
-
-        public ServiceInfo Service => null;
-
-        public IEnumerable<ImportedResourcesCategory<ImportedFile>> ImportedResourceCategories => new[] { Playlists };
-
-        public async Task SaveAndReloadAsync()
-        {
-            DataReadWriter.Save(Playlists.FilePath, Playlists.ImportedResources.ToList());
-            Playlists.ImportedResources.Clear();
-            foreach (var file in await new ImportedFilesProvider().GetResourcesAsync(Playlists.FilePath))
-            {
-                Playlists.ImportedResources.Add(file);
-            }
-        }
-    }
-
-    [Fact]
-    public async Task AnImportedFileRenamedInItsEditBoxIsSavedUnderItsNewName()
-    {
-        var settings = new SettingsViewModel();
-        var source = new ImportedFilesSource(Path.Combine(_folder, "M3UPlaylists.json"));
-        var file = new ImportedFile { Name = "Road trip", Path = "/music/road.m3u" };
-        source.Playlists.ImportedResources.Add(file);
-
-        file.EditViewModel.Text = "Summer";
-        await settings.EditImportedFileCommand.Execute(new ConfigureImportedResourceArgs<ImportedFile>(source, source.Playlists, file));
-
-        Assert.Equal("Summer", Assert.Single(DataReadWriter.Load<List<ImportedFile>>(source.Playlists.FilePath)).Name);
-        Assert.Equal("Summer", Assert.Single(source.Playlists.ImportedResources).Name);
     }
 }
