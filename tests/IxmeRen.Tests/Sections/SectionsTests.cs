@@ -67,6 +67,8 @@ public class SectionsTests : IDisposable
         Assert.Same(csv.Tabs[0], csv.SelectedTab);
         Assert.True(csv.SelectedTab.IsLoaded);
         Assert.Equal(new[] { csv }, main.SidebarItems);
+        await csv.SelectedTab.ReloadCommand.Execute(); // F5: the tab is read again and shown
+        Assert.True(csv.SelectedTab.IsLoaded);
     }
 
     [AvaloniaFact]

@@ -9,6 +9,7 @@ using Avalonia.LogicalTree;
 using Avalonia.VisualTree;
 using Egor92.MvvmNavigation;
 using IxmeRen.ViewModels.Services.Settings;
+using IxmeRen.ViewModels.ViewModels.CommonViewModels;
 using IxmeRen.Views.Controls;
 using IxmeRen.Views.Views.Settings;
 using IxmeRen.Views.Views.Help;
@@ -113,6 +114,7 @@ public class ViewsTests
     public void TheSettingsPageShowsTheSettingsOfTheSelectedTab()
     {
         var settings = new SettingsViewModel();
+        var accuracy = settings.SelectedTransferPreset.TransferAccuracy;
         var page = new SettingsPage { DataContext = settings };
         var window = new Window { Width = 1100, Height = 700, Content = page };
         var sink = new ErrorSink();
@@ -129,6 +131,9 @@ public class ViewsTests
                 Assert.Equal(tab.ContentClass + "Control", content.Content!.GetType().Name);
                 Assert.Contains(tab.ContentClass, content.Classes);
             }
+
+            // Leaving the transfer tab keeps its preset's search accuracy.
+            Assert.Equal(accuracy, settings.SelectedTransferPreset.TransferAccuracy);
         }
         finally
         {
@@ -137,6 +142,22 @@ public class ViewsTests
         }
 
         Assert.True(sink.Errors.Count == 0, string.Join("\n", sink.Errors));
+    }
+
+    [AvaloniaFact]
+    public void AnEditBoxShowsItsEditButtonThenConfirmAndDecline()
+    {
+        var template = new EditWithConfirmationTemplate { ViewModel = new EditWithConfirmationViewModel("road") };
+        var window = new Window { Content = template };
+        window.Show();
+        Button[] Buttons() => template.GetVisualDescendants().OfType<Button>().ToArray();
+
+        Assert.Single(Buttons()).Command!.Execute(null);
+        window.CaptureRenderedFrame();
+
+        Assert.Equal(2, Buttons().Length);
+        Assert.True(template.GetVisualDescendants().OfType<TextBox>().Single().IsEnabled);
+        window.Close();
     }
 
     /// <summary>

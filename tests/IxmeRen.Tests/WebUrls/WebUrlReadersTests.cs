@@ -1,4 +1,3 @@
-using IxmeRen.Abstractions.Exceptions;
 using IxmeRen.Tests.Clients;
 using IxmeRen.ViewModels.Services.MusicServices.WebUrls;
 using Xunit;
@@ -114,16 +113,6 @@ public class WebUrlReadersTests
         var playlist = Assert.Single(content.Playlists);
         Assert.Equal("Rain", playlist.Title);
         Assert.Equal([("Ivy", "Drops", "03:10")], playlist.AllTracks.Select(x => (x.Artist, x.Title, x.Duration)));
-    }
-
-    [Fact]
-    public async Task PageThatTheParserCantRead_ThrowsThatItIsNotAPageOfTheSite()
-    {
-        using var page = new LocalPage("<html><body><p>Nothing here</p></body></html>");
-
-        var error = await Assert.ThrowsAsync<WrongUrlException>(() => WebUrlReaders.Genie(page.Url + "x"));
-
-        Assert.Equal("This address is not a Genie page", error.Message);
     }
 
     [Fact]

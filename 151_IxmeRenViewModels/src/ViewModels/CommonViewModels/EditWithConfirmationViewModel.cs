@@ -8,7 +8,8 @@ namespace IxmeRen.ViewModels.ViewModels.CommonViewModels;
 /// <summary>
 /// A text that the user edits and then confirms or declines: confirming checks it (the validator
 /// gives an error message or null) and keeps it, declining returns to the last confirmed text.
-/// CurrentClass is the state's name, which picks the buttons shown.
+/// CurrentClass picks what the view shows: "Editing" for a new or edited text (confirm and decline), else
+/// "NotEditing" (the edit button).
 /// </summary>
 public class EditWithConfirmationViewModel : ViewModelBase
 {
@@ -51,7 +52,7 @@ public class EditWithConfirmationViewModel : ViewModelBase
         }
     }
 
-    public string CurrentClass => State.ToString();
+    public string CurrentClass => State == EditStateKey.Confirmed ? "NotEditing" : "Editing";
 
     public ReactiveCommand<Unit, Unit> EditCommand { get; }
     public ReactiveCommand<Unit, Unit> ConfirmCommand { get; }

@@ -45,9 +45,11 @@ public partial class TransferSettingsControl : UserControl
             .BindTo(this, x => x.TransferAccuracySlider.Value);
 
         // Written to the preset selected at the time: a binding to the preset's path wrote the value that the slider
-        // takes from a newly picked preset into the preset picked before.
+        // takes from a newly picked preset into the preset picked before. Not while the tab leaves the page: the
+        // slider, without its data context then, drops to 0.
         TransferAccuracySlider
             .WhenAnyValue(x => x.Value)
+            .Where(_ => DataContext != null)
             .Subscribe(value => _settingsViewModel.SelectedTransferPreset.TransferAccuracy = (uint)value);
 
         base.OnInitialized();

@@ -203,6 +203,7 @@ public abstract class TabViewModelBase : ViewModelBase
     {
         IsLoaded = false;
         await LoadAsync();
+        IsLoaded = true;
     }
 
     protected virtual void OnItemClicked(IxmeRenTrack track)
