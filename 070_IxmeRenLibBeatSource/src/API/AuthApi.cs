@@ -3,6 +3,7 @@ using IxmeRen.Lib.BeatSource.ApiModel.Request;
 using IxmeRen.Lib.BeatSource.ApiModel.Response;
 using IxmeRen.Lib.BeatSource.ClientBase;
 using IxmeRen.Lib.BeatSource.Constants;
+using Newtonsoft.Json;
 using RestSharp;
 using System;
 using System.Threading.Tasks;
@@ -23,12 +24,15 @@ public class AuthApi
             Password = password
         };
 
-        // The request helper answers a failed call with no response, so a missing token is the refusal.
-        var response = await Request.ApiAction<LoginResponse>(new Uri($"{ApiEndpoints.ApiUrl}/{ApiEndpoints.LoginApiPath}/"),
+        // An answer without a token is the refusal; a call that got no answer (no network) throws its error.
+        var answer = await Request.ResponseApiAction(new Uri($"{ApiEndpoints.ApiUrl}/{ApiEndpoints.LoginApiPath}/"),
             Method.Post, body);
+        var response = answer.IsSuccessful ? JsonConvert.DeserializeObject<LoginResponse>(answer.Content ?? string.Empty) : null;
         if (string.IsNullOrEmpty(response?.AccessToken))
         {
-            throw new AuthorizationException("BeatSource did not accept the user name and password.");
+            throw new AuthorizationException(answer.ResponseStatus == ResponseStatus.Completed
+                ? "BeatSource did not accept the user name and password."
+                : answer.ErrorMessage);
         }
 
         response.TokenType ??= "Bearer";

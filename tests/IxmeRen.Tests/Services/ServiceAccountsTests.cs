@@ -37,7 +37,7 @@ public class ServiceAccountsTests : IDisposable
     /// </summary>
     private sealed class TokenService : ServiceSectionViewModel
     {
-        public TokenService() : base("Token service", true)
+        public TokenService(bool severalAccounts = true) : base("Token service", severalAccounts)
         {
             AddTracksTab("Tracks", () => Task.FromResult(Enumerable.Empty<IxmeRenTrack>()));
         }
@@ -88,6 +88,16 @@ public class ServiceAccountsTests : IDisposable
         SectionViewModelBase.RestoreAccounts(new SectionViewModelBase[] { again });
         Assert.Equal("first", again.InitializationManager.Username);
         Assert.Single(((MultiAccountManagerViewModel)again.InitializationManager).Accounts);
+    }
+
+    [Fact]
+    public async Task TheSignedOutAccountOfAServiceWithOneAccountIsNotRestored()
+    {
+        var service = new TokenService(severalAccounts: false);
+        await service.AuthorizeAsync(Account("only", "t1"));
+        await service.LogoutCommand.Execute();
+
+        Assert.Empty(SectionViewModelBase.RestoreAccounts(new SectionViewModelBase[] { new TokenService(false) }));
     }
 
     [Fact]

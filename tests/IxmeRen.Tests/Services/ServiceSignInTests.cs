@@ -38,7 +38,16 @@ public class ServiceSignInTests : IDisposable
 
     private sealed class Dailymotion : DailymotionSectionViewModel
     {
+        public List<string> Codes { get; } = new();
+
         public LoginViewModelBase Form() => CreateLoginForm();
+
+        // Notes the code that the sign-in hands to the client's token call.
+        protected override Task<string> SignInAsync(AccountInfo accountInfo)
+        {
+            Codes.Add(Code(accountInfo));
+            return base.SignInAsync(accountInfo);
+        }
     }
 
     [Fact]
@@ -81,6 +90,7 @@ public class ServiceSignInTests : IDisposable
             }
 
             Assert.Equal(ServiceAuthorizingState.Failed, dailymotion.ServiceInfo.ServiceAuthorizingState);
+            Assert.Equal(new[] { "made-up-code" }, dailymotion.Codes);
             Assert.False(dailymotion.IsLogged);
         }
         finally

@@ -109,7 +109,8 @@ public class Updater : ViewModelBase
         var isUpdated = runApp.Version != null;
         runApp.Version = IxmeRenEnvironment.AppVersion;
         DataReadWriter.Save(Paths.RunAppSettings, runApp);
-        if (!isUpdated || !DefaultSettings.DefaultFlags[SettingsOptionType.ShowChangesListAfterUpdate])
+        if (!isUpdated || !(GlobalContainer.MainVm?.SettingsVM?.IsSettingOptionRequired(SettingsOptionType.ShowChangesListAfterUpdate)
+                                ?? DefaultSettings.DefaultFlags[SettingsOptionType.ShowChangesListAfterUpdate]))
         {
             return;
         }
