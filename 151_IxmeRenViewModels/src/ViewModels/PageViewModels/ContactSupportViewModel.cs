@@ -166,6 +166,7 @@ public class ContactSupportViewModel : SubmitHelpViewModel
             new FaqItemViewModel(texts.Strings.ItunesToXmlHelpHeader, "ItunestoXMLHelpPage"),
             new FaqItemViewModel(texts.Strings.MediaMonkeyHelpHeader, "MediaMonkeyHelpPage"),
             new FaqItemViewModel(texts.Localization.HelpDjucedTidalConnectHeader, "TidalHelpPage"),
+            new FaqItemViewModel(texts.Resources.PlexHelpTitle, "PlexHelpPage"),
             new FaqItemViewModel(texts.Localization.HowTransferDjLibraryHelpHeader, "TransferDjLibrary"),
             new FaqItemViewModel(texts.TransferDjLibrary + "Rekordbox?", "TransferDjLibraryToRekordboxHelp"),
             new FaqItemViewModel(texts.TransferDjLibrary + "Traktor?", "TransferDjLibraryToTraktorHelp"),
