@@ -7,11 +7,15 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Avalonia.Threading;
+using IxmeRen.Abstractions;
+using IxmeRen.Abstractions.FileUtils.FileCreators;
 using IxmeRen.Abstractions.Localization;
 using IxmeRen.Shared.Sentry;
 using IxmeRen.Shared.Settings.Enums;
+using IxmeRen.ViewModels.Api;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Enum;
+using IxmeRen.ViewModels.Models;
 using IxmeRen.ViewModels.Models.AutoSyncModels;
 using IxmeRen.ViewModels.Models.AutoSyncModels.ReportModels;
 using IxmeRen.ViewModels.Models.MusicItems;
@@ -25,6 +29,7 @@ using IxmeRen.ViewModels.ViewModels.TabViewModels;
 using IxmeRen.ViewModels.ViewModels.TabViewModels.Base;
 using IxmeRen.ViewModels.ViewModels.MatchViewModels;
 using IxmeRen.ViewModels.ViewModels.TransferViewModels;
+using IxmeRen.ViewModels.ViewModels.TransferViewModels.TrialMode;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.AutoSync;
@@ -218,6 +223,8 @@ public partial class AutoSyncViewModel
 
                 var removed = (known ?? new HashSet<string>()).Except(tracks.Select(TrackKey)).ToHashSet();
                 var added = tracks.Where(x => known == null || !known.Contains(TrackKey(x))).GroupBy(TrackKey).Select(x => x.First()).ToList();
+                var waiting = TrialLeftOut(added);
+                added = added.Except(waiting).ToList();
                 var copied = await TransferAsync(model, i, item, added, destination, playlist, CancellationToken.None);
                 result.Tracks.Added.AddRange(copied);
                 result.Tracks.Removed.AddRange(removed.Select(x => new IxmeRenTrack { Title = x }));
@@ -234,7 +241,7 @@ public partial class AutoSyncViewModel
                     await destination.RemoveTracksFromPlaylistAsync(playlist, taken, CancellationToken.None);
                 }
 
-                found[key] = tracks.Select(TrackKey).Distinct().ToList();
+                found[key] = tracks.Select(TrackKey).Except(waiting.Select(TrackKey)).Distinct().ToList();
             }
 
             if (cache == null)
@@ -315,6 +322,24 @@ public partial class AutoSyncViewModel
         }
 
         return accepted.Select(x => x.DesiredTrack).ToList();
+    }
+
+    /// <summary>
+    /// Without a full licence, the trial's limit holds as in a transfer: the tracks beyond what the trial still
+    /// transfers today (the others are counted) wait for a later run.
+    /// </summary>
+    private static IReadOnlyList<IxmeRenTrack> TrialLeftOut(IReadOnlyList<IxmeRenTrack> tracks)
+    {
+        if (IxmeRenLogin.LicenseInfo.IsFullLicense)
+        {
+            return Array.Empty<IxmeRenTrack>();
+        }
+
+        var tracker = Paths.TransferTracker.CreateOrReadJson(new Tracker()).Data ?? new Tracker();
+        var taken = Math.Min(tracks.Count, TransferTrialModeViewModel.TracksLeft(tracker, DateTime.Today));
+        TransferTrialModeViewModel.Count(tracker, DateTime.Today, taken);
+        DataReadWriter.Save(Paths.TransferTracker, tracker);
+        return tracks.Skip(taken).ToList();
     }
 
     /// <summary>

@@ -1,10 +1,12 @@
 using System.Reactive.Linq;
 using Avalonia.Headless.XUnit;
+using IxmeRen.Abstractions;
 using IxmeRen.Abstractions.FileTypes;
 using IxmeRen.ViewModels.Api;
 using IxmeRen.ViewModels.AutoSync;
 using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Enum;
+using IxmeRen.ViewModels.Models;
 using IxmeRen.ViewModels.Models.AutoSyncModels;
 using IxmeRen.ViewModels.Models.Filter;
 using IxmeRen.ViewModels.Models.MusicItems;
@@ -224,6 +226,25 @@ public class AutoSyncTests : IDisposable
         Assert.DoesNotContain("Two", File.ReadAllText(written));
         Assert.Contains("One", File.ReadAllText(written));
         Assert.Equal(new[] { "B - Two" }, autoSync.Result.Tracks.Removed.Select(x => x.Title));
+    }
+
+    [AvaloniaFact]
+    public async Task WithoutALicenceARunCopiesWhatTheTrialLeftTodayAndALaterRunTheRest()
+    {
+        var source = await CsvSectionAsync(WriteCsv("road.csv", "One,A\nTwo,B\nThree,C\n"));
+        var destination = new Destination();
+        DataReadWriter.Save(Paths.TransferTracker, new Tracker { TrialDay = DateTime.Today.ToString("yyyy-MM-dd"), TrialDayTracksCount = 23 });
+        AutoSyncJson.Save(Paths.AutoSyncModels, new List<AutoSyncModel> { Sync("Road", PlaylistId(source), DateTime.Now.AddHours(-1)) });
+        var autoSync = new AutoSyncViewModel(NewMain(), new SectionViewModelBase[] { source, destination });
+        await autoSync.StartInitialAutoSync();
+        var today = destination.Playlists.Single().Value.ToList();
+
+        DataReadWriter.Save(Paths.TransferTracker, new Tracker());
+        autoSync.AutoSyncModels[0].IsSelected = true;
+        await autoSync.StartSelectedAutoSync.Execute();
+
+        Assert.Equal(new[] { "server-One", "server-Two" }, today);
+        Assert.Equal(new[] { "server-One", "server-Two", "server-Three" }, destination.Playlists.Single().Value);
     }
 
     [AvaloniaFact]

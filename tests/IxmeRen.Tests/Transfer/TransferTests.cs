@@ -139,6 +139,24 @@ public class TransferTests : IDisposable
         Assert.Equal(1, history.ResultHistoryItems[0].Uploaded);
     }
 
+    /// <summary>
+    /// The tracks ticked in an open item (a tab of tracks, a chart, the global search) come as a playlist of that
+    /// item's id and title.
+    /// </summary>
+    [Fact]
+    public async Task OtherTracksTickedInTheSameItemAreTransferredAndTheSameTracksAgainAreNot()
+    {
+        var destination = Server();
+        var main = await StartAsync(destination);
+
+        foreach (var song in new[] { Song("a", "Imagine", "John Lennon"), Song("b", "Hello", "Adele"), Song("b", "Hello", "Adele") })
+        {
+            await TransferAsync(main, destination, Playlist("Tracks", song));
+        }
+
+        Assert.Equal(new[] { "4", "5" }, destination.Playlists.Select(x => Assert.Single(x.AllTracks).Id));
+    }
+
     [Fact]
     public async Task WithoutALicenceTheTransfersOfADayTakeTheTrialsTracksAndNoMore()
     {

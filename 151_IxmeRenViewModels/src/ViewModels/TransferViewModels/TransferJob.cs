@@ -52,10 +52,11 @@ public class TransferJob
     public CancellationToken Token { get; set; }
 
     /// <summary>
-    /// What was transferred where: a transfer of the same is not run twice.
+    /// What was transferred where (the items and their tracks): a transfer of the same is not run twice.
     /// </summary>
     public string Key => SourceName + "|" + Destination?.Name + "|" +
-                         string.Join(",", Items.Select(x => x.Source.Id + ":" + x.Source.Title + ":" + x.Source.AllTracks.Count));
+                         string.Join(",", Items.Select(x => x.Source.Id + ":" + x.Source.Title + ":" +
+                                                            string.Join("/", x.Source.AllTracks.Select(t => t.Artist + " - " + t.Title))));
 
     public IEnumerable<TrackMatchResult> Results => Items.SelectMany(x => x.Results);
 }
