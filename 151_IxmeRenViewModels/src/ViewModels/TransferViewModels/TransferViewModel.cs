@@ -243,6 +243,7 @@ public class TransferViewModel : ViewModelBase
         var page = Pages?.CurrentKey;
         await destination.AddAccountCommand.Execute();
         await logged;
+        _main.StatusText = string.Empty;
         // Back from the sign-in's page to where the transfer was started.
         if (Pages != null && Pages.CurrentKey != page)
         {
