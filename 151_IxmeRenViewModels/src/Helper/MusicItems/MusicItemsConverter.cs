@@ -32,44 +32,6 @@ public static class MusicItemsConverter
         IsExplicit = track.IsExplicit
     };
 
-    public static ObservableCollection<IxmeRenTrack> ToIxmeRenTracks(this IEnumerable<ITrack> tracks) =>
-        new((tracks ?? Enumerable.Empty<ITrack>()).Where(x => x != null).Select(ToIxmeRenTrack));
-
-    public static IxmeRenPlayList ToIxmeRenPlaylist(this IPlaylist playlist) => new()
-    {
-        Id = playlist.Id ?? string.Empty,
-        Title = playlist.Title ?? string.Empty,
-        Description = playlist.Description ?? string.Empty,
-        Url = playlist.Url ?? string.Empty,
-        ImageUrl = playlist.ImageLink ?? string.Empty,
-        Owner = playlist.Artist ?? string.Empty,
-        IsPublic = playlist.IsPublic,
-        AllTracks = playlist.Tracks.ToIxmeRenTracks()
-    };
-
-    public static IxmeRenAlbum ToIxmeRenAlbum(this IAlbum album) => new()
-    {
-        Id = album.Id ?? string.Empty,
-        Title = album.Title ?? string.Empty,
-        Description = album.Description ?? string.Empty,
-        Url = album.Url ?? string.Empty,
-        ImageUrl = album.ImageLink ?? string.Empty,
-        Artist = album.Artist ?? string.Empty,
-        Year = album.ReleaseDate ?? string.Empty,
-        AllTracks = album.Tracks.ToIxmeRenTracks()
-    };
-
-    public static IxmeRenArtist ToIxmeRenArtist(this IArtist artist) => new()
-    {
-        Id = artist.Id ?? string.Empty,
-        Title = artist.Title ?? string.Empty,
-        Description = artist.Description ?? string.Empty,
-        Url = artist.Url ?? string.Empty,
-        ImageUrl = artist.ImageLink ?? string.Empty,
-        FansCount = artist.FansCount,
-        AllTracks = artist.Tracks.ToIxmeRenTracks()
-    };
-
     /// <summary>
     /// A playlist of the given tracks (a file or page that holds tracks but no playlist of its own).
     /// </summary>
@@ -97,16 +59,5 @@ public static class MusicItemsConverter
         ISRC = track.ISRC ?? string.Empty,
         Composer = track.Composer ?? string.Empty,
         IsExplicit = track.IsExplicit
-    };
-
-    public static Playlist ToPlaylist(this IxmeRenPlayList playlist) => new()
-    {
-        Id = playlist.Id ?? string.Empty,
-        Title = playlist.Title ?? string.Empty,
-        Description = playlist.Description ?? string.Empty,
-        Url = playlist.Url ?? string.Empty,
-        ImageLink = playlist.ImageUrl ?? string.Empty,
-        IsPublic = playlist.IsPublic,
-        Tracks = playlist.AllTracks.Select(ToTrack).ToList()
     };
 }

@@ -6,9 +6,7 @@ using Avalonia.Media;
 using IxmeRen.Abstractions.Localization;
 using IxmeRen.Settings.ViewModelElements.Settings;
 using IxmeRen.Shared.SearchEngine;
-using IxmeRen.Shared.SearchEngine.Enums;
 using IxmeRen.Shared.SearchEngine.Helpers;
-using IxmeRen.Shared.SearchEngine.Interfaces;
 using IxmeRen.Shared.SearchEngine.SearchResults;
 using IxmeRen.Shared.Settings.Interfaces;
 using IxmeRen.Shared.SharedAbstractions.Interfaces.MusicItems;
@@ -116,13 +114,4 @@ public class SettingsTester : ViewModelBase
     };
 
     private static IBrush Color(string value, string test) => value == test ? Same : Other;
-
-    /// <summary>
-    /// The tester sorts with the options as the settings give them.
-    /// </summary>
-    private sealed class OptionsAsRead : ISorterHelper
-    {
-        public Task DecorateTrackDeleteOptions(TrackDeleteOptions options, SortTracksExtension tracksExtension, CancellationToken token) =>
-            Task.CompletedTask;
-    }
 }

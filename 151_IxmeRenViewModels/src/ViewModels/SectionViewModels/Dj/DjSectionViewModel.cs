@@ -33,11 +33,10 @@ public abstract class DjSectionViewModel : SectionViewModelBase
     private readonly Dictionary<string, string> _playlistFiles = new(StringComparer.Ordinal);
     private string _pickedPath;
 
-    protected DjSectionViewModel(string name, IxmeRenFileType fileType, string helpPageKey)
+    protected DjSectionViewModel(string name, IxmeRenFileType fileType)
         : base(name, ServicesGroupKind.DjPrograms)
     {
         FileType = fileType;
-        HelpPageKey = helpPageKey;
         var tab = new MediaItemsTabViewModel(AppTabs.Playlists, MediaItemKind.Playlists,
             async () => (await GetPlaylistsAsync(CancellationToken.None)).Cast<IxmeRenModelBase>());
         tab.Service = ServiceInfo;
@@ -48,11 +47,6 @@ public abstract class DjSectionViewModel : SectionViewModelBase
     /// The program's file as the file dialog offers it.
     /// </summary>
     public IxmeRenFileType FileType { get; }
-
-    /// <summary>
-    /// The help page of a transfer to the program (TransferDjLibrary...).
-    /// </summary>
-    public string HelpPageKey { get; }
 
     /// <summary>
     /// The file that playlists are written to; when it is not set, the file dialog asks.

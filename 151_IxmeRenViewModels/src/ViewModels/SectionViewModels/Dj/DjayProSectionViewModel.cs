@@ -19,7 +19,7 @@ public class DjayProSectionViewModel : DjSectionViewModel
     private const string Header = "Title,Artist,Album,Time";
 
     public DjayProSectionViewModel()
-        : base("djay Pro CSV", new IxmeRenFileType("CSV for djay Pro", "csv"), "TransferPlaylistsToDjayProHelp")
+        : base("djay Pro CSV", new IxmeRenFileType("CSV for djay Pro", "csv"))
     {
     }
 

@@ -22,7 +22,7 @@ public class MediaMonkeySectionViewModel : DjSectionViewModel
     private readonly HashSet<string> _backedUp = new(StringComparer.Ordinal);
 
     public MediaMonkeySectionViewModel()
-        : base("MediaMonkey database", new IxmeRenFileType("MediaMonkey database", "DB", "db"), "MediaMonkeyHelpPage")
+        : base("MediaMonkey database", new IxmeRenFileType("MediaMonkey database", "DB", "db"))
     {
     }
 

@@ -23,7 +23,7 @@ public class RekordboxSectionViewModel : DjSectionViewModel
     private readonly RekordboxParser _parser = new();
 
     public RekordboxSectionViewModel()
-        : base("Rekordbox XML", new IxmeRenFileType("Rekordbox XML", "xml"), "TransferDjLibraryToRekordboxHelp")
+        : base("Rekordbox XML", new IxmeRenFileType("Rekordbox XML", "xml"))
     {
     }
 

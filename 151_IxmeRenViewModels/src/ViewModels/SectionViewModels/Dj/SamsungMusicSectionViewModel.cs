@@ -16,7 +16,7 @@ namespace IxmeRen.ViewModels.ViewModels.SectionViewModels.Dj;
 public class SamsungMusicSectionViewModel : DjSectionViewModel
 {
     public SamsungMusicSectionViewModel()
-        : base("Samsung Music .smpl", new IxmeRenFileType("Samsung Music playlist", "smpl"), "TransferDjLibrary")
+        : base("Samsung Music .smpl", new IxmeRenFileType("Samsung Music playlist", "smpl"))
     {
     }
 

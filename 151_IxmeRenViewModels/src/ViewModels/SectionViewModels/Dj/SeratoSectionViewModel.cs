@@ -19,7 +19,7 @@ public class SeratoSectionViewModel : DjSectionViewModel
     private readonly CrateWriter _writer = new();
 
     public SeratoSectionViewModel()
-        : base("Serato crate", new IxmeRenFileType("Serato crate", "crate"), "TransferDjLibrary")
+        : base("Serato crate", new IxmeRenFileType("Serato crate", "crate"))
     {
     }
 

@@ -26,7 +26,7 @@ public class TraktorSectionViewModel : DjSectionViewModel
     private readonly DefaultLibraryCreator _creator = new();
 
     public TraktorSectionViewModel()
-        : base("Traktor NML", new IxmeRenFileType("Traktor NML", "nml"), "TransferDjLibraryToTraktorHelp")
+        : base("Traktor NML", new IxmeRenFileType("Traktor NML", "nml"))
     {
     }
 
