@@ -117,11 +117,6 @@ public class MatchViewModel : ViewModels.MatchViewModel
 
     public ICommand ShowUserGuide { get; set; }
 
-    /// <summary>
-    /// The transfer being reviewed.
-    /// </summary>
-    public TransferJob Job => _job;
-
     private static MainPageNavigationContainer Pages => GlobalContainer.NavigationContainer?.MainPage;
 
     /// <summary>
