@@ -31,6 +31,9 @@ public class SettingsPageViewModel : ViewModelBase
             await RunSettingsTesterAsync();
             Constants.GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("SettingsTesterPage");
         });
+        // The tester's result row opens the test track compared with every track found.
+        OpenSettingsTesterTrackPage = ReactiveCommand.Create(() =>
+            Constants.GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo("SettingsTesterTrackPage"));
         RefreshSettingsCommand = ReactiveCommand.CreateFromTask<VisualTreeAttachmentEventArgs>(_ => RefreshSettingsAsync());
         SaveSettingsCommand = ReactiveCommand.CreateFromTask(SaveSettingsAsync);
         SetAllSettingsToDefault = ReactiveCommand.CreateFromTask(SetDefaultSettingsAsync);
@@ -55,6 +58,7 @@ public class SettingsPageViewModel : ViewModelBase
 
     public ReactiveCommand<VisualTreeAttachmentEventArgs, Unit> OnAttachedCommand { get; }
     public ReactiveCommand<Unit, Unit> OpenSettingsTesterPage { get; }
+    public ReactiveCommand<Unit, Unit> OpenSettingsTesterTrackPage { get; }
     public ReactiveCommand<VisualTreeAttachmentEventArgs, Unit> RefreshSettingsCommand { get; }
     public ReactiveCommand<Unit, Unit> SaveSettingsCommand { get; }
     public ReactiveCommand<Unit, Unit> SetAllSettingsToDefault { get; }
