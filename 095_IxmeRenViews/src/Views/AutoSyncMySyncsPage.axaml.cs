@@ -2,6 +2,7 @@ using System;
 using System.Reactive.Linq;
 using Avalonia.Controls;
 using Avalonia.Styling;
+using Avalonia.Threading;
 using ReactiveUI;
 using IxmeRen.ViewModels.ViewModels.PageViewModels;
 
@@ -27,7 +28,9 @@ public partial class AutoSyncMySyncsPage : UserControl
     protected override void OnInitialized()
     {
         (DataContext as MainViewModel)!.AutoSyncVM.VisibleAutoSyncModels.WhenAnyValue(x => x.Count)
-            .ObserveOn(RxApp.MainThreadScheduler)
+            // Posted, so that the table is swapped in after the change of the list has reached it (else a table put in
+            // while the count changes reads the new sync, then gets it again as an added row).
+            .ObserveOn(new AvaloniaSynchronizationContext())
             .Subscribe(x =>
             {
                 var newResourceKey = x == 0 ? NoSyncsControlResourceKey : SyncTableControlResourceKey;

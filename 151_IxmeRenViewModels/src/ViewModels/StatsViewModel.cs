@@ -31,6 +31,13 @@ public class StatsViewModel : Base.StartViewModelBase
             return;
         }
 
+        // A section that needs a sign-in shows it first, as where it is opened.
+        if (section.RequiresSignIn)
+        {
+            await main.OpenSectionAsync(section);
+            return;
+        }
+
         var stats = new StatsSection(section);
         main.SelectedSidebarItem = stats;
         GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(stats.PageKey);

@@ -1,7 +1,10 @@
 using System.Net;
+using System.Reactive.Linq;
 using System.Net.Sockets;
 using IxmeRen.Lib.Emby.Core.Models;
 using IxmeRen.MediaServer;
+using IxmeRen.ViewModels.Api;
+using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Models.Auth;
 using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.ViewModels.Builders;
@@ -40,11 +43,13 @@ public sealed class JellyfinSectionTests : IDisposable
 
     public void Dispose() => _server.Dispose();
 
-    private Task<bool> SignIn(string password)
+    private Task<bool> SignIn(string password) => SignIn(_section, password);
+
+    private Task<bool> SignIn(EmbyJellyfinSectionViewModel section, string password)
     {
         var account = new AccountInfo();
         account.SaveCreds(new AuthorizationData("ann", password, _address));
-        return _section.AuthorizeAsync(account);
+        return section.AuthorizeAsync(account);
     }
 
     [Fact]
@@ -70,5 +75,35 @@ public sealed class JellyfinSectionTests : IDisposable
 
         Assert.True(_section.RequiresSignIn);
         Assert.Null(_section.InitializationManager.CurrentAccount);
+    }
+
+    [Fact]
+    public async Task Signed_out_and_in_again_its_open_tab_is_read_again()
+    {
+        var folder = IxmeRenLogin.AppLocalFolder;
+        var main = GlobalContainer.MainVm;
+        IxmeRenLogin.AppLocalFolder = Directory.CreateTempSubdirectory("ixmeren-jellyfin").FullName;
+        try
+        {
+            GlobalContainer.MainVm = await new MainViewModelBuilder().BuildMainViewModel();
+            var section = GlobalContainer.MainVm.Sections.OfType<EmbyJellyfinSectionViewModel>().Single(x => x.Name == "Jellyfin");
+            Assert.True(await SignIn(section, "secret"));
+            await GlobalContainer.MainVm.OpenSectionAsync(section);
+            var tab = (MediaItemsTabViewModel)section.SelectedTab;
+
+            await section.LogoutCommand.Execute();
+            Assert.False(tab.IsLoaded);
+            Assert.True(await SignIn(section, "secret"));
+
+            for (var i = 0; i < 300 && !tab.IsLoaded; i++)
+                await Task.Delay(10);
+            Assert.True(tab.IsLoaded);
+            Assert.Equal("Mix", Assert.Single(tab.MediaItems).Title);
+        }
+        finally
+        {
+            GlobalContainer.MainVm = main;
+            IxmeRenLogin.AppLocalFolder = folder;
+        }
     }
 }

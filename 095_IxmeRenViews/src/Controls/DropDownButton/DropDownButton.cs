@@ -1,8 +1,8 @@
-using System;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Presenters;
 using Avalonia.Controls.Primitives;
+using Avalonia.Controls.Templates;
 using Avalonia.Interactivity;
 using Avalonia.VisualTree;
 
@@ -42,9 +42,14 @@ public class DropDownButton : ContentControl
         LogicalChildren.Add(_popup);
         VisualChildren.Add(_popup);
         AddHandler(Button.ClickEvent, OnClick);
+        // Its own style key (styles name DropDownButton), with a content control's template: the content's presenter.
+        Template = new FuncControlTemplate<DropDownButton>((button, _) => new ContentPresenter
+        {
+            Name = "PART_ContentPresenter",
+            [!ContentPresenter.ContentProperty] = button[!ContentProperty],
+            [!ContentPresenter.ContentTemplateProperty] = button[!ContentTemplateProperty]
+        });
     }
-
-    protected override Type StyleKeyOverride => typeof(ContentControl);
 
     public object PopupContent
     {

@@ -14,6 +14,7 @@ using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings;
 using IxmeRen.ViewModels.Services.Settings.Models.ImportedResourcesSettings.Interfaces;
 using IxmeRen.ViewModels.ViewModels.Base;
 using IxmeRen.ViewModels.ViewModels.Builders;
+using IxmeRen.ViewModels.ViewModels.TabViewModels;
 using ReactiveUI;
 
 namespace IxmeRen.ViewModels.ViewModels.PageViewModels;
@@ -142,10 +143,17 @@ public partial class MainViewModel
         }
 
         await section.OnOpenedAsync();
-        GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(section.PageKey);
-        if (section.SelectedTab == null && section.Tabs.Count > 0)
+        // The page shows the tab's list: an item left open (by Home or the side bar) is closed as the back arrow closes it.
+        if (section.SelectedTab is MediaItemsTabViewModel { Kind: not MediaItemKind.Tracks } openTab)
         {
-            await section.SelectTabAsync(section.Tabs[0]);
+            openTab.SelectedPlaylist = null;
+        }
+
+        GlobalContainer.NavigationContainer?.MainPage?.PagesNavigation.NavigateTo(section.PageKey);
+        // The open tab is read again where it is unread (after a sign-out and a new sign-in).
+        if (section.SelectedTab is null or { IsLoaded: false, IsLoading: false } && section.Tabs.Count > 0)
+        {
+            await section.SelectTabAsync(section.SelectedTab ?? section.Tabs[0]);
         }
 
         OnSelectedTabChanged();

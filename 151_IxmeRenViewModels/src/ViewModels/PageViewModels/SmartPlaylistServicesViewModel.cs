@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.ViewModels.Base;
 using IxmeRen.ViewModels.ViewModels.CommandViewModels;
 
@@ -21,6 +22,9 @@ public class SmartPlaylistServicesViewModel : StartViewModelBase
     protected override Task SelectServiceAsync(SectionViewModelBase section)
     {
         SelectedService = section;
-        return CreateSmartPlaylistSectionCommand.OpenAsync(section);
+        // A section that needs a sign-in shows it first, as where it is opened.
+        return section is { RequiresSignIn: true }
+            ? GlobalContainer.MainVm?.OpenSectionAsync(section) ?? Task.CompletedTask
+            : CreateSmartPlaylistSectionCommand.OpenAsync(section);
     }
 }
