@@ -8,6 +8,7 @@ using IxmeRen.ViewModels.Constants;
 using IxmeRen.ViewModels.Models.Auth;
 using IxmeRen.ViewModels.Models.MusicItems;
 using IxmeRen.ViewModels.ViewModels.Builders;
+using IxmeRen.ViewModels.ViewModels.InitializationViewModels.Managers;
 using IxmeRen.ViewModels.ViewModels.SectionViewModels.MediaServers;
 using IxmeRen.ViewModels.ViewModels.TabViewModels;
 using Xunit;
@@ -34,21 +35,27 @@ public sealed class JellyfinSectionTests : IDisposable
 
     public JellyfinSectionTests()
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        _address = $"127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}";
-        probe.Stop();
+        _address = FreeAddress();
         _server = new MediaServerStandIn($"http://{_address}/", "ann", "secret", MediaLibrary.FromJson(Library));
     }
 
     public void Dispose() => _server.Dispose();
 
+    private static string FreeAddress()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var address = $"127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}";
+        probe.Stop();
+        return address;
+    }
+
     private Task<bool> SignIn(string password) => SignIn(_section, password);
 
-    private Task<bool> SignIn(EmbyJellyfinSectionViewModel section, string password)
+    private Task<bool> SignIn(EmbyJellyfinSectionViewModel section, string password, string user = "ann", string address = null)
     {
         var account = new AccountInfo();
-        account.SaveCreds(new AuthorizationData("ann", password, _address));
+        account.SaveCreds(new AuthorizationData(user, password, address ?? _address));
         return section.AuthorizeAsync(account);
     }
 
@@ -105,5 +112,26 @@ public sealed class JellyfinSectionTests : IDisposable
             GlobalContainer.MainVm = main;
             IxmeRenLogin.AppLocalFolder = folder;
         }
+    }
+
+    [Fact]
+    public async Task A_second_accounts_sign_in_and_a_switch_back_read_the_open_tab_with_that_account()
+    {
+        var address = FreeAddress();
+        using var other = new MediaServerStandIn($"http://{address}/", "bea", "pw", MediaLibrary.FromJson(
+            """{"Tracks": [{"Name": "Gamma", "Artists": ["Cy"]}], "Playlists": [{"Name": "Evening", "Tracks": ["Gamma"]}]}"""));
+        var tab = (MediaItemsTabViewModel)_section.Tabs[0];
+        Assert.True(await SignIn("secret"));
+        await _section.SelectTabAsync(tab);
+
+        Assert.True(await SignIn(_section, "pw", "bea", address));
+        await _section.SelectTabAsync(tab);
+        Assert.Equal("Evening", Assert.Single(tab.MediaItems).Title);
+
+        var accounts = (MultiAccountManagerViewModel)_section.InitializationManager;
+        await accounts.SelectAccountCommand.Execute(accounts.Accounts.Single(x => x.AccountInfo.DisplayName == "ann"));
+        for (var i = 0; i < 300 && (!tab.IsLoaded || tab.MediaItems.Single().Title != "Mix"); i++)
+            await Task.Delay(10);
+        Assert.Equal("Mix", Assert.Single(tab.MediaItems).Title);
     }
 }

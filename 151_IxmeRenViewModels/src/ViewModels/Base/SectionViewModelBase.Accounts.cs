@@ -90,7 +90,8 @@ public abstract partial class SectionViewModelBase
     }
 
     /// <summary>
-    /// Makes another of the section's accounts the current one; the client signs in with it when next needed.
+    /// Makes another of the section's accounts the current one; the client signs in with it when next needed, and the
+    /// open tab is read again with it.
     /// </summary>
     public void SwitchAccount(AccountInfo account)
     {
@@ -107,6 +108,7 @@ public abstract partial class SectionViewModelBase
         }
 
         OnSignedIn(account);
+        _ = SelectTabAsync(SelectedTab);
     }
 
     /// <summary>

@@ -301,6 +301,11 @@ public abstract partial class SectionViewModelBase : ServiceTileViewModel
             InitializationManager.CurrentAccount = accountInfo;
             ServiceInfo.RegistrationState = RegistrationState.Logged;
             ServiceInfo.ServiceAuthorizingState = ServiceAuthorizingState.Authorized;
+            foreach (var tab in Tabs)
+            {
+                tab.IsLoaded = false;
+            }
+
             OnAccountSignedIn(accountInfo);
             OnSignedIn(accountInfo);
             GlobalContainer.MainVm?.OnSectionSignedIn(this);
