@@ -23,8 +23,9 @@ namespace IxmeRen.ViewModels.ViewModels.SectionViewModels.MediaServers;
 
 /// <summary>
 /// An Emby or Jellyfin server (013 through 050's EmbyApi or 066's JellyfinApi): signed in to with the server's
-/// address (host:port), the user and the password (several accounts kept, as a writing service's); its playlists, albums, artists, tracks and favourite tracks as
-/// tabs; searched in its tracks, read once after the sign-in; playlists created and filled there.
+/// address (host:port), the user and the password (several accounts kept, as a writing service's); its playlists,
+/// albums, artists, tracks and favourite tracks as tabs; searched in its tracks, read once after the sign-in; playlists
+/// created and filled there.
 /// </summary>
 public partial class EmbyJellyfinSectionViewModel : SectionViewModelBase
 {
