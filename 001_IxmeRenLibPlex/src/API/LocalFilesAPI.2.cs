@@ -142,13 +142,20 @@ namespace IxmeRen.Lib.Plex.API
 
         private async Task<List<LibraryItems>> GetLibrarySection(Connection url, string key)
         {
-            var parameters = new Dictionary<string, string>()
+            var items = new List<LibraryItems>();
+            List<LibraryItems> page;
+            do
             {
-                { "X-Plex-Container-Start", "0" },
-                { "X-Plex-Container-Size", "200" }
-            };
-            var itemsRoot = await GetInLibrary<RootLibrarySection>(url, $"{EndPoints.Resources.GetLibrarySection}/{key}/all", parameters);
-            return itemsRoot.MediaContainer.Metadata;
+                var parameters = new Dictionary<string, string>()
+                {
+                    { "X-Plex-Container-Start", items.Count.ToString() },
+                    { "X-Plex-Container-Size", "200" }
+                };
+                var itemsRoot = await GetInLibrary<RootLibrarySection>(url, $"{EndPoints.Resources.GetLibrarySection}/{key}/all", parameters);
+                page = itemsRoot.MediaContainer.Metadata ?? new List<LibraryItems>();
+                items.AddRange(page);
+            } while (page.Count == 200);
+            return items;
         }
 
         private async Task<List<LibraryItems>> GetLocalAlbums(Connection url, string key)
