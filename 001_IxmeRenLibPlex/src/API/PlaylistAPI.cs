@@ -116,7 +116,7 @@ public sealed class PlaylistAPI(UserContainer container) : ApiBase(container)
             value = JsonSerializer.Deserialize<RootPlaylists>(result).MediaContainer.Playlist.Where(x => x.Duration < 1).ToList();
         }
         
-        return value.FirstOrDefault(x => Contains.Check(x.Title, name));
+        return value.FirstOrDefault(x => Contains.Check(x.Title, HttpUtility.HtmlEncode(name.Trim())));
     }
 
     /// <summary>
