@@ -29,8 +29,7 @@ public sealed class TrackAPI(UserContainer container) : ApiBase(container)
 
             var result = await Request.Request.GetAsync(EndPoints.Tracks.Get, parameters);
 
-            // An empty response retries the same page while the last TotalSize still exceeds the
-            // count collected.
+            // An empty response ends the loop with what has been gathered.
             if (!string.IsNullOrEmpty(result))
             {
                 trackMediaContainer = JsonSerializer.Deserialize<RootTracks>(result)?.MediaContainer;
@@ -42,9 +41,20 @@ public sealed class TrackAPI(UserContainer container) : ApiBase(container)
                 }
 
                 tracks.AddRange(trackMediaContainer.Track);
+
+                // A page reporting no items would repeat the same request, so stop here.
+                if (trackMediaContainer.Size <= 0)
+                {
+                    break;
+                }
+
                 // Advancing by the reported Size keeps offsets right when the server returns fewer
                 // items than requested.
                 start += trackMediaContainer.Size;
+            }
+            else
+            {
+                break;
             }
         } while (trackMediaContainer?.TotalSize > tracks.Count);
 
