@@ -48,11 +48,11 @@ public class TracksEndpoint : BaseEndpoint
     }
 
     /// <summary>
-    /// The criteria are put straight into the query string.
+    /// The criteria are escaped and put into the query string.
     /// </summary>
     public async Task<List<JangoTrack>?> SearchTracks(string criteria)
     {
-        var request = new RestRequest("https://www.jango.com/songs/search?search=" + criteria + "&search_type=song");
+        var request = new RestRequest("https://www.jango.com/songs/search?search=" + Uri.EscapeDataString(criteria) + "&search_type=song");
 
         return (await ExecuteRequest<SearchResponseModel>(request)).Tracks;
     }
