@@ -43,9 +43,9 @@ public class BBCSoundsParser
 
     private static TracksInfo GetTracksInfo(HtmlNode node)
     {
-        // The first node whose text contains the marker is used, so the page's state script must
-        // be the earliest match; First throws if no node contains it.
-        var tracksInfo = node.Descendants().First(x => x.InnerText.Contains(TracksScriptIdentifier)).InnerText
+        // The first script element whose text contains the marker is used, so the page's state script must
+        // be the earliest match; First throws if no script contains it.
+        var tracksInfo = node.Descendants("script").First(x => x.InnerText.Contains(TracksScriptIdentifier)).InnerText
             .GetJsonFromScript(RedundantScriptCode);
         
         return JsonSerializer.Deserialize<TracksInfo>(tracksInfo);
