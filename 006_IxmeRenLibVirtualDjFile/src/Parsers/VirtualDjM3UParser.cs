@@ -29,6 +29,11 @@ public class VirtualDjM3UParser : VirtualDjFileParserBase
 
         for (var i = 0; i < lines.Length; i++)
         {
+            if (!lines[i].StartsWith(VirtualDjExtVdj))
+            {
+                continue;
+            }
+
             // Removing the prefix leaves bare tags such as <title>..</title>, which are wrapped in
             // one root so they parse as XML.
             var line = lines[i].Replace(VirtualDjExtVdj, string.Empty);
@@ -45,13 +50,17 @@ public class VirtualDjM3UParser : VirtualDjFileParserBase
             }
 
             var duration = xmlDoc.DocumentElement.SelectSingleNode(TagLengthM3U)?.InnerText;
-            // Unlike length, title and artist are read without a null check, so a line lacking
-            // either tag throws.
-            var title = xmlDoc.DocumentElement.SelectSingleNode(TagTitleM3U).InnerText;
-            var artist = xmlDoc.DocumentElement.SelectSingleNode(TagArtistM3U).InnerText;
+            // Like length, title and artist may be missing, in which case they fall back to empty.
+            var title = xmlDoc.DocumentElement.SelectSingleNode(TagTitleM3U)?.InnerText ?? string.Empty;
+            var artist = xmlDoc.DocumentElement.SelectSingleNode(TagArtistM3U)?.InnerText ?? string.Empty;
             
             var durationConverted = !string.IsNullOrEmpty(duration) ? TimeConverter.GetTimeFromS(duration) : string.Empty; 
             
+            if (i + 1 >= lines.Length)
+            {
+                break;
+            }
+
             // Advancing i here consumes the path line, so the loop steps two lines per track.
             var pathRow = lines[++i];
             tracks.Add(new VirtualDjTrack(title, pathRow, artist, durationConverted));
