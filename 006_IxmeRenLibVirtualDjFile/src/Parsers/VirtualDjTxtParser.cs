@@ -16,19 +16,20 @@ public class VirtualDjTxtParser : VirtualDjFileParserBase
     
     protected override List<VirtualDjPlaylist> ParsePlaylistsInternal(string path, string content)
     {
-        // The first line is skipped; each remaining line is split on "-" into title, artist, an
-        // unread field, and duration.
+        // The first line is skipped; each remaining line is split on " - " (or on "-" when that is
+        // absent) into title, artist, an unread field, and duration, counted from the end.
         var tracks = TrimAndSplit(content, '\n')
             .Skip(1)
+            .Where(x => x.Split(x.Contains(" - ") ? " - " : "-").Length >= 4)
             .Select(x =>
             {
-                // Hyphens inside a title or artist shift the fields, and fewer than four parts
-                // throws.
-                var trackRow = x.Split("-");
+                // Extra separators stay in the title; lines with fewer than four parts are skipped.
+                var separator = x.Contains(" - ") ? " - " : "-";
+                var trackRow = x.Split(separator);
 
-                var title = trackRow[0].Trim();
-                var artist = trackRow[1].Trim();
-                var duration = trackRow[3].Trim();
+                var title = string.Join(separator, trackRow[..^3]).Trim();
+                var artist = trackRow[^3].Trim();
+                var duration = trackRow[^1].Trim();
 
                 return new VirtualDjTrack(title, artist, duration);
             })
