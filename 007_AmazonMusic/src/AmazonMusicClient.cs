@@ -92,9 +92,10 @@ namespace AmazonMusic
         }
         public void Dispose()
         {
-            // Throws if no request has run yet, because the client is only created on the first
-            // call. It also ends the session shared by every instance.
-            Client.Dispose();
+            // Does nothing if no request has run yet, because the client is only created on the first
+            // call. It also ends the session shared by every instance; the next request creates a new client.
+            Client?.Dispose();
+            Client = null;
             System.GC.SuppressFinalize(this);
         }
     }
