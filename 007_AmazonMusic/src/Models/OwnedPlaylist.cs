@@ -70,8 +70,8 @@ namespace AmazonMusic.Models
         /// </summary>
         public override string ToString()
         {
-            // Throws InvalidOperationException when TotalTrackCount is null.
-            return $"{Title}-{TotalTrackCount.Value}";
+            // Count is empty when TotalTrackCount is null.
+            return $"{Title}-{TotalTrackCount}";
         }
     }
 }
