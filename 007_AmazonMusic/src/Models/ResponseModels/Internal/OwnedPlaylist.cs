@@ -70,8 +70,8 @@ public class OwnedPlaylist
     public string Version { get; set; }
 
     /// <summary>
-    /// Gives for example "Road Trip-42". It throws InvalidOperationException when TotalTrackCount
-    /// is null, so only use it where the count is known.
+    /// Gives for example "Road Trip-42". When TotalTrackCount
+    /// is null the count part is left empty.
     /// </summary>
-    public override string ToString() => $"{Title}-{TotalTrackCount.Value}";
+    public override string ToString() => $"{Title}-{TotalTrackCount}";
 }
