@@ -21,7 +21,7 @@ namespace IxmeRen.Lib.Json
             List<T> resultItems = new();
             using (StreamReader file = new(path, encoding))
             {
-                await using JsonReader reader = new JsonTextReader(file);
+                using JsonReader reader = new JsonTextReader(file);
 
                 RecursiveParse(
                     await JToken.ReadFromAsync(reader),
