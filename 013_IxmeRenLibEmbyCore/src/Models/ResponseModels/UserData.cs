@@ -5,7 +5,7 @@ namespace IxmeRen.Lib.Emby.Core.Models.ResponseModels;
 /// </summary>
 public class UserData
 {
-    public int PlaybackPositionTicks { get; set; }
+    public long PlaybackPositionTicks { get; set; }
     public int PlayCount { get; set; }
     public bool IsFavorite { get; set; }
     public DateTime LastPlayedDate { get; set; }
