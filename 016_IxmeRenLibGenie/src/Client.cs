@@ -53,7 +53,7 @@ public static class Client
 	private static IEnumerable<Track> ParseTracks(HtmlDocument doc)
 	{
 		var html = doc.DocumentNode.SelectSingleNode(HoverTrackXPath);
-		var tracks = doc.DocumentNode.SelectNodes(TracksXPath);
+		var tracks = doc.DocumentNode.SelectNodes(TracksXPath) ?? new HtmlNodeCollection(doc.DocumentNode);
 		if (html is not null)
 		{
 			// The row shown in hover state lacks the plain "list" class, so it is added back at
