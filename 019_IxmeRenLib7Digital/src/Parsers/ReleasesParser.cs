@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using HtmlAgilityPack;
 using IxmeRen.Abstractions.Extensions;
@@ -28,9 +29,9 @@ public class ReleasesParser : _7DigitalParserBase<_7DigitalItemBase>
             var document = await ExecuteRequest(_7DigitalConstants.GetUrlFromApiHref(pageEndpoint));
             var rootNode = document.DocumentNode.SelectSingleNode(HtmlParsingExtensions.ByClassName(@"packshot-collection"));
 
-            // SelectNodes returns null when a page has no packshots, and the foreach would then
-            // throw.
-            foreach (var music in rootNode.SelectNodes(HtmlParsingExtensions.ByClassName(@"packshot")))
+            // SelectNodes returns null when a page has no packshots, so an empty sequence is used
+            // instead.
+            foreach (var music in rootNode.SelectNodes(HtmlParsingExtensions.ByClassName(@"packshot")) ?? Enumerable.Empty<HtmlNode>())
             {
                 var id = music.FirstChild.GetAttributeValue(@"data-releaseid", string.Empty);
                 // The link is the packshot's first grandchild, and the cover image src is that
