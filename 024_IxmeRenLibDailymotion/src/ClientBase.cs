@@ -17,6 +17,6 @@ public class ClientBase
     {
         // The redirect URI here has to match the one sent with the token exchange in
         // AuthorizationAsync, or the code swap fails.
-        return $"{Endpoints.ApiRoot}/oauth/authorize?client_id={clientId}&client_secret={clientSecret}&response_type=code&redirect_uri={redirectUrl}";
+        return $"{Endpoints.ApiRoot}/oauth/authorize?client_id={clientId}&response_type=code&redirect_uri={redirectUrl}";
     }
 }
