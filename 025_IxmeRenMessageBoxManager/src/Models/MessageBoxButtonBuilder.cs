@@ -48,7 +48,7 @@ public static class MessageBoxButtonBuilder
     /// which Ok was pressed.
     /// </summary>
     public static MessageBoxButtonViewModel BuildRightTransferReportOkButton() =>
-        new TransferReportMessageBoxButtonViewModel(ButtonResult.Ok, "Ok", ButtonLocation.Center);
+        new TransferReportMessageBoxButtonViewModel(ButtonResult.Ok, "Ok", ButtonLocation.Right);
 
     public static MessageBoxButtonViewModel BuildCenterWhiteOkButton()
     {
