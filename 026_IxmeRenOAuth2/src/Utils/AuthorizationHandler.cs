@@ -12,13 +12,9 @@ namespace IxmeRen.OAuth2.Utils;
 public sealed class AuthorizationHandler
 {
     private const string CodeReceiveMethod = "CodeReceive";
-    
-    private readonly HubConnectionBuilder _builder;
 
     public AuthorizationHandler(Action<OAuth2AuthorizationCode> authorizationHandler)
     {
-        _builder = new HubConnectionBuilder();
-        
         AuthorizationCodeReceived += authorizationHandler;
     }
 
@@ -31,7 +27,7 @@ public sealed class AuthorizationHandler
     {
         // The hub address carries the same state value as the sign-in URL, which ties this
         // connection to that one authorization request.
-        var connection = _builder
+        var connection = new HubConnectionBuilder()
             .WithUrl(Endpoints.GetCodeHubEndpoint(parameters.State))
             .Build();
         
