@@ -13,13 +13,13 @@ public class DateConverter : ChunkDataConverterBase<DateTime>
     };
 
     /// <summary>
-    /// The stored number is read as milliseconds since the Unix epoch and returned in UTC.
+    /// The stored number is read as seconds since the Unix epoch and returned in UTC.
     /// </summary>
     protected override DateTime ParseDataInternal(string rawData)
     {
-        var unixMilliSeconds = uint.Parse(rawData);
+        var unixSeconds = uint.Parse(rawData);
         return DateTimeOffset
-            .FromUnixTimeMilliseconds(unixMilliSeconds)
+            .FromUnixTimeSeconds(unixSeconds)
             .UtcDateTime;
     }
 }
