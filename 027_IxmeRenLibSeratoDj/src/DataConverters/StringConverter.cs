@@ -8,10 +8,9 @@ namespace IxmeRen.Lib.SeratoDj.DataConverters;
 public class StringConverter : ChunkDataConverterBase<string>
 {
     /// <summary>
-    /// As a .NET pattern this is matched literally, slashes included, and does not work as a global
-    /// flag.
+    /// Matches null characters; Regex.Replace removes every match.
     /// </summary>
-    private const string RegexPattern = "/\0/g";
+    private const string RegexPattern = "\0";
 
     protected override List<string> SupportedTags { get; } = new()
     {
