@@ -23,7 +23,7 @@ namespace IxmeRen.Shared.SearchEngine
 		public static decimal CalculateCommonEqualTrackTitle(ITrack firstTrack, ITrack secondTrack)
 		{
 			if (!IsTracksEqualByTitle(firstTrack, secondTrack))
-				return FuzzyStringSimilarity.CalculateCommonEqualValue(firstTrack.CleanTitle, secondTrack.CleanTitle);
+				return FuzzyStringSimilarity.CalculateCommonEqualValue(firstTrack?.CleanTitle ?? string.Empty, secondTrack?.CleanTitle ?? string.Empty);
 
 			return 1;
 		}
@@ -31,7 +31,7 @@ namespace IxmeRen.Shared.SearchEngine
 		public static decimal CalculateCommonEqualTrackArtist(ITrack firstTrack, ITrack secondTrack)
 		{
 			if (!IsTracksEqualByArtists(firstTrack, secondTrack))
-				return FuzzyStringSimilarity.CalculateCommonEqualValue(firstTrack.Artist, secondTrack.Artist);
+				return FuzzyStringSimilarity.CalculateCommonEqualValue(firstTrack?.Artist ?? string.Empty, secondTrack?.Artist ?? string.Empty);
 
 			return 1;
 		}
@@ -98,8 +98,8 @@ namespace IxmeRen.Shared.SearchEngine
 
 			(IEnumerable<string> firstArtists, IEnumerable<string> secondArtists) = StringNormalization.Normalize(firstTrack.Artists, secondTrack.Artists);
 
-			// One shared normalized artist is enough.
-			return firstArtists.Any(a1 => secondArtists.Any(a2 => a2.Equals(a1)));
+			// One shared non-blank normalized artist is enough.
+			return firstArtists.Where(a1 => !string.IsNullOrWhiteSpace(a1)).Any(a1 => secondArtists.Any(a2 => a2.Equals(a1)));
 		}
 	}
 }
