@@ -150,9 +150,9 @@ public class TrackSorter : SorterBase
             else
             {
                 // Non-broad presets require title and artist equality; with album checking on, the
-                // cleaned titles must also match exactly.
+                // cleaned albums must also match exactly.
                 if (!MusicItemsEquality.IsTracksEqualByTitleAndArtists(normalizedTrackModel.SearchResultItem, normalizedTrackModel.OriginalItem) || 
-                    options.SkipNotMatchedAlbums && !normalizedTrackModel.ResultTitle.Equals(normalizedTrackModel.MaskTitle))
+                    options.SkipNotMatchedAlbums && !normalizedTrackModel.ResultAlbum.Equals(normalizedTrackModel.MaskAlbum))
                 {
                     trackSearchResult.ResultItems.Remove(item);
                 }
