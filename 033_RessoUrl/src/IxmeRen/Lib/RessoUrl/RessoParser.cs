@@ -42,8 +42,10 @@ public static class RessoParser
     private static IEnumerable<RessoTrack> ParseTracks(HtmlDocument doc)
     {
         // HtmlAgilityPack returns null rather than an empty collection when nothing matches, so a
-        // page with no track units fails here.
+        // page with no track units yields no tracks here.
         var trackHtmlNodes = doc.DocumentNode.SelectNodes(TracksClass.ByClassName());
+        if (trackHtmlNodes == null)
+            yield break;
 
         // Tracks are yielded lazily; the page is walked only when the caller enumerates, as ToList
         // does above.
