@@ -423,9 +423,9 @@ public class Client
 
         // Count albums, artists and stations in library
         var countElementsInLibrary =
-            _userContentCache.Category.Where(i => i.Sid == "bookmarkedalbums").First().Count +
-            _userContentCache.Category.Where(i => i.Sid == "bookmarkedartists").First().Count +
-            _userContentCache.Category.Where(i => i.Sid == "bookmarkedstations").First().Count;
+            (_userContentCache.Category.Where(i => i.Sid == "bookmarkedalbums").FirstOrDefault()?.Count ?? 0) +
+            (_userContentCache.Category.Where(i => i.Sid == "bookmarkedartists").FirstOrDefault()?.Count ?? 0) +
+            (_userContentCache.Category.Where(i => i.Sid == "bookmarkedstations").FirstOrDefault()?.Count ?? 0);
 
         // The new station goes after everything already bookmarked: 3 albums, 2 artists and 1
         // station give id 7.
@@ -448,9 +448,9 @@ public class Client
 
         // Count albums, artists and stations in library
         var countElementsInLibrary =
-            _userContentCache.Category.Where(i => i.Sid == "bookmarkedalbums").First().Count +
-            _userContentCache.Category.Where(i => i.Sid == "bookmarkedartists").First().Count +
-            _userContentCache.Category.Where(i => i.Sid == "bookmarkedstations").First().Count;
+            (_userContentCache.Category.Where(i => i.Sid == "bookmarkedalbums").FirstOrDefault()?.Count ?? 0) +
+            (_userContentCache.Category.Where(i => i.Sid == "bookmarkedartists").FirstOrDefault()?.Count ?? 0) +
+            (_userContentCache.Category.Where(i => i.Sid == "bookmarkedstations").FirstOrDefault()?.Count ?? 0);
 
         var xmlBody = $"<StationOrder><Order id='{countElementsInLibrary + 1}' sid='{sidResult.Sid}'/></StationOrder>";
 
