@@ -20,11 +20,11 @@ namespace IxmeRen.Lib.VikiUrl
         public async Task<string> GetMovieTitleByAddress(string address)
         {
             var document = await _web.LoadFromWebAsync(address);
-            // SelectNodes returns null when no h1 carries that class, so First() then throws; the
+            // SelectNodes returns null when no h1 carries that class, so the title is then null; the
             // class string must match the page markup exactly.
-            var info = document.DocumentNode.SelectNodes("//h1[contains(@class, 'sc-1qgd66y-1 hQnWka')]").First();
+            var info = document.DocumentNode.SelectNodes("//h1[contains(@class, 'sc-1qgd66y-1 hQnWka')]")?.FirstOrDefault();
             
-            return info.InnerText;
+            return info?.InnerText;
         }
     }
 }
