@@ -28,7 +28,7 @@ public class DefectedClient
 
             // Cards and links are paired by index, so both selections must list albums in the same
             // order and count.
-            for (int j = 0; j < contentElements.Count; j++)
+            for (int j = 0; j < (contentElements?.Count ?? 0); j++)
             {
                 var elemData = WebUtility.HtmlDecode(contentElements[j].GetAttributeValue(DefectedConstants.DataAttribute, string.Empty));
 
