@@ -1,6 +1,6 @@
 // Stand-in for IxmeRen's update server, the product's own service, which can't be had here: a tiny HTTP server that
 // serves, under "files/", the three files it is given at its start, as 044_IxmeRenAppEnvironment and the Updater read
-// them: the available version (version.txt, plain text, compared as it is with the program's version), the list of
+// them: the available version (version.txt, plain text, trimmed and compared with the program's version), the list of
 // changes (version_changes.json, [{"Version": "...", "Changes": ["...", ...]}, ...]) and the installer (under its own
 // file name, which the Updater asks for: IxmeRenSetup.exe, IxmeRen.dmg or IxmeRen.tar.gz). Anything else is 404. The
 // command line in Host/ starts it (README, "Stand-ins"); the tests start it in their process.

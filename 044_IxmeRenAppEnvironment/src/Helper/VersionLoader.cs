@@ -10,8 +10,8 @@ public static class VersionLoader
     {
         var request = RestSharpRequest.RequestPrepare(Url);
         
-        // Returns the raw response body as-is, without trimming, so any trailing newline is kept
-        // when it is compared with the app version.
-        return (await RestSharpRequest.ApiActionRaw(request, IxmeRenServerClient.Client)).Content;
+        // Returns the response body trimmed, so any trailing newline or whitespace is dropped
+        // before it is compared with the app version.
+        return (await RestSharpRequest.ApiActionRaw(request, IxmeRenServerClient.Client)).Content?.Trim();
     }
 }
