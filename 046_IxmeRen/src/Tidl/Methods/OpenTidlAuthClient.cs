@@ -58,8 +58,8 @@ public class OpenTidlAuthClient
 
     private async Task StartAsync(Dictionary<string, string> @params)
     {
-        // ExpiresIn is counted down in seconds by the retry branch. For example, 300 allows 150
-        // failed polls ending in HttpRequestException.
+        // ExpiresIn is counted down in seconds by the retry branches. For example, 300 allows 150
+        // failed polls.
         while (_authData.ExpiresIn > 0 && !_token.IsCancellationRequested)
         {
             try
@@ -79,6 +79,8 @@ public class OpenTidlAuthClient
             catch (Exception e)
             {
                 IxmeRenLogger.Logger.LogException(e, "");
+                await Task.Delay(2000);
+                _authData.ExpiresIn -= 2;
             }
         }
 
