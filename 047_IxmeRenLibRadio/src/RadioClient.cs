@@ -215,9 +215,15 @@ namespace IxmeRen.Lib.Radio
             return trackInfoNodesList.Select(x => new RadioTrack
             {
                 Id = GetTrackId(x),
-                Title = HttpUtility.HtmlDecode(x.InnerText.Trim().Split("-").Last()),
-                Artist = HttpUtility.HtmlDecode(x.InnerText.Trim().Split("-").First()),
+                Title = HttpUtility.HtmlDecode(SplitTrackText(x.InnerText.Trim()).Last()),
+                Artist = HttpUtility.HtmlDecode(SplitTrackText(x.InnerText.Trim()).First()),
             }).ToList();
+        }
+
+        private static string[] SplitTrackText(string text)
+        {
+            var separator = text.Contains(" - ") ? " - " : "-";
+            return text.Split(separator, 2, StringSplitOptions.TrimEntries);
         }
 
         private static string GetTrackId(HtmlNode node)
