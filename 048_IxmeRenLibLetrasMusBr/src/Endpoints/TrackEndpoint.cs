@@ -24,10 +24,10 @@ public class TrackEndpoint : BaseEndpoint
     /// <returns>Found songs</returns>
     public async Task<List<SearchTrack>> SearchTrackAsync(string searchTerm)
     {
-        // The search term is placed in the query string as given, and the response is requested
+        // The search term is placed in the query string escaped, and the response is requested
         // through a callback named LetrasSug.
         var content = (await RestSharpRequest.ApiActionRaw(
-            new(Data.Endpoints.SearchTrackUrl + searchTerm + @"&wt=json&callback=LetrasSug"),
+            new(Data.Endpoints.SearchTrackUrl + Uri.EscapeDataString(searchTerm) + @"&wt=json&callback=LetrasSug"),
             RestClient)).Content;
 
         string json = "";
