@@ -75,7 +75,7 @@ public static class AutoPlaylistFilterer
     }
     
     /// <summary>
-    /// Returns true when the song was added before the cutoff, that is, more than daysAgo days ago.
+    /// Returns true when the song was added on or after the cutoff, that is, within the last daysAgo days.
     /// </summary>
     private static bool IsDateAddedLessThanDaysAgo(double dateAdded, double daysAgo)
     {
@@ -83,7 +83,7 @@ public static class AutoPlaylistFilterer
         // The value is treated as days from the 1900 base, shifted back by 2.
         var dateAddedDateTime = baseDate.AddDays(dateAdded - 2);
         var daysAgoDateTime = DateTime.Today.AddDays(-daysAgo);
-        return dateAddedDateTime < daysAgoDateTime;
+        return dateAddedDateTime >= daysAgoDateTime;
     }
 
     /// <summary>
