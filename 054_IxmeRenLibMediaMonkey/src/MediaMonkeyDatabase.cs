@@ -115,6 +115,7 @@ public class MediaMonkeyDatabase
         // The schema must be read before the drop, because dropping the table discards it.
         var x = await connection.QueryScalarsAsync<string>("SELECT sql FROM sqlite_master WHERE type='table' AND name='Songs';");
         var sqlQuery = x.First().Replace("COLLATE IUNICODE", "");
+        var dependentSql = await connection.QueryScalarsAsync<string>("SELECT sql FROM sqlite_master WHERE tbl_name='Songs' AND type IN ('index','trigger') AND sql IS NOT NULL;");
 
         await connection.DropTableAsync<MediaMonkeySong>();
 
@@ -126,6 +127,11 @@ public class MediaMonkeyDatabase
         // The sequence is set from the last row as read, plus one. For example, a last ID of 500
         // gives seq 501.
         await connection.ExecuteAsync("UPDATE SQLITE_SEQUENCE SET seq = ? WHERE name = 'Songs'", songs.Last().ID + 1);
+
+        foreach (var dependent in dependentSql)
+        {
+            await connection.ExecuteAsync(dependent.Replace("COLLATE IUNICODE", ""));
+        }
 
         await connection.CloseAsync();
     }
