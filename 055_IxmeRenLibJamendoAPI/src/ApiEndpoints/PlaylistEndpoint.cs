@@ -34,9 +34,9 @@ namespace IxmeRen.Lib.JamendoAPI.ApiEndpoints
                 foreach (var playlist in playlists)
                 {
                     var result = await GetTracksByPlaylistId(playlist.Id);
-                    // Tracks come only from the per-playlist call; a null result here throws
-                    // before later playlists are filled.
-                    playlist.Tracks = result.Tracks;
+                    // Tracks come only from the per-playlist call; a null result leaves them
+                    // unset and later playlists are still filled.
+                    playlist.Tracks = result?.Tracks;
                 }
             }
 
