@@ -147,7 +147,7 @@ namespace IxmeRen.Lib.JamendoAPI
         /// </returns>
         public static string GetAuthCodeUrl()
         {
-            return $"{Endpoints.APIV3}/oauth/authorize?client_id={ClientId}&client_secret={ClientSecret}&response_type=code&redirect_uri={RedirectUrl}";
+            return $"{Endpoints.APIV3}/oauth/authorize?client_id={ClientId}&response_type=code&redirect_uri={RedirectUrl}";
         }
 
         /// <summary>
