@@ -58,9 +58,9 @@ public class ShazamFormat : CsvFormat
             return base.IsMatches(stringList.Skip(2));
         }
         
-        // A library export must start with "Shazam Library" (case-sensitive), and its header is on
+        // A library export must start with "Shazam Library" (case-insensitive), and its header is on
         // the second line.
-        return stringList.First().Contains(ShazamHeader) && base.IsMatches(stringList.Skip(1));
+        return stringList.First().Contains(ShazamHeader, StringComparison.OrdinalIgnoreCase) && base.IsMatches(stringList.Skip(1));
         
     }
 }
