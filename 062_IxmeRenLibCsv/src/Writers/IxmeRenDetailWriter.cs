@@ -31,9 +31,7 @@ public class IxmeRenDetailWriter : WriterBase
                 .ToList();
         foreach (var track in tracks)
         {
-            // Order of checks decides the value when a name is in several lists. The second
-            // DurationColumnNames test is reached only after the first has failed, so Genre is
-            // never written.
+            // Order of checks decides the value when a name is in several lists.
             var headerColumnsContent = headerColumns.Select(column =>
                 IxmeRenDetailColumns.TitleColumnNames.Contains(column)
                     ? track.Title
@@ -45,7 +43,7 @@ public class IxmeRenDetailWriter : WriterBase
                                 ? track.Duration
                                 : IxmeRenDetailColumns.ExplicitColumnNames.Contains(column)
                                     ? track.IsExplicit.ToString()
-                                    : IxmeRenDetailColumns.DurationColumnNames.Contains(column)
+                                    : IxmeRenDetailColumns.GenreColumnNames.Contains(column)
                                         ? track.Genre
                                         : IxmeRenDetailColumns.YearColumnNames.Contains(column)
                                             ? track.Year
