@@ -27,7 +27,7 @@ public class TuneFindClient
     /// </summary>
     private Dictionary<string, string> Headers=> new()
     {
-        { "Cookies", Creds.CookieString },
+        { "Cookie", Creds.CookieString },
     };
 
     public TuneFindClient(TuneFindCreds creds)
