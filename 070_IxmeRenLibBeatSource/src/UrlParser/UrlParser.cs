@@ -89,7 +89,7 @@ namespace IxmeRen.Lib.BeatSource.UrlParser
 
             // The pager's last child being an SVG element is taken to mean a next-page arrow
             // exists; any other node ends the recursion.
-            var paginationElement = document.QuerySelector("div.pagination div.css-mcph38").LastChild;
+            var paginationElement = document.QuerySelector("div.pagination div.css-mcph38")?.LastChild;
             if (paginationElement is ISvgElement)
             {
                 pageIndex++;
