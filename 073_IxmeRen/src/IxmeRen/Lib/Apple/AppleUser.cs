@@ -333,7 +333,7 @@ public class AppleUser : AppleMusicClient
     {
         var storeFront = Storefront.CurrentStorefront;
 
-        var endpoint = new Uri($"https://api.music.apple.com/v1/catalog/{storeFront}/search?types=playlists&term={name}&limit=20");
+        var endpoint = new Uri($"https://api.music.apple.com/v1/catalog/{storeFront}/search?types=playlists&term={Uri.EscapeDataString(name)}&limit=20");
         var channel = await GetJson<SearchPlaylistsResultRoot>(endpoint, [], GetAuthorizedAppleMusicRequestHeaders(Token.MusicUserToken));
 
         return channel.Results.Playlists.Data;
