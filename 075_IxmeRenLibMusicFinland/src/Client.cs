@@ -25,11 +25,11 @@ public class Client
         // order matters. It throws if the page has no iframe.
         var iframe = doc.All.First(m => m.LocalName == "iframe");
         doc = await LoadPage(iframe.Attributes.First().Value);
-        // The match is exact, tabs and newlines included. On a match the whole fetch repeats from
-        // the outer page, with no retry limit.
+        // The match is exact, tabs and newlines included. On a match no playlist can be read, so
+        // it throws.
         if (doc.All.First(m => m.LocalName == "body").InnerHtml.Contains("\n\tThis content is not available in your country.\n  \n"))
         {
-            return await Get(url);
+            throw new Exception("This content is not available in your country.");
         }
         // The element with id "resource" holds URL-encoded JSON. Surrounding newlines are trimmed
         // before it is decoded.
