@@ -605,10 +605,10 @@ namespace IxmeRen.Lib.Audiomack
         }
 
         /// <summary>
-        /// Returns the task without awaiting, so the using block can dispose the request before the
+        /// Awaits the response inside the using block, so the request is disposed only after the
         /// send finishes.
         /// </summary>
-        public Task<TracksResponse> GetFavorites(int page, string user, TokenInfo token)
+        public async Task<TracksResponse> GetFavorites(int page, string user, TokenInfo token)
         {
             page = page < 1 ? 1 : page;
 
@@ -620,7 +620,7 @@ namespace IxmeRen.Lib.Audiomack
 
             using (var request = InitRequest(HttpMethod.Get, "/artist/" + user + "/favorites/page/" + page.ToString(), parameters, token))
             {
-                return GetResponse<TracksResponse>(request);
+                return await GetResponse<TracksResponse>(request).ConfigureAwait(false);
             }
         }
 
