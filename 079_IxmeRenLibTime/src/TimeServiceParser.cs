@@ -39,7 +39,7 @@ public class TimeServiceParser
         playlist.PlaylistImage = doc.DocumentNode?.SelectSingleNode(PathToImage)?.Element("img")?.Attributes["src"]?.Value;
 
         var songs = new List<Song>();
-        foreach (var songRow in parsedPage)
+        foreach (var songRow in parsedPage ?? Enumerable.Empty<HtmlNode>())
         {
             songs.Add(new Song(GetName(songRow.InnerText), GetArtist(songRow.InnerText)));
         }
