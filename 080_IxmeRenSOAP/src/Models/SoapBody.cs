@@ -21,10 +21,10 @@ public class SoapBody<T>
     }
 
     /// <summary>
-    /// Getter-only, so deserialization never sets it; the value is fixed.
+    /// Has a public setter so XmlSerializer writes it; defaults to the SOAP encoding style.
     /// </summary>
     [XmlAttribute("encodingStyle")]
-    public string EncodingStyle { get; } = "http://schemas.xmlsoap.org/soap/encoding/";
+    public string EncodingStyle { get; set; } = "http://schemas.xmlsoap.org/soap/encoding/";
 
     [XmlNamespaceDeclarations]
     public XmlSerializerNamespaces Namespaces = new XmlSerializerNamespaces();
