@@ -149,7 +149,11 @@ public class Bandcamp
             RequestBuilder.RequestBuilder.BuildSendRequest(url, id, _identity, _fanId, Time, Сonstants.bodyForArtistsAndAlbums, TypeOfSendingElement.Artist);
         // The crumb must be fetched by a first request and attached before the real send.
         request = await AddOrUpdateCrumbParameter(request);
-        await _client.ExecuteAsync(request);
+        var response = await _client.ExecuteAsync(request);
+        if (!response.IsSuccessful)
+        {
+            throw new FailedHttpRequestException(response);
+        }
     }
 
     public async Task SendAlbum(string id, string url)
@@ -157,7 +161,11 @@ public class Bandcamp
         var request =
             RequestBuilder.RequestBuilder.BuildSendRequest(url, id, _identity, _fanId, Time, Сonstants.bodyForArtistsAndAlbums, TypeOfSendingElement.Album);
         request = await AddOrUpdateCrumbParameter(request);
-        await _client.ExecuteAsync(request);
+        var response = await _client.ExecuteAsync(request);
+        if (!response.IsSuccessful)
+        {
+            throw new FailedHttpRequestException(response);
+        }
     }
 
     public async Task SendTrack(string id, string url)
@@ -165,7 +173,11 @@ public class Bandcamp
         var request =
             RequestBuilder.RequestBuilder.BuildSendRequest(url, id, _identity, _fanId, Time, Сonstants.bodyForTracks, TypeOfSendingElement.Track);
         request = await AddOrUpdateCrumbParameter(request);
-        await _client.ExecuteAsync(request);
+        var response = await _client.ExecuteAsync(request);
+        if (!response.IsSuccessful)
+        {
+            throw new FailedHttpRequestException(response);
+        }
     }
 
     public async Task<List<Artist>> GetArtists()
