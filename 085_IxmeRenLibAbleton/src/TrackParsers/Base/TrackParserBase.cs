@@ -15,6 +15,7 @@ public abstract class TrackParserBase
     protected const string TracksXPath = "//LiveSet/Tracks/AudioTrack";
     protected const string PathXPath = @"/SampleRef/FileRef/Path";
     protected XmlDocument Document { get; private set; } = null!;
+    private List<int>? _trackIndexByNode;
     protected AbletonSettings AdditionalSettings { get; private set; } = null!;
 
     protected abstract string ParserTrackNameXPath { get; }
@@ -37,6 +38,7 @@ public abstract class TrackParserBase
 
         // Additional data is filled after the track list is built because it writes into that list
         // by index.
+        _trackIndexByNode = null;
         var tracks = GetTracksFromNodeList(nodes);
         FillTracksAdditionalData(tracks);
 
@@ -46,6 +48,7 @@ public abstract class TrackParserBase
     protected virtual List<AbletonTrack> GetTracksFromNodeList(XmlNodeList trackNodes)
     {
         var tracks = new List<AbletonTrack>();
+        var trackIndexByNode = new List<int>();
 
         foreach (XmlElement node in trackNodes)
         {
@@ -54,6 +57,7 @@ public abstract class TrackParserBase
             // Names like "3-Audio" are taken as unnamed placeholder tracks and skipped.
             if (trackId is not null && !IsEmptyAudio(trackId))
             {
+                trackIndexByNode.Add(tracks.Count);
                 // A leading number prefix is stripped from the title, e.g. "01 - Intro" becomes
                 // "Intro".
                 tracks.Add(new AbletonTrack
@@ -61,8 +65,11 @@ public abstract class TrackParserBase
                     Title = TrackNumberRegex.Replace(trackId, string.Empty)
                 });
             }
+            else
+                trackIndexByNode.Add(-1);
         }
 
+        _trackIndexByNode = trackIndexByNode;
         return tracks;
     }
 
@@ -89,16 +96,17 @@ public abstract class TrackParserBase
         if (warpMarkers is null)
             return;
 
-        // The i-th WarpMarkers node goes to the i-th track, so counts must line up; a skipped
-        // track or extra node shifts or overruns the list.
+        // The i-th WarpMarkers node goes to the track built from the i-th track node; nodes of
+        // skipped tracks and extra nodes are ignored.
         for (var i = 0; i < warpMarkers.Count; i++)
         {
-            if (warpMarkers[i] is null)
+            var trackIndex = GetTrackIndex(i, tracks.Count);
+            if (warpMarkers[i] is null || trackIndex < 0)
                 continue;
 
             foreach (XmlElement warpMarker in warpMarkers[i]!)
             {
-                tracks[i].WarpMarkers.Add(new AbletonWarpMarker(warpMarker.GetAttributeValueOrDefault("SecTime"),
+                tracks[trackIndex].WarpMarkers.Add(new AbletonWarpMarker(warpMarker.GetAttributeValueOrDefault("SecTime"),
                     warpMarker.GetAttributeValueOrDefault("BeatTime")));
             }
         }
@@ -106,12 +114,21 @@ public abstract class TrackParserBase
 
     protected void FillTracksWithPaths(XmlNodeList paths, List<AbletonTrack> tracks)
     {
-        // Paths are assigned by position, so the path count must not exceed the track count.
+        // Paths are assigned by track node position; paths of skipped tracks and extra paths are ignored.
         for (var i = 0; i < paths.Count; i++)
         {
-            if (paths[i]?.Attributes is not null)
-                tracks[i].FilePath = paths[i].GetValueAttributeValue();
+            var trackIndex = GetTrackIndex(i, tracks.Count);
+            if (trackIndex >= 0 && paths[i]?.Attributes is not null)
+                tracks[trackIndex].FilePath = paths[i].GetValueAttributeValue();
         }
+    }
+
+    private int GetTrackIndex(int nodeIndex, int trackCount)
+    {
+        var trackIndex = _trackIndexByNode is null
+            ? nodeIndex
+            : nodeIndex < _trackIndexByNode.Count ? _trackIndexByNode[nodeIndex] : -1;
+        return trackIndex < trackCount ? trackIndex : -1;
     }
 
     protected void InitializeProperties(XmlDocument doc, AbletonSettings? additionalSettings)
