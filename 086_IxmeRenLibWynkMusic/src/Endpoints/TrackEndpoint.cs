@@ -83,10 +83,11 @@ public class TrackEndpoint : BaseEndpoint, ITrackEndpoint
 
     public async Task<IEnumerable<Track>> SearchTrackAsync(string titleTrack)
     {
-        // The title goes into the signed string and the uri unescaped, so both carry the same
+        // The title goes into the signed string and the uri escaped the same way, so both carry the same
         // text.
-        string url = $"GET/music/v3/search?q={titleTrack}&filter=SONG&count=50&offset=0&contentLangs=en,hi";
-        var uri = new Uri($"https://search.wynk.in/music/v3/search?q={titleTrack}&filter=SONG&count=50&offset=0&contentLangs=en,hi");
+        string query = Uri.EscapeDataString(titleTrack);
+        string url = $"GET/music/v3/search?q={query}&filter=SONG&count=50&offset=0&contentLangs=en,hi";
+        var uri = new Uri($"https://search.wynk.in/music/v3/search?q={query}&filter=SONG&count=50&offset=0&contentLangs=en,hi");
 
         string                               code     = HMACSHA1(url, UserInfo.AccessToken);
 
