@@ -124,6 +124,7 @@ namespace IxmeRen.Shared.SharedAbstractions.Extensions
                 // type needs a public parameterless constructor, and only the items are carried
                 // over.
                 var list = (IList) Activator.CreateInstance(typeToReflect);
+                visited.Add(originalObject, list);
                 var originalObjectList = (IList) originalObject;
 
                 foreach (var i in originalObjectList)
