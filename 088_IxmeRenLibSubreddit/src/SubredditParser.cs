@@ -33,7 +33,7 @@ public class SubredditParser
 
         return new SubredditModel
         {
-            Name = tmp.Data.Children[0].Post.SubredditTitle,
+            Name = tmp.Data.Children.FirstOrDefault()?.Post.SubredditTitle ?? string.Empty,
             Image = GetSubredditImage(subreddit),
             Posts = from x in tmp.Data.Children select x.Post.Title
         };
