@@ -11,7 +11,7 @@ namespace IxmeRen.Shared.Json.Validation
         /// The match is greedy and spans from the first '{' to the last '}' in the text, so one
         /// text yields at most one candidate, with any trailing objects or prose in between.
         /// </summary>
-        private static readonly Regex JsonRegex = new(@"\{(.|\s)*\}");
+        private static readonly Regex JsonRegex = new(@"\{[\s\S]*\}");
 
         public static bool TryValidateSingle(string text, out string result)
         {
