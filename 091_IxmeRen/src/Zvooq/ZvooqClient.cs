@@ -157,7 +157,10 @@ namespace Zvooq
         /// </summary>
         public async Task AddTrackToPlaylist(string playlistId, List<int> trackId)
         {
-            trackId.ForEach(async p => await AddTrackToPlaylist(playlistId, p));
+            foreach (var p in trackId)
+            {
+                await AddTrackToPlaylist(playlistId, p);
+            }
         }
         /// <summary>
         /// Searches artists, tracks and releases. The keyword is escaped for the query string, and
@@ -395,7 +398,7 @@ namespace Zvooq
                 }
                 // Album name is found by matching the track's ReleaseId against the release list.
                 // If nothing matches, AlbumName stays null.
-                for (int j = 0; j < playlistInfo.ReleaseInfo.Length; j++)
+                for (int j = 0; playlistInfo.ReleaseInfo != null && j < playlistInfo.ReleaseInfo.Length; j++)
                 {
                     if (objTrack.ReleaseId == playlistInfo.ReleaseInfo[j].Id)
                     {
@@ -484,10 +487,9 @@ namespace Zvooq
         public async Task RemoveSongFromPlaylist(int playlistId, int trackId)
         {
             HttpClient httpClient = new HttpClient();
-            var playlistInfo = await GetPlaylistById(playlistId);
             // The order of the remaining tracks is kept. Ids 5, 7, 5, 9 with trackId 5 become the
             // track list [7,9].
-            var ExistingSongs = playlistInfo.PlaylistInfo.TrackIds.Where(val => val != trackId).ToArray();
+            var ExistingSongs = (await GetListOfPlaylists()).Playlists.First(p => p.PlaylistId == playlistId).TrackIds.Where(val => val != trackId).ToArray();
             DateTimeOffset dateTimeOffset = DateTimeOffset.UtcNow;
             long unixTime = dateTimeOffset.ToUnixTimeSeconds();
             Uri uri = new Uri(String.Format(@"https://zvuk.com/api/playlist/{0}", playlistId));
