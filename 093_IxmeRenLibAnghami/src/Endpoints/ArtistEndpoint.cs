@@ -39,7 +39,7 @@ public class ArtistEndpoint : BaseEndpoint, IArtistEndpoint
         var artistData = responseJson?
             .Value<Newtonsoft.Json.Linq.JArray>("sections")?
             .Values("data")?
-            .ElementAt(0);
+            .FirstOrDefault();
         if (artistData == null)
         {
             return new List<Artist>();
