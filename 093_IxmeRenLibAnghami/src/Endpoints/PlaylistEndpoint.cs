@@ -48,8 +48,11 @@ public partial class PlaylistEndpoint : BaseEndpoint, IPlaylistEndpoint
             return new List<Playlist>();
         }
 
-        // Throws if no playlist is titled "Needs Title"; the matching one gets a null title.
-        data.First(x => x.Title == "Needs Title").Title = null;
+        // The playlist titled "Needs Title", if any, gets a null title.
+        if (data.FirstOrDefault(x => x.Title == "Needs Title") is { } needsTitle)
+        {
+            needsTitle.Title = null;
+        }
 
         return data;
     }
@@ -70,8 +73,9 @@ public partial class PlaylistEndpoint : BaseEndpoint, IPlaylistEndpoint
         
         var playlists = playlistData.Deserialize<List<Playlist>>();
 
-        // Result blocks on each task, and [0] throws when a playlist opens empty.
-        return playlists.AsParallel().Select(async x => await OpenPlaylistAsync(x.Id)).Select(x => x.Result[0])
+        // A playlist that opens empty is kept as listed (id and name), without tracks.
+        var opened = await Task.WhenAll(playlists.Select(x => OpenPlaylistAsync(x.Id))).ConfigureAwait(false);
+        return playlists.Select((x, i) => opened[i].Count > 0 ? opened[i][0] : x)
             .ToList();
     }
 
