@@ -47,11 +47,11 @@ public partial class HearthisAtClient
     }
 
     /// <summary>
-    /// True for any deserialized user, even one without an id that sign-in reported as failed.
+    /// True only for a deserialized user with an id, matching a successful sign-in.
     /// </summary>
     public bool IsAuthenticated()
     {
-        return _user != null;
+        return _user?.Id != null;
     }
 
 }
