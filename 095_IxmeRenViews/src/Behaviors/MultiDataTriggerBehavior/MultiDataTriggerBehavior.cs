@@ -16,11 +16,32 @@ public class MultiDataTriggerBehavior : Trigger
     //https://github.com/AvaloniaUI/Avalonia/blob/d676b67d4c66d7587732ea2feef9925eb1b7d034/src/Markup/Avalonia.Xaml.Interactions/Default/ComparisonConditionBehavior.cs#L35
     public MultiDataTriggerBehavior()
     {
+    }
+
+    private IDisposable[]? _subscriptions;
+
+    protected override void OnAttached()
+    {
+        base.OnAttached();
         // These Changed streams are class-wide, so a change to any Condition instance reaches this
         // handler.
-        Condition.BindingProperty.Changed.Subscribe(e => OnValueChanged(e.Sender, e));
-        Condition.ComparisonConditionProperty.Changed.Subscribe(e => OnValueChanged(e.Sender, e));
-        Condition.ValueProperty.Changed.Subscribe(e => OnValueChanged(e.Sender, e));
+        _subscriptions = new[]
+        {
+            Condition.BindingProperty.Changed.Subscribe(e => OnValueChanged(e.Sender, e)),
+            Condition.ComparisonConditionProperty.Changed.Subscribe(e => OnValueChanged(e.Sender, e)),
+            Condition.ValueProperty.Changed.Subscribe(e => OnValueChanged(e.Sender, e))
+        };
+    }
+
+    protected override void OnDetaching()
+    {
+        if (_subscriptions is { } subscriptions)
+        {
+            foreach (var subscription in subscriptions)
+                subscription.Dispose();
+        }
+        _subscriptions = null;
+        base.OnDetaching();
     }
 
     public AvaloniaList<Condition?>? Conditions
@@ -31,7 +52,7 @@ public class MultiDataTriggerBehavior : Trigger
 
     private void OnValueChanged(AvaloniaObject avaloniaObject, AvaloniaPropertyChangedEventArgs args)
     {
-        if (!(avaloniaObject is Condition changedCondition))
+        if (!(avaloniaObject is Condition changedCondition) || Conditions?.Contains(changedCondition) != true)
             return;
 
         // The action bindings are refreshed first, so any actions that run see current values.
