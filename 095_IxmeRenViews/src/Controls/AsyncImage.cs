@@ -36,6 +36,10 @@ public class AsyncImage : Image
     /// URL wait on one download instead of each fetching it.
     /// </summary>
     private static readonly ConcurrentDictionary<string, TaskCompletionSource<IImage?>> UrlsInWork = new();
+    /// <summary>
+    /// Keeps the cached file names alive while ImageCache holds them through weak references.
+    /// </summary>
+    private static readonly ConcurrentDictionary<string, string> CachedFileNames = new();
     private readonly IImageReaderFactory                      _imageReaderFactory;
 
     private CancellationTokenSource? _tokenSource;
@@ -282,21 +286,29 @@ public class AsyncImage : Image
         // URL wait on this one.
         UrlsInWork.TryAdd(sourcePath, tcs);
 
-        var fileBytes = await reader.ReadImage(sourcePath);
-        // A random file name avoids clashes between URLs, and ImageCache keeps the URL-to-file
-        // link.
-        var newFileName  = Guid.NewGuid().ToString();
-        var newPath = Path.Combine(Paths.ImageCacheDirectory, newFileName);
-        if (!SaveImage(fileBytes, newPath))
+        try
+        {
+            var fileBytes = await reader.ReadImage(sourcePath);
+            // A random file name avoids clashes between URLs, and ImageCache keeps the URL-to-file
+            // link.
+            var newFileName  = Guid.NewGuid().ToString();
+            var newPath = Path.Combine(Paths.ImageCacheDirectory, newFileName);
+            if (!SaveImage(fileBytes, newPath))
+            {
+                tcs.TrySetResult(null);
+                return null;
+            }
+                
+            CachedFileNames[sourcePath] = newFileName;
+            ImageCache[sourcePath] = new WeakReference<string>(newFileName);
+            var bitmap = await GetBitmapFromFileAsync(newPath, rescaleToWidth, rescaleToHeight, cancellationToken);
+            tcs.TrySetResult(bitmap);
+            return bitmap;
+        }
+        finally
         {
             tcs.TrySetResult(null);
-            return null;
         }
-            
-        ImageCache[sourcePath] = new WeakReference<string>(newFileName);
-        var bitmap = await GetBitmapFromFileAsync(newPath, rescaleToWidth, rescaleToHeight, cancellationToken);
-        tcs.TrySetResult(bitmap);
-        return bitmap;
     }
 
     private async Task<IImage?> GetSvgImageAsync(string sourcePath, double rescaleToWidth, double rescaleToHeight)
