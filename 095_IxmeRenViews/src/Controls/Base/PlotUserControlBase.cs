@@ -115,9 +115,9 @@ public abstract class PlotUserControlBase : UserControl, ITabControl<StatsPlotCo
     
     protected void UpdateLegendColors(Plot plot)
     {
-        // Nothing is recoloured until a legend brush is set, since LegendDrawingColor dereferences
-        // it.
-        if (LegendColor == null)
+        // Nothing is recoloured until the legend and captions brushes are set, since the drawing
+        // colours dereference them.
+        if (LegendColor == null || CaptionsColor == null)
         {
             return;
         }
