@@ -45,7 +45,8 @@ public class LimitedNumbersTextBox : TextBox
     }
 
     /// <summary>
-    /// This runs on every property change, not only Text.
+    /// This runs on every property change and checks only changes of Text, Minimum and Maximum, so
+    /// setting the errors here does not run it again.
     /// </summary>
     private void CheckEnterValueOnChar(object? sender, AvaloniaPropertyChangedEventArgs e)
     {
@@ -55,8 +56,10 @@ public class LimitedNumbersTextBox : TextBox
         if (!IsInitialized)
             return;
 
-        if (DataValidationErrors.GetErrors(this) != null)
+        if (e.Property != TextProperty && e.Property != MinimumProperty && e.Property != MaximumProperty)
             return;
+
+        DataValidationErrors.ClearErrors(this);
 
         if (!IsTextNumber(Text))
         {
