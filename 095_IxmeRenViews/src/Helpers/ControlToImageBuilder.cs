@@ -34,7 +34,7 @@ public static class ControlToImageBuilder
         {
             // At 96 DPI one layout unit is one pixel, so a 200 by 100 control gives a 200 by 100
             // image.
-            var renderTargetBitmap = new RenderTargetBitmap(new PixelSize((int)control.Width, (int)control.Height), new Vector(96, 96));
+            var renderTargetBitmap = new RenderTargetBitmap(new PixelSize((int)control.Bounds.Width, (int)control.Bounds.Height), new Vector(96, 96));
             // The control is captured before the save dialog opens, so the image shows its state
             // at call time.
             renderTargetBitmap.Render(control);
