@@ -171,6 +171,8 @@ public class MainWindow : Window
         if (newSize.Width > Width && newSize.Height > Height || allowLessThanCurrentSize)
         {
             OnSizeChanged(new SizeChangedEventArgs(SizeChangedEvent, this, new Size(Width, Height), newSize));
+            Width = newSize.Width;
+            Height = newSize.Height;
         }
 
         if (WindowState != WindowState.Maximized)
