@@ -8,7 +8,7 @@ namespace IxmeRen.Views.Views.Templates
 {
     public class ServicePageTemplate : IxmeRen.Views.Controls.ServiceControls.ContentControl
     {
-        public Control ServiceSidebarTemplate { get; set; }
+        public Control ServiceSidebarTemplate { get => GetValue(ServiceSidebarTemplateProperty); set => SetValue(ServiceSidebarTemplateProperty, value); }
         public ServicePageTemplate() { InitializeComponent(true); }
         /// <summary>
         /// Loads the XAML style that supplies the two-column template.
