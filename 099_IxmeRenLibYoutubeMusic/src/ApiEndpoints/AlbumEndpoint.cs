@@ -186,7 +186,7 @@ namespace IxmeRen.Lib.YoutubeMusic.ApiEndpoints
                          .PostWithDeserializationToAsync<YouTube.Core.Models.ResponseModels.YouTubeMusic
                              .Temperatures>(
                               request,
-                              new BrowseContext(LikedAlbumsId),
+                              new BrowseContext(browseId),
                               UserInfo,
                               appendAdditionalParams: false,
                               validateResponse: false);
