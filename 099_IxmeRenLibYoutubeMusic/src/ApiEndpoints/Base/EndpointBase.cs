@@ -158,9 +158,10 @@ public class EndpointBase
         do
         {
             // Read the next token before matching, so a match on this page returns without another
-            // request. The loop ends once a page offers no token.
-            continuation = (response?.Contents.SingleColumnBrowseResultsRenderer.Tabs.FirstOrDefault()
-                ?.TabRenderer.Content)?.SectionListRenderer.Continuations
+            // request. A continuation page holds its token in its section list continuation. The loop
+            // ends once a page offers no token.
+            continuation = ((response?.Contents?.SingleColumnBrowseResultsRenderer?.Tabs?.FirstOrDefault()
+                ?.TabRenderer?.Content)?.SectionListRenderer ?? response?.ContinuationContents?.SectionListContinuation)?.Continuations?
                 .FirstOrDefault(c => c.NextContinuationsData != null)?.NextContinuationsData.Continuation;
 
             // A carousel matches when the first non-null run of its header title contains
