@@ -73,8 +73,8 @@ namespace IxmeRen.Lib.SheetMusicPlus
                             .ChildNodes.FirstOrDefault(x => x.Name == "section").ChildNodes.FirstOrDefault(x => x.Name == "p" && x.Attributes.Any(y => y.Value.Contains("title")))
                             .ChildNodes.FirstOrDefault(x => x.Name == "a").InnerText.Trim();
 
-                        // Every track gets this same artist name, whatever the page shows.
-                        track.Artist = "Coldplay";
+                        // Takes the artist name shown for the item; stays null if the item shows none.
+                        track.Artist = currentNode.SelectSingleNode(".//*[contains(@class, 'artist')]")?.InnerText.Trim();
 
                         playlist.AllTracks.Add(track);
                     }
