@@ -28,7 +28,7 @@ public abstract class DocumentCreatorBase
         envelopeElement.AppendChild(productElement);
 
         XmlElement collectionElement = doc.CreateElement("COLLECTION");
-        collectionElement.SetAttribute("Entries", tracks.Count.ToString());
+        collectionElement.SetAttribute("Entries", tracks.Count(x => System.IO.Path.Exists(x.Path)).ToString());
         envelopeElement.AppendChild(collectionElement);
 
         // With an empty existing collection, no track is skipped as a duplicate.
@@ -47,7 +47,8 @@ public abstract class DocumentCreatorBase
         XmlElement playlistElement = RekordboxHelper.CreatePlaylistElement(doc, new RekordboxPlaylist(
             HashCode.Combine(playlistTitle, savePath).ToString(),
             playlistTitle,
-            tracks.Select(x => x.Id).ToList()));
+            tracks.Where(x => System.IO.Path.Exists(x.Path))
+                .Select(x => string.IsNullOrEmpty(x.Id) ? x.Path : x.Id).ToList()));
         playlistsNodeElement.AppendChild(playlistElement);
 
         doc.Save(savePath);
@@ -84,7 +85,7 @@ public abstract class DocumentCreatorBase
 
                 collectionElement.AppendChild(trackElement);
 
-                changedCollections.Add(track.Id);
+                changedCollections.Add(string.IsNullOrEmpty(track.Id) ? track.Path : track.Id);
             }
         }
 
