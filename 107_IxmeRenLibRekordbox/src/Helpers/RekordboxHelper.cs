@@ -13,9 +13,10 @@ public static class RekordboxHelper
 
     public static void AppendPositionMarks(XmlNode track, List<RekordboxHotCue> trackMarkers, XmlDocument document)
     {
-        // Num of the last existing mark, or 0 when there is none. A marker without Num gets this
-        // value plus its index in trackMarkers.
+        // One past the Num of the last existing mark, or 0 when there is none. A marker without Num
+        // gets this value plus its index in trackMarkers.
         var numLast = GetLastHotCueNum(track);
+        var numNext = track.SelectSingleNode("POSITION_MARK") == null ? 0 : numLast + 1;
 
         for (var i = 0; i < trackMarkers.Count; i++)
         {
@@ -31,7 +32,7 @@ public static class RekordboxHelper
                 ? MinimalStartPosition
                 : Math.Round(decimal.Parse(marker.Start, CultureInfo.InvariantCulture), 3)
                     .ToString(CultureInfo.InvariantCulture));
-            trackMarkerEl.SetAttribute("Num", string.IsNullOrEmpty(marker.Num) ? (numLast + i).ToString() : marker.Num);
+            trackMarkerEl.SetAttribute("Num", string.IsNullOrEmpty(marker.Num) ? (numNext + i).ToString() : marker.Num);
 
             trackMarkerEl.SetAttribute("Red", marker.Red);
             trackMarkerEl.SetAttribute("Green", marker.Green);
