@@ -40,7 +40,11 @@ public class PdfWindowsPrinter : IFilePrinter
             }
 
             // Without printto this opens the file with its default handler instead of printing.
-            process.Start();
+            if (!process.Start())
+            {
+                // An already running handler took the file; there is no process to wait on.
+                return;
+            }
 
             if (isAcrobatInstalled)
             {
