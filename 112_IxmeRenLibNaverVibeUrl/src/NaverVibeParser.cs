@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using IxmeRen.Lib.NaverVibe.Models;
@@ -37,7 +38,7 @@ namespace IxmeRen.Lib.NaverVibeUrl
                 result = chartResponse.Response.Result!.Chart!;
                 chartTracks.AddRange(result.Items.Tracks);
                 offset += Limit;
-            } while (chartTracks.Count < result.ChartTotalCount);
+            } while (result.Items.Tracks.Any() && chartTracks.Count < result.ChartTotalCount);
 
             // Reuses the last page's chart object and gives it the full list.
             result.Items.Tracks = chartTracks;
