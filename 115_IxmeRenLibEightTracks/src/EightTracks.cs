@@ -90,8 +90,8 @@ public class EightTracks
         var request = new RestRequest(webPath);
         request.AddParameter("format", "jsonh");
 
-        // Private mixes need the session token sent as a cookie by hand; the public reads send
-        // none.
+        // Private mixes need the session token sent as a cookie by hand; the public track reads
+        // send none.
         request.AddHeader("Cookie", $"auth_token={_authToken};");
         var mixResponse = await SendRequestAsync<PrivateMix>(request); 
         return mixResponse.Mix.Tracks?.Select(t => new Track { Id = t.Id, Title = t.Title, Album = t.Album, Artist = t.Artist}).ToList();;
@@ -121,6 +121,7 @@ public class EightTracks
             request.AddParameter("format", "jsonh");
             // The include value is already percent-encoded here.
             request.AddParameter("include", "pagination%2Cmixes%5Blikes_count%2Cuser%2Clength%5D%2Cdetail");
+            request.AddHeader("Cookie", $"auth_token={_authToken};");
             var json = JObject.Parse((await RestClient.ExecuteAsync(request)).Content!);
             // The total is re-read on every page, so the last page read sets when the loop stops.
             total = (int)json["mix_set"]!["pagination"]!["total_pages"];
