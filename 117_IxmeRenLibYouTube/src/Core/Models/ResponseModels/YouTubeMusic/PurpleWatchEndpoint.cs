@@ -463,9 +463,9 @@ public class TextModel
 	        if (!string.IsNullOrEmpty(SimpleText))
                 return SimpleText;
 
-	        // Only the first run is returned, so multi-run text such as "Artist • Album" yields
-	        // just "Artist". Null when both forms are missing or Runs is empty.
-	        return Runs?.FirstOrDefault()?.Text;
+	        // All runs are joined in order, so multi-run text such as "Artist • Album" is kept
+	        // whole. Null when both forms are missing or Runs is empty.
+	        return Runs == null || Runs.Count == 0 ? null : string.Concat(Runs.Select(r => r?.Text));
         }
     }
 }
