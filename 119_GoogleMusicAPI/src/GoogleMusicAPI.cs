@@ -97,7 +97,7 @@ namespace GoogleMusicAPI
             return JsonConvert.DeserializeObject<PlaylistMutateResponse>(WrapAndRun(
                 $@"
                 pm.addPlayList({Quote(name)}, function(err, data) {{
-                    if(err) return console.error(err);
+                    if(err) {{ console.error(err); return callback(err); }}
                     callback(null,JSON.stringify(data));
                 }});"));
         }
@@ -107,7 +107,7 @@ namespace GoogleMusicAPI
             return JsonConvert.DeserializeObject<DeletePlaylistResponse>(WrapAndRun(
                 $@"
                 pm.deletePlayList({Quote(id)}, function(err, data) {{
-                    if(err) return console.error(err);
+                    if(err) {{ console.error(err); return callback(err); }}
                     callback(null,JSON.stringify(data));
                 }});"));
         }
@@ -117,7 +117,7 @@ namespace GoogleMusicAPI
             return JsonConvert.DeserializeObject<GetPlaylistsResponse>(WrapAndRun(
                 $@"
                 pm.getPlayLists(function(err, data) {{
-                    if(err) return console.error(err);
+                    if(err) {{ console.error(err); return callback(err); }}
                     callback(null,JSON.stringify(data));
                 }});"));
         }
@@ -131,7 +131,7 @@ namespace GoogleMusicAPI
             return JsonConvert.DeserializeObject<PlaylistMutateResponse>(WrapAndRun(
                 $@"
                 pm.addTrackToPlayList({StringifyArray(songId)}, {Quote(playlistId)}, function(err, data) {{
-                    if(err) return console.error(err);
+                    if(err) {{ console.error(err); return callback(err); }}
                     callback(null,JSON.stringify(data));
                 }}, {Quote(entryBeforeClientId)},{Quote(entryAfterClientId)});"));
         }
@@ -145,7 +145,7 @@ namespace GoogleMusicAPI
             return JsonConvert.DeserializeObject<GetPlaylistEntriesResponse>(WrapAndRun(
                 $@"
                 pm.getPlayListEntries({{ 'limit':{limit}, 'nextPageToken' : {Quote(nextPageToken)}}}, function(err, data) {{
-                    if(err) return console.error(err);
+                    if(err) {{ console.error(err); return callback(err); }}
                     callback(null,JSON.stringify(data));
                 }});"));
         }
@@ -155,7 +155,7 @@ namespace GoogleMusicAPI
             return JsonConvert.DeserializeObject<SearchEntry>(WrapAndRun(
                 $@"
                 pm.search({Quote(search)}, {maxResults}, function(err, data) {{
-                    if(err) return console.error(err);
+                    if(err) {{ console.error(err); return callback(err); }}
                     callback(null,JSON.stringify(data));
                 }});"));
         }
