@@ -47,9 +47,15 @@ namespace IxmeRen.Data.ViewModel.SectionViewModels
                 CommandList,
                 new Initial_TaskItem("Reload", Initial_Update_Playlist));
             Tabs.Add(t_P);
-            // Blocks the constructor until the auth code request finishes, so Url is set before
-            // the view model is used; the constructor therefore waits on network work.
-            User_Authentication.GetInstance().GetAuthCode().ContinueWith(p => Url = p.Result).Wait();
+            // Requests the auth code without blocking the constructor; Url is set once the
+            // request finishes.
+            User_Authentication.GetInstance().GetAuthCode().ContinueWith(p =>
+            {
+                if (p.IsFaulted)
+                    IxmeRenLogin.LogFiles(p.Exception, "");
+                else if (!p.IsCanceled)
+                    Url = p.Result;
+            });
         }
 
         private async Task<bool> Initial_Update_Playlist(bool forceUpdate = false)
