@@ -187,9 +187,9 @@ namespace IxmeRen.Model
         public IxmeRenAlbumSearchResult(IxmeRenAlbum t, TenzingServiceExternalV11Search s)
         {
             OriginalSearchItem = new IxmeRenAlbum(t.Title, t.Artist);
-            // Results must hold at least one entry when it is present; only the first entry's Hits
+            // An empty Results list yields a null ResultItems; only the first entry's Hits
             // are used.
-            ResultItems = s?.Results?.FirstOrDefault().Hits.Select(q => new IxmeRenAlbum { Nested = q }).ToList();
+            ResultItems = s?.Results?.FirstOrDefault()?.Hits.Select(q => new IxmeRenAlbum { Nested = q }).ToList();
         }
 
         public IxmeRenAlbumSearchResult(IxmeRenAlbum t, JsonList<Tidl.Models.AlbumModel> s)
@@ -317,9 +317,9 @@ namespace IxmeRen.Model
         public IxmeRenArtistSearchResult(IxmeRenArtist arg2, TenzingServiceExternalV11Search tIxmeRenSearchResult)
         {
             OriginalSearchItem = new BasicArtist(arg2.Title);
-            // The first Results entry must exist when Results is present; each hit is mapped from
+            // An empty Results list yields a null ResultItems; each hit is mapped from
             // its Document.
-            ResultItems = tIxmeRenSearchResult?.Results?.FirstOrDefault().Hits.Select(x => new BasicArtist(x.Document)).ToList();
+            ResultItems = tIxmeRenSearchResult?.Results?.FirstOrDefault()?.Hits.Select(x => new BasicArtist(x.Document)).ToList();
         }
         public IxmeRenArtistSearchResult(IxmeRenArtist arg2, IEnumerable<E.Deezer.Api.IArtist> searchresult)
         {
