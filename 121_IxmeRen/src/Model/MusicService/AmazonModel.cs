@@ -106,7 +106,7 @@ namespace IxmeRen.Model.MusicService
             if (parameters[0] is IxmeRenArtist)
             {
                 var trac = parameters[0] as IxmeRenArtist;
-                Process.Start("https://music.amazon.com/albums/" + trac.Id);
+                Process.Start("https://music.amazon.com/artists/" + trac.Id);
                 return;
             }
 
@@ -120,7 +120,7 @@ namespace IxmeRen.Model.MusicService
             var searchAl = await AmazonUser.Search(track.Album + " " + track.Artist);
 
             var displx = searchAl.Results?.Select(q => q.Hits.Select(w => w.Document)).FirstOrDefault()?.ToList();
-            var firstAlbum = result.FirstOrDefault(a => displx.Any(t => t.AlbumAsin == a.AlbumAsin));
+            var firstAlbum = result.FirstOrDefault(a => displx != null && displx.Any(t => t.AlbumAsin == a.AlbumAsin));
 
             // When no track hit shares an album with the album search, nothing is opened.
             if (firstAlbum != null)
@@ -158,7 +158,7 @@ namespace IxmeRen.Model.MusicService
                 {
                     // Uses the first album that has a track list, and sends only tracks that carry
                     // an Asin.
-                    var gg = resa.AlbumList.Where(x => x.Tracks != null).First();
+                    var gg = resa.AlbumList.Where(x => x.Tracks != null).FirstOrDefault();
                     var asinfinal = gg?.Tracks?.Where(x => x.Asin != null).Select(tu => tu.Asin).ToList();
 
                     await AmazonUser.InsertTracksByAsin(asinfinal);
@@ -192,11 +192,11 @@ namespace IxmeRen.Model.MusicService
         public override async Task SendArtist(params object[] parameters)
         {
             var res = parameters[0] as IxmeRenArtistSearchResult;
-            // Each created result holds every item of the artist search; the Distinct step in
-            // AddTrackToFavorites reduces them to one Asin per track.
+            // Each created result holds one item of the artist search; the Distinct step in
+            // AddTrackToFavorites drops duplicate Asins.
             var temp = res.ResultItems.Select(x => new IxmeRenTrackSearchResult
             {
-                ResultItems = res.ResultItems.Select(a => new BasicTrack(a.AmazonItemIxmeRenSearchResult.Title, a.AmazonItemIxmeRenSearchResult.ArtistName, a.AmazonItemIxmeRenSearchResult.AlbumName)
+                ResultItems = new[] { x }.Select(a => new BasicTrack(a.AmazonItemIxmeRenSearchResult.Title, a.AmazonItemIxmeRenSearchResult.ArtistName, a.AmazonItemIxmeRenSearchResult.AlbumName)
                     {
                         AmazonItemIxmeRenSearchResult = a.AmazonItemIxmeRenSearchResult
                     })
@@ -241,6 +241,7 @@ namespace IxmeRen.Model.MusicService
 
             foreach (var pl in splitHolder)
             {
+                token = null;
                 do
                 {
                     var fullplaylist1 = await AmazonUser.GetPlaylistsByIdV2(pl, token);
@@ -258,15 +259,17 @@ namespace IxmeRen.Model.MusicService
             }
 
             List<string> res;
+            var retried = new HashSet<string>();
             // Re-requests, at most 50 at a time, every playlist id that has not yet appeared in
-            // any response, and repeats until each requested id has come back at least once.
+            // any response, and repeats until each such id has been re-requested once.
             do
             {
                 token = null;
 
                 // Ids are matched against Metadata.PlaylistId of the returned playlists, so a null
                 // response or a playlist without metadata counts as not yet returned.
-                res = splitHolder.SelectMany(x => x).Except(fullplaylist.Where(p => p != null && p.Playlists != null).SelectMany(x => x?.Playlists?.Select(c => c?.Metadata?.PlaylistId))).ToList();
+                res = splitHolder.SelectMany(x => x).Except(fullplaylist.Where(p => p != null && p.Playlists != null).SelectMany(x => x?.Playlists?.Select(c => c?.Metadata?.PlaylistId))).Except(retried).ToList();
+                retried.UnionWith(res.Take(50));
 
                 do
                 {
@@ -384,7 +387,7 @@ namespace IxmeRen.Model.MusicService
             // Albums are built only from saved songs, grouped by album title, so two albums with
             // the same title fall into one group.
             Dictionary<string, List<IxmeRenSimpleTrack>> res = favorites.GroupBy(x => x.Album).ToDictionary(x => x.Key, x => x.ToList());
-            return res.Keys.Select(key => IxmeRenAlbum.GetIxmeRenAlbum(key, res[key].FirstOrDefault()?.Artist, "", res[key], DataSource.Csv, "")).ToList();
+            return res.Keys.Select(key => IxmeRenAlbum.GetIxmeRenAlbum(key, res[key].FirstOrDefault()?.Artist, "", res[key], DataSource.AmazonMusic, "")).ToList();
 
         }
 
