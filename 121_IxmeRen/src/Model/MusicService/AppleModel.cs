@@ -176,7 +176,7 @@ namespace IxmeRen.Model.MusicService
             } while (playListInfo != null && playListInfo.Data != null && playListInfo.Data.Count > 0);
 
 
-            if (playListInfo?.Data == null) return new List<IxmeRenPlayList>();
+            if (total.Data.Count == 0) return new List<IxmeRenPlayList>();
             // Ids are fetched in batches of 25, so 60 playlists take three calls of 25, 25 and 10.
             foreach (var listPlayList in total?.Data.Select(x => x.Id).ToList().SplitList(25))
             {
