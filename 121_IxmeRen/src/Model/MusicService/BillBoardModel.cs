@@ -89,8 +89,8 @@ namespace IxmeRen.Model.MusicService
             if (categoriesContainer == null)
                 return null;
             
-            // Take(1) keeps only the first category name.
-            return categoriesContainer.SelectNodes("." + ByClassName("chart-panel__text")).Take(1).Select(n => Format(n.InnerText)).ToList();
+            // Returns every category name in the main panel.
+            return categoriesContainer.SelectNodes("." + ByClassName("chart-panel__text")).Select(n => Format(n.InnerText)).ToList();
         }
         
         public override async Task<List<IxmeRenPlayList>> GetPlaylists()
