@@ -89,7 +89,7 @@ namespace IxmeRen.Model.MusicService
             // Offset pagination in steps of 25 (0, 25, 50, ...), stopping at the first empty page.
             do
             {
-                arr = await deezer.User.GetRecommendedPlaylists(CancellationToken.None, offset, limit);
+                arr = await deezer.User.GetFavouritePlaylists(deezer.CurrentUserId, CancellationToken.None, offset, limit);
                 result.AddRange(arr);
                 offset += limit;
             } while (arr != null && arr.Any());
