@@ -22,18 +22,18 @@ namespace IxmeRen.Model.MusicService
         /// parameters[0] must be a List of IxmeRenTrackSearchResult. Each result's Nested object
         /// is cast to Cloudcast.
         /// </summary>
-        public override Task AddTrackToFavorites(params object[] parameters)
+        public override async Task AddTrackToFavorites(params object[] parameters)
         {
             var tracks = parameters[0] as List<IxmeRenTrackSearchResult>;
             foreach (var track in tracks)
             {
                 if (track.ResultItems != null && track.ResultItems.Count() > 0)
                 {
-                    return Client.AddToFavoritesTask(track.ResultItems.First().Nested as Cloudcast, AuthData);
+                    await Client.AddToFavoritesTask(track.ResultItems.First().Nested as Cloudcast, AuthData);
                 }
             }
 
-            return Task.CompletedTask;
+            return;
         }
         public override async Task<object> SearchTrack(string ixmeRenSimpleTrack)
         {
