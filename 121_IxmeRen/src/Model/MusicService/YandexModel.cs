@@ -57,6 +57,7 @@ namespace IxmeRen.Model.MusicService
                 AllTracks = response.Volumes.SelectMany(x => x).Select(x => new IxmeRenSimpleTrack
                 {
                     Id = x.Id,
+                    Title = x.Title,
                     Album = x.Albums.FirstOrDefault()?.Title,
                     Artist = string.Join("&", x.Artists.Select(a => a.Name))
                 }).ToList()
