@@ -122,14 +122,14 @@ namespace IxmeRen.ViewModel.Base
                     await Send(); //start the task and wait here until it's done. 
                 }
 
-                // IsWorking is reset only on success; when an exception is caught, IsWorking stays
-                // true.
+                // IsWorking is reset here on success and at the start of the catch block on failure.
                 IsWorking = false;
             }
 #pragma warning disable CA1031
             catch (Exception ex)
 #pragma warning restore CA1031
             {
+                IsWorking = false;
                 // -2146233029 is the HResult of OperationCanceledException, so cancellation is
                 // reported as "Cancelled" and rethrown, while other errors are logged and
                 // swallowed.
