@@ -93,10 +93,11 @@ namespace IxmeRen.ViewModel.SectionViewModels
                 // line 70, so the list is cleared first and then replaced.
                 BeginInvokeOnMainThread(() => SelectedTab.MediaItems = new System.Collections.ObjectModel.ObservableCollection<IxmeRenItemBase>(Items));
 
-                // Initial_Setup calls this method again without forceUpdate. That call returns
-                // early whenever the tab already has items. Whether the new list has landed
-                // depends on when the queued swap runs.
-                await Initial_Setup().ConfigureAwait(false);
+                // Initial_Setup calls this method again without forceUpdate. It is only called
+                // when the tab already has items, so that call returns early. Whether the new
+                // list has landed depends on when the queued swap runs.
+                if (SelectedTab.MediaItems.Count != 0)
+                    await Initial_Setup().ConfigureAwait(false);
 
                 if (Items.Count == 0)
                 {
