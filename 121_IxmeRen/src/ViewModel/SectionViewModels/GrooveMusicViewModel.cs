@@ -115,8 +115,18 @@ namespace IxmeRen.ViewModel.SectionViewModels
                 {
                     // Searches every subfolder; Directory.GetFiles throws if any folder in the
                     // tree cannot be read.
-                    var di = Directory.GetFiles(selectedPath, "*", SearchOption.AllDirectories)
-                        .Where(file => Regex.IsMatch(file, filter)).Select(y => new Track(y)).ToList();
+                    List<Track> di;
+                    try
+                    {
+                        di = Directory.GetFiles(selectedPath, "*", SearchOption.AllDirectories)
+                            .Where(file => Regex.IsMatch(file, filter)).Select(y => new Track(y)).ToList();
+                    }
+                    catch (Exception e)
+                    {
+                        IxmeRenLogin.LogFiles(e);
+                        ShowMessage(e.Message, AmRoMessageBoxIcon.Error);
+                        return;
+                    }
                     var trackst = di.Select(v => new IxmeRenSimpleTrack(v)).ToList();
                     var playlist = IxmeRenPlayList.GetIxmeRenPlayList("All", "", trackst, DataSource.Csv, trackst);
 
