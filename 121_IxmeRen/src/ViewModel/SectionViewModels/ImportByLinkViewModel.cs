@@ -15,7 +15,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
         #region Properties and Variables
         private readonly ImportByLinkModel _importByLinkModel = new ImportByLinkModel();
         /// <summary>
-        /// Never cleared here, so each import also sends every link collected by earlier imports.
+        /// Cleared at the start of each import, so only the links of the current import are sent.
         /// </summary>
         private readonly List<Uri> _links = new List<Uri>();
         #endregion
@@ -34,6 +34,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
             // the import started.
             var tab = SelectedTab;
             var items = new List<IxmeRenPlayList>();
+            _links.Clear();
 
             NavigateHome();
 
