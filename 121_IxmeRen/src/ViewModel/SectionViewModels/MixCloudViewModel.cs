@@ -64,7 +64,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
             }
             else
             {
-                BeginInvokeOnMainThread(() => { MainViewModel.NavigationService.NavigateTo("LoginPassPage"); });
+                BeginInvokeOnMainThread(() => { MainViewModel.NavigationService.NavigateTo("HomePage"); });
                 IsAuth = true;
                 WaitAuthentication.Set();
                 IsSending = false;
