@@ -60,7 +60,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
                             {
                                 Id = x.Id,
                                 Title = x.Trackname,
-                                Duration = (System.DateTime.Parse(x.Tracktime) - System.DateTime.Parse(res.Tracks[index - 1].Tracktime)).ToString().Substring(3)
+                                Duration = index == 0 ? System.TimeSpan.Zero.ToString().Substring(3) : (System.DateTime.Parse(x.Tracktime) - System.DateTime.Parse(res.Tracks[index - 1].Tracktime)).ToString().Substring(3)
                             };
                     }).ToList()
                 };
