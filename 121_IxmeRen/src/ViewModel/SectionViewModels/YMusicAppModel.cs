@@ -356,10 +356,14 @@ namespace IxmeRen.ViewModel.SectionViewModels
                 IxmeRenLogin.LogFiles(ex);
 
                 // The quota case is recognised only by the exception text. Every other failure is
-                // logged and reset silently, and nothing is rethrown.
+                // logged and shown with its own message, and nothing is rethrown.
                 if (ex.Message.Contains("quota"))
                 {
                     ShowMessage(Texts.YTQuotaLimit, AmRoMessageBoxIcon.Warning);
+                }
+                else
+                {
+                    ShowMessage(ex.Message, AmRoMessageBoxIcon.Warning);
                 }
 
                 Initial_Setup();
