@@ -43,6 +43,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
                 foreach (var playlistItem in playlistsItemsListResponse.Items)
                 {
                     string tpageToken = "";
+                    var alltracks = new List<Model.IxmeRenSimpleTrack>();
                     while (tpageToken != null)
                     {
                         var playListTracksList = service.PlaylistItems.List("id,snippet,contentDetails,status");
@@ -53,15 +54,16 @@ namespace IxmeRen.ViewModel.SectionViewModels
 
                         var tracklist = plresponse.Items.Select(v => new Model.IxmeRenSimpleTrack(v));
 
-                        // One entry is added per track page, so a playlist of 120 tracks yields
-                        // three entries with the same title and id holding 50, 50 and 20 tracks.
-                        var mcpl = IxmeRenPlayList.GetIxmeRenPlayList(playlistItem.Snippet.Title, playlistItem.Id,
-                            tracklist.ToList(), DataSource.Youtube, playlistItem);
-
-                        plist.Add(mcpl);
+                        alltracks.AddRange(tracklist);
 
                         tpageToken = plresponse.NextPageToken;
                     }
+
+                    // One entry is added per playlist, holding the tracks from all of its pages.
+                    var mcpl = IxmeRenPlayList.GetIxmeRenPlayList(playlistItem.Snippet.Title, playlistItem.Id,
+                        alltracks, DataSource.Youtube, playlistItem);
+
+                    plist.Add(mcpl);
 
                 }
                 nextPageToken = playlistsItemsListResponse.NextPageToken;
