@@ -181,6 +181,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
 			{
 				var ids = tf.Result.Where(t => t.ResultItems != null)
 					.Select(t => t?.ResultItems?.FirstOrDefault()?._appleItemSearchResult)
+					.Where(d => d != null)
 					.ToList();
 				var b = new Relationships();
 				b.Tracks = new Tracks();
