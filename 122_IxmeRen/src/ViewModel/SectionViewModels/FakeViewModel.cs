@@ -78,9 +78,8 @@ namespace IxmeRen.ViewModel.SectionViewModels
                 ShowMessage("Thank you for using IxmeRen!" + Environment.NewLine + "Please buy Ultimate edition to unlock this feature");
                 Process.Start("https://ixmeren.example/premium");
             }
-            // Returns a null Task, not a completed one, so a caller that awaits this result
-            // directly will throw.
-            return null;
+            // Returns an already completed Task, so a caller can await this result directly.
+            return Task.FromResult(0);
         }
     }
 }
