@@ -166,9 +166,8 @@ namespace IxmeRen.ViewModel.SectionViewModels
                 IsSending = false;
             }
             // LongRunning gives the worker its own thread because it may block waiting for
-            // sign-in. The returned task finishes once Worker_DoWorkAsync returns its task, not
-            // once all the work is done.
-            return Task.Factory.StartNew(() => Worker_DoWorkAsync(items, token), TaskCreationOptions.LongRunning);
+            // sign-in. The returned task finishes once all the work of Worker_DoWorkAsync is done.
+            return Task.Factory.StartNew(() => Worker_DoWorkAsync(items, token), TaskCreationOptions.LongRunning).Unwrap();
         }
 
         protected override async Task<bool> Worker_Prepare()
