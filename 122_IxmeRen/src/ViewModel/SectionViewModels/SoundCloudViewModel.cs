@@ -161,7 +161,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
             }
             // The worker runs on a long-running task, so the waits inside it do not hold a pool
             // thread.
-            return Task.Factory.StartNew(() => Worker_DoWorkAsync(items, token), TaskCreationOptions.LongRunning);
+            return Task.Factory.StartNew(() => Worker_DoWorkAsync(items, token), TaskCreationOptions.LongRunning).Unwrap();
         }
 
         #endregion
@@ -189,6 +189,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
                 catch (Exception e)
                 {
                     // A failed authentication clears the stored token and returns to login.
+                    SoundCloudToken = null;
                     this.SetSettings<SoundCloudaccess_token>(null, "SoundCloudaccess_token");
                     await BeginInvokeOnMainThread(
                         () => { MainViewModel.NavigationService.NavigateTo("LoginPage"); });
@@ -286,7 +287,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
             foreach (var resultItem in item.ResultItems.ToList())
             {
                 var similarity = CalculateSimilarity(resultItem.Title, simpleTrack.Track);
-                if (similarity >= 0.65 || (similarity >= 0.15 && resultItem.Title.Contains(simpleTrack.Track)))
+                if (!(similarity >= 0.65 || (similarity >= 0.15 && resultItem.Title.Contains(simpleTrack.Track))))
                     item.ResultItems.Remove(resultItem);
             }
             return item;
