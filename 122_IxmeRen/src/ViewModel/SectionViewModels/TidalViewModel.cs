@@ -167,7 +167,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
             // WaitAuthentication being set later by Web_Navigated, which sees IsSending still
             // true.
             return Task.Factory.StartNew(() => Worker_DoWorkAsync(items, token),
-                TaskCreationOptions.LongRunning);
+                TaskCreationOptions.LongRunning).Unwrap();
         }
 
         protected override async Task<bool> Worker_Prepare()
@@ -343,9 +343,9 @@ namespace IxmeRen.ViewModel.SectionViewModels
 
             }
 
-            // Returns null, not a Task, so a caller that awaits this result gets a
-            // NullReferenceException.
-            return null;
+            // Returns an already completed task, so a caller that awaits this result continues
+            // at once.
+            return Task.FromResult(0);
         }
 
     }
