@@ -58,9 +58,8 @@ namespace IxmeRen.ViewModel.SectionViewModels
 
             }
 
-            // Returns null, not a Task, so a caller that awaits this result gets a
-            // NullReferenceException.
-            return null;
+            // Returns a completed Task, so a caller can await this result.
+            return Task.FromResult(0);
         }
 
     }
