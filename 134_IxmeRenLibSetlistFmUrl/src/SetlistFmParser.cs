@@ -10,11 +10,12 @@ public static class SetlistFmParser
 {
     private static readonly HtmlWeb Web = new();
 
+    [ThreadStatic]
     private static HtmlDocument? _doc;
 
     public static async Task<Playlist> GetPlaylistAsync(string url)
     {
-        // The loaded page is kept in the shared field that both helpers read, so it must be
+        // The loaded page is kept in the per-thread field that both helpers read, so it must be
         // assigned before they run.
         _doc = await Web.LoadFromWebAsync(url);
         // The title is read first because every track is credited to the same performer name.
@@ -55,10 +56,10 @@ public static class SetlistFmParser
 
     private static string GetPlaylistTitle()
     {
-        return _doc!.DocumentNode
+        return HttpUtility.HtmlDecode(_doc!.DocumentNode
             .Descendants(0)
             .First(n => n.HasClass(TitleContainerClass))
             .SelectSingleNode(TitleContainerPahth)
-            .InnerText;
+            .InnerText);
     }
 }
