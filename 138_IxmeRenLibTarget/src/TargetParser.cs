@@ -27,13 +27,13 @@ namespace IxmeRen.Lib.Target
             Album album = new Album()
             {
                 ImageLink = htmlDoc.DocumentNode.SelectSingleNode("//div[@data-test='product-image']")
-                    .SelectSingleNode("//img").Attributes["src"].Value,
-                Artist = GetAlbumArtist()[1..]
+                    .SelectSingleNode(".//img").Attributes["src"].Value,
+                Artist = GetAlbumArtist() is { Length: > 0 } artistText ? artistText[1..] : ""
             };
             // Skips the artist plus three characters, e.g. "Foo - Bar" with artist "Foo" gives
-            // "Bar".
+            // "Bar"; with no artist the whole title is the name.
             album.Name = htmlDoc.DocumentNode.SelectSingleNode("//h1[@data-test='product-title']")
-                .InnerText[(album.Artist.Length + 3)..];
+                .InnerText[(album.Artist.Length > 0 ? album.Artist.Length + 3 : 0)..];
             album.AllTracks = GetAlbumTrack(album.Artist);
             return album;
         }
