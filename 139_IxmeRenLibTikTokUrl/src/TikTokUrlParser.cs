@@ -20,9 +20,15 @@ public class TikTokUrlParser
         var musicNode = arr.First(x => x.Attributes["data-e2e"]?.Value == "browse-music");
         var authorNode = arr.First(x => x.Attributes["data-e2e"]?.Value == "browser-nickname");
 
-        // Splits on every hyphen and uses only the first two pieces: "Song - Singer" gives title
-        // "Song", artist "Singer".
-        var musicString = musicNode.FirstChild.InnerText.Split("-");
+        // Splits on the last " - ", or on the last hyphen when none is spaced: "Song - Jay-Z" gives
+        // title "Song", artist "Jay-Z"; with no hyphen the whole text is the title and the artist is
+        // empty.
+        var musicText = musicNode.FirstChild.InnerText;
+        var spaced = musicText.LastIndexOf(" - ", StringComparison.Ordinal);
+        var separator = spaced >= 0 ? spaced + 1 : musicText.LastIndexOf('-');
+        var musicString = separator < 0
+            ? new[] { musicText, string.Empty }
+            : new[] { musicText[..separator], musicText[(separator + 1)..] };
 
         var title = HttpUtility.HtmlDecode(musicString[0]).Trim();
         var musicAuthor = HttpUtility.HtmlDecode(musicString[1]).Trim();
