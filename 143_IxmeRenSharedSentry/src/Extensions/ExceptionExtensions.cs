@@ -23,11 +23,16 @@ namespace IxmeRen.Shared.Sentry.Extensions
 
 		public static void ConfigureScopeFromException(this Exception exception, Scope scope)
 		{
-			// A marked property that is null throws here, inside the capture scope callback.
+			// A marked property that is null is skipped, so the capture scope callback does not throw.
 			exception.GetType().GetProperties()
 				.Where(p => p.GetCustomAttribute<SentryAttachmentFilePathAttribute>() != null)
 				.ToList()
-				.ForEach(p => scope.AddAttachment(p.GetValue(exception).ToString()));
+				.ForEach(p =>
+				{
+					var path = p.GetValue(exception)?.ToString();
+					if (path != null)
+						scope.AddAttachment(path);
+				});
 		}
 	}
 }
