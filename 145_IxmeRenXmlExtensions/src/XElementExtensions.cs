@@ -102,10 +102,9 @@ namespace IxmeRen.Xml.Extensions
         {
             try
             {
-                // Parses with the current culture, so numeric and date text is read by the
-                // machine's locale: "1.5" converts to 1.5 under a culture whose decimal separator
-                // is "." but fails or misreads under one that uses ",".
-                return (T)Convert.ChangeType(value, typeof(T), CultureInfo.CurrentCulture);
+                // Parses with the invariant culture, so numeric and date text is read the same
+                // way regardless of the machine's locale: "1.5" converts to 1.5 everywhere.
+                return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
             }
             catch
             {
