@@ -143,7 +143,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
             }
             // Long running, because the worker can block for the whole login and every batch
             // upload.
-            return Task.Factory.StartNew(() => Worker_DoWorkAsync(items, token), TaskCreationOptions.LongRunning);
+            return Task.Factory.StartNew(() => Worker_DoWorkAsync(items, token), TaskCreationOptions.LongRunning).Unwrap();
         }
 
         protected override async Task<bool> Worker_Prepare()
