@@ -27,7 +27,10 @@ public class FlexibleSemaphoreSlim : SemaphoreSlim
         {
             // Releases at most the room left below the max, so SemaphoreFullException is never
             // thrown; with max 10, current 7 and count 5, only 3 are released.
-            Release(Math.Min(_maxCount - CurrentCount, count));
+            if (CurrentCount < _maxCount)
+            {
+                Release(Math.Min(_maxCount - CurrentCount, count));
+            }
         }
     }
 
