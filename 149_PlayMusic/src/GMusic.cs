@@ -50,7 +50,7 @@ namespace PlayMusic
     }
 
     /// <summary>
-    /// Uses the first network interface that is up as the device id, which every authorized request
+    /// Uses the first network interface that is up and has a physical address as the device id, which every authorized request
     /// then sends as X-Device-ID.
     /// </summary>
     public static void SetDeviceId()
@@ -59,8 +59,9 @@ namespace PlayMusic
       string androidId =
         ( from nic in NetworkInterface.GetAllNetworkInterfaces()
           where nic.OperationalStatus == OperationalStatus.Up
+                && nic.GetPhysicalAddress().GetAddressBytes().Length > 0
           select nic.GetPhysicalAddress().ToString() ).FirstOrDefault();
-      // No interface is up, so any existing device id is kept as it is.
+      // No interface with an address is up, so any existing device id is kept as it is.
       if ( androidId == null ) return;
       // A physical address prints as bare hex digits without separators, so it is reformatted into
       // a colon-separated form.
