@@ -52,9 +52,9 @@ namespace PlayMusic.Services
             // Copies only the token fields into the shared credentials object, so a DeviceId set
             // earlier is kept.
             GMusicAppModel.AuthCredentials.AccessToken = authResponse.AccessToken;
-            // A refresh response may carry no refresh token. Copying it as-is can overwrite the
-            // stored one with null.
-            GMusicAppModel.AuthCredentials.RefreshToken = authResponse.RefreshToken;
+            // A refresh response may carry no refresh token, and then the stored one is kept.
+            if ( !string.IsNullOrEmpty( authResponse.RefreshToken ) )
+              GMusicAppModel.AuthCredentials.RefreshToken = authResponse.RefreshToken;
             GMusicAppModel.AuthCredentials.ExpiresIn = authResponse.ExpiresIn;
             return true;
           }
@@ -90,11 +90,11 @@ namespace PlayMusic.Services
           responseTracks.DataItems = new List<object>( tracks );
           return responseTracks;
         }
-        else if ( response.StatusCode == HttpStatusCode.NotFound )
+        else
         {
-          // NotFound is passed on. Every other status falls through to NoContent, which callers
-          // treat as empty success.
-          return new KindResponse { StatusCode = HttpStatusCode.NotFound };
+          // Non-OK statuses, such as NotFound or Unauthorized, are passed on so callers can tell
+          // them apart from empty success.
+          return new KindResponse { StatusCode = response.StatusCode };
         }
       }
       catch ( JsonReaderException )
