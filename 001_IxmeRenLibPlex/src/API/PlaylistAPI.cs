@@ -147,8 +147,8 @@ public sealed class PlaylistAPI(UserContainer container) : ApiBase(container)
         count += tracks.Count;
 
         // Returning container.Track here gives only the current page, which is all of tracks at
-        // this point.
-        if (container.TotalSize <= count)
+        // this point. A page reporting no items ends the paging as well.
+        if (container.TotalSize <= count || container.Size <= 0)
         {
             return container.Track;
         }
