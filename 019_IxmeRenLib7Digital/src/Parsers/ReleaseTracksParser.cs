@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using HtmlAgilityPack;
 using IxmeRen.Abstractions.Extensions;
@@ -32,7 +33,7 @@ public class ReleaseTracksParser : _7DigitalParserBase<_7DigitalTrack>
         // The artist is read once from the release header and copied to every track.
         var artistName = contentDocument.DocumentNode.SelectSingleNode(HtmlParsingExtensions.ByClassName(@"release-info-artist")).FirstChild.InnerHtml.Trim();
         
-        foreach (var trackNode in trackInfoNodes)
+        foreach (var trackNode in trackInfoNodes ?? Enumerable.Empty<HtmlNode>())
         {
             var id = trackNode.GetAttributeValue(@"data-trackid", string.Empty);
             // The name is the third child of the track's first child. The duration is the third
