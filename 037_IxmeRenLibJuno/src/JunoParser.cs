@@ -128,7 +128,7 @@ public static class JunoParser
     {
         // Skip(1) drops the header row of each tracks table; when several tables match, their rows
         // are concatenated in document order.
-        var trColletion = doc.DocumentNode.SelectNodes(TracksTableClass.ByClassName()).SelectMany(x => x.Descendants().Where(x => x.Name == "tr").Skip(1)).ToList();
+        var trColletion = (doc.DocumentNode.SelectNodes(TracksTableClass.ByClassName()) ?? Enumerable.Empty<HtmlNode>()).SelectMany(x => x.Descendants().Where(x => x.Name == "tr").Skip(1)).ToList();
         
         foreach (var trNode in trColletion)
         {

@@ -40,7 +40,7 @@ public class HmvStoreParser
         
         // Each track-listing block contributes the rows of its table body. Rows from several
         // blocks are concatenated in page order into one track list.
-        var trackNodes = doc.DocumentNode.SelectNodes(HtmlParsingExtensions.ByClassName(tracksClass))
+        var trackNodes = (doc.DocumentNode.SelectNodes(HtmlParsingExtensions.ByClassName(tracksClass)) ?? Enumerable.Empty<HtmlNode>())
             .Select(x => x.ChildNodes.FirstNodeWithName("table").ChildNodes.FirstNodeWithName("tbody").ChildNodes).ToArray();
         var tracks = new List<HmvTrack>();
         foreach (var trackNodesTable in trackNodes)

@@ -43,10 +43,12 @@ public class TopsifyParser
 
         var songs = new List<Song>();
 
-        // SelectNodes returns null when nothing matches, which would fail at titles.Count.
+        // SelectNodes returns null when nothing matches, so a page without titles gives no songs.
         var titles = document.DocumentNode.SelectNodes(TopsfiyConstants.TitleXPath);
         var artists = document.DocumentNode.SelectNodes(TopsfiyConstants.ArtistXPath);
         var durations = document.DocumentNode.SelectNodes(TopsfiyConstants.DurationXPath);
+        if (titles == null)
+            return songs;
 
         // Title, artist and duration lists are matched by index, so each XPath must match the same
         // rows in the same order.
