@@ -193,8 +193,8 @@ public class Bandcamp
 
     private async Task<List<IElement>> Search(string itemName)
     {
-        // Spaces become '+'; other characters are put in the query unescaped.
-        var request = new RestRequest("https://bandcamp.com/search?q=" + itemName.Replace(' ', '+'));
+        // The name is escaped for the query string.
+        var request = new RestRequest("https://bandcamp.com/search?q=" + Uri.EscapeDataString(itemName));
         var response = await _client.ExecuteAsync(request);
         var document = await _parser.ParseDocumentAsync(response.Content);
 

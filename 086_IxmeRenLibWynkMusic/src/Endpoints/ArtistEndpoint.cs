@@ -102,11 +102,11 @@ public class ArtistEndpoint : BaseEndpoint, IArtistEndpoint
 
     public async Task<IEnumerable<Artist>> SearchArtistAsync(string titleArtist)
     {
-        // The query goes unescaped into both the signed string and the URI so they match; a title
-        // with "&" or "#" changes both.
-        var methodHMACSHA1 = "GET/music/v3/unisearch?q=" + titleArtist + "&row=15";
+        // The query goes escaped the same way into both the signed string and the URI so they match.
+        var query = Uri.EscapeDataString(titleArtist);
+        var methodHMACSHA1 = "GET/music/v3/unisearch?q=" + query + "&row=15";
 
-        var uri = new Uri("https://search.wynk.in/music/v3/unisearch?q=" + titleArtist + "&row=15");
+        var uri = new Uri("https://search.wynk.in/music/v3/unisearch?q=" + query + "&row=15");
 
         var signature = HMACSHA1(methodHMACSHA1, UserInfo.AccessToken);
 

@@ -16,7 +16,7 @@ public partial class ZvooqClient
             { "X-AUTH-TOKEN", _auth },
             { "X-DEVICE-ID", _auth },
         };
-        var request = RestSharpRequest.RequestPrepare(Endpoints.SearchTrack(keyword.Replace(' ', '+'), limit),
+        var request = RestSharpRequest.RequestPrepare(Endpoints.SearchTrack(Uri.EscapeDataString(keyword), limit),
             Method.Get).WithHeaders(headers);
         var searchRes = await RestSharpRequest.ApiActionAsync<ZvooqResponse>(request);
         // Reads result.tracks, a map keyed by track id; a null map gives an empty list.
