@@ -56,7 +56,7 @@ public class AlbumEndpoint : BaseEndpoint, IAlbumEndpoint
         var responseTrackData = responseJson?
             .Value<Newtonsoft.Json.Linq.JArray>("sections")?
             .Values("data")?
-            .ElementAt(0);
+            .FirstOrDefault();
 
         if (responseTrackData == null)
         {

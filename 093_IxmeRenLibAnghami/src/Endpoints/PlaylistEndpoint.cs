@@ -33,7 +33,7 @@ public partial class PlaylistEndpoint : BaseEndpoint, IPlaylistEndpoint
 
         if (!(responseJson?
                 .Value<JArray>("sections")?
-                .Values("data")?.ElementAt(0) is JToken sectionData))
+                .Values("data")?.FirstOrDefault() is JToken sectionData))
         {
             return new List<Playlist>();
         }
@@ -63,7 +63,7 @@ public partial class PlaylistEndpoint : BaseEndpoint, IPlaylistEndpoint
         var playlistData = responseJson?
             .Value<JArray>("sections")?
             .Values("data")?
-            .ElementAt(0)?
+            .FirstOrDefault()?
             .ToString();
 
         if (playlistData == null)
@@ -122,7 +122,7 @@ public partial class PlaylistEndpoint : BaseEndpoint, IPlaylistEndpoint
         var playlistData = responseJson?
             .Value<JArray>("sections")?
             .Values("data")?
-            .ElementAt(1)?
+            .ElementAtOrDefault(1)?
             .ToString();
         return playlistData?.Deserialize<Playlist[]>();
 
