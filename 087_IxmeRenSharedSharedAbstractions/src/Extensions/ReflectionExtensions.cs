@@ -110,13 +110,17 @@ namespace IxmeRen.Shared.SharedAbstractions.Extensions
             if (typeToReflect.IsArray)
             {
                 // Arrays of primitives are done after the shallow clone. For other arrays, each
-                // element is replaced in place with its deep copy.
+                // element is replaced in place with its deep copy; the array is registered first, so
+                // an element that points back to it receives this clone.
+                visited.Add(originalObject, cloneObj);
                 if (!IsPrimitive(typeToReflect.GetElementType()))
                 {
                     var clonedArray = (Array) cloneObj;
                     clonedArray.ForEach((array, indices) =>
                         array.SetValue(InternalCopy(clonedArray.GetValue(indices), visited), indices));
                 }
+
+                return cloneObj;
             }
             else if (typeof(IList).IsAssignableFrom(typeToReflect))
             {
