@@ -141,7 +141,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
 				IsSending = false;
 			}
 
-			return Task.Factory.StartNew(() => Worker_DoWorkAsync(items, token), TaskCreationOptions.LongRunning);
+			return Task.Factory.StartNew(() => Worker_DoWorkAsync(items, token), TaskCreationOptions.LongRunning).Unwrap();
 		}
 
 		protected override async Task<bool> Worker_Prepare()

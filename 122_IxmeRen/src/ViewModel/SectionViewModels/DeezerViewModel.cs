@@ -107,7 +107,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
 				IsSending = false;
 			}
 
-			return Task.Factory.StartNew(() => { return Worker_DoWorkAsync(items, token); }, TaskCreationOptions.LongRunning);
+			return Task.Factory.StartNew(() => { return Worker_DoWorkAsync(items, token); }, TaskCreationOptions.LongRunning).Unwrap();
 		}
 
 		protected override async Task<bool> Worker_Prepare()

@@ -160,9 +160,8 @@ namespace IxmeRen.ViewModel.SectionViewModels
         public override Task Web_Navigated(object s, object t)
         {
 
-            // Sign-in is handled in Web_NavigatingAsync; this returns a null Task, not a completed
-            // one.
-            return null;
+            // Sign-in is handled in Web_NavigatingAsync; this returns a completed Task.
+            return Task.FromResult(0);
         }
     }
     

@@ -148,7 +148,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
 
         public override Task Web_Navigated(object s, object t)
         {
-            return null;
+            return Task.FromResult(0);
         }
         #endregion
     }
