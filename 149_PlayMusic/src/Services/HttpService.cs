@@ -188,9 +188,9 @@ namespace PlayMusic.Services
           responsePlaylist.DataItems = new List<object>( playlist );
           return responsePlaylist;
         }
-        else if ( response.StatusCode == HttpStatusCode.NotFound )
+        else
         {
-          return new KindResponse { StatusCode = HttpStatusCode.NotFound };
+          return new KindResponse { StatusCode = response.StatusCode };
         }
       }
       catch ( JsonReaderException )
@@ -407,9 +407,9 @@ namespace PlayMusic.Services
           responsePlaylistsEntries.DataItems = new List<object>( playlistEntry );
           return responsePlaylistsEntries;
         }
-        else if ( response.StatusCode == HttpStatusCode.NotFound )
+        else
         {
-          return new KindResponse { StatusCode = HttpStatusCode.NotFound };
+          return new KindResponse { StatusCode = response.StatusCode };
         }
       }
       catch ( JsonReaderException )
