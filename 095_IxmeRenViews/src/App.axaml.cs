@@ -516,8 +516,10 @@ public partial class App : Application
                 Paths.ImageCache, new ConcurrentDictionary<string, string>());
         if (imageCache.Status == FileStatus.Success)
         {
-            // Cached values are held through weak references, so the strings can be collected
-            // while their keys stay in the dictionary.
+            // Cached values are held through weak references; CachedFileNames keeps the strings
+            // alive, so they are not collected while their keys stay in the dictionary.
+            foreach (var (url, fileName) in imageCache.Data)
+                AsyncImage.CachedFileNames[url] = fileName;
             AsyncImage.ImageCache = new ConcurrentDictionary<string, WeakReference<string>>(imageCache.Data.Select(
                 x =>
                     new KeyValuePair<string, WeakReference<string>>(x.Key, new WeakReference<string>(x.Value))));

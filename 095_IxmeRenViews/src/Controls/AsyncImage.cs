@@ -39,7 +39,7 @@ public class AsyncImage : Image
     /// <summary>
     /// Keeps the cached file names alive while ImageCache holds them through weak references.
     /// </summary>
-    private static readonly ConcurrentDictionary<string, string> CachedFileNames = new();
+    internal static readonly ConcurrentDictionary<string, string> CachedFileNames = new();
     private readonly IImageReaderFactory                      _imageReaderFactory;
 
     private CancellationTokenSource? _tokenSource;
