@@ -30,9 +30,9 @@ public class ShazamWriter : WriterBase
             DataFromFile.First().Split(',').Select(s => s.Trim())
                 .ToList();
 
-        // The check is case-sensitive and looks only at the first comma-separated field of the
+        // The check is case-insensitive and looks only at the first comma-separated field of the
         // first line.
-        if (!headerColumns.First().Contains("Shazam Library"))
+        if (!headerColumns.First().Contains("Shazam Library", StringComparison.OrdinalIgnoreCase))
         {
             return;
         }
