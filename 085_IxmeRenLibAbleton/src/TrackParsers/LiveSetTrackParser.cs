@@ -72,21 +72,22 @@ public class LiveSetTrackParser : TrackParserBase
         if (loopNodes is null || loopNodes.Count == 0)
             return;
 
-        // Loop nodes are matched to clips by position; filling stops at the first clip with no
-        // loop node.
-        for (var i = 0; i < clips.Count; i++)
+        // The i-th loop node goes to the clip built from the i-th clip node; loop nodes of skipped
+        // clips and extra nodes are ignored.
+        for (var i = 0; i < loopNodes.Count; i++)
         {
-            if (loopNodes[i] is null)
-                return;
+            var clipIndex = GetTrackIndex(i, clips.Count);
+            if (clipIndex < 0)
+                continue;
 
             // Loop start is taken from the first child of the Loop node and loop end from the
             // second, so a change in child order would swap or break them.
             var startTimeNode = loopNodes[i]!.ChildNodes[LoopStartNodeIndex];
             var endTimeNode = loopNodes[i]!.ChildNodes[LoopEndNodeIndex];
 
-            clips[i].StartTime = double.Parse(startTimeNode.GetValueAttributeValue(),
+            clips[clipIndex].StartTime = double.Parse(startTimeNode.GetValueAttributeValue(),
                 CultureInfo.InvariantCulture);
-            clips[i].EndTime = double.Parse(endTimeNode.GetValueAttributeValue(), CultureInfo.InvariantCulture);
+            clips[clipIndex].EndTime = double.Parse(endTimeNode.GetValueAttributeValue(), CultureInfo.InvariantCulture);
         }
     }
 }

@@ -123,7 +123,7 @@ public abstract class TrackParserBase
         }
     }
 
-    private int GetTrackIndex(int nodeIndex, int trackCount)
+    protected int GetTrackIndex(int nodeIndex, int trackCount)
     {
         var trackIndex = _trackIndexByNode is null
             ? nodeIndex
