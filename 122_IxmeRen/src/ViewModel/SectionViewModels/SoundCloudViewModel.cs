@@ -29,7 +29,7 @@ namespace IxmeRen.ViewModel.SectionViewModels
             LoadBT = "Login SoundCloud";
             SourceType = DataSource.SoundCloud;
             LogoKey = "SoundCloudLogo";
-            Url = @"https://soundcloud.com/connect?client_id=YOUR_CLIENT_ID&client_secret=YOUR_CLIENT_SECRET&redirect_uri=https://developers.soundcloud.com/callback&response_type=code_and_token&scope=non-expiring";
+            Url = @"https://soundcloud.com/connect?client_id=YOUR_CLIENT_ID&redirect_uri=https://developers.soundcloud.com/callback&response_type=code_and_token&scope=non-expiring";
             SearchMetods.Add(new SimpleSearchTask(
                 "Normal transfer", SourceType,
                 Worker_Search, true));
