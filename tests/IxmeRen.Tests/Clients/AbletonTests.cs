@@ -41,11 +41,12 @@ public class AbletonTests : IDisposable
     }
 
     [Fact]
-    public void ParsePlaylist_ArrangementClips_ReadLoopTimesWhenClipsAreAsked()
+    public void ParsePlaylist_ArrangementClips_ReadLoopTimesWhenClipsAreAsked_PastAPlaceholderClip()
     {
         var loop = """<Loop><LoopStart Value="2.5"/><LoopEnd Value="10"/></Loop>""";
         var path = WriteProject("Arrangement",
             "<AudioTrack><Name><EffectiveName Value=\"Drums\"/></Name><DeviceChain><MainSequencer><Sample><ArrangerAutomation><Events>" +
+            Clip("1-Audio", "/none/rec.wav", """<Loop><LoopStart Value="0"/><LoopEnd Value="1"/></Loop>""") +
             Clip("Beat", "/none/beat.wav", loop) +
             "</Events></ArrangerAutomation></Sample></MainSequencer></DeviceChain></AudioTrack>");
 

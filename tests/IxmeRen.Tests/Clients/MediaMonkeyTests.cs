@@ -35,4 +35,29 @@ public class MediaMonkeyTests
             File.Delete(path);
         }
     }
+
+    [Fact]
+    public async Task GetPlaylistTracks_OfAnAutoPlaylistOfDaysAgo_ReturnsTheSongsAddedWithinThem()
+    {
+        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".DB");
+        using (var db = new SQLiteConnection(path))
+        {
+            db.CreateTable<MediaMonkeySong>();
+            db.CreateTable<MediaMonkeyPlaylist>();
+            db.Execute("INSERT INTO Songs (ID, SongTitle, Artist, DateAdded) VALUES (1, 'New', 'A', ?), (2, 'Old', 'B', ?)",
+                DateTime.Today.AddDays(-1).ToOADate(), DateTime.Today.AddDays(-400).ToOADate());
+            db.Execute("INSERT INTO Playlists (IDPlaylist, PlaylistName, IsAutoPlaylist, QueryDataJSON) VALUES ('8', 'Recent', 1, ?)",
+                """{"conditions":{"data":[{"field":"DateAdded","operator":"< (days ago)","value":"30"}]},"matchAllCriteria":true}""");
+        }
+
+        try
+        {
+            Assert.Equal("New", Assert.Single(await new MediaMonkeyDatabase(path).GetPlaylistTracks("8")).SongTitle);
+        }
+        finally
+        {
+            SQLiteAsyncConnection.ResetPool();
+            File.Delete(path);
+        }
+    }
 }

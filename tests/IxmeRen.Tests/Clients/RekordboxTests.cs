@@ -72,6 +72,21 @@ public class RekordboxTests : IDisposable
     }
 
     [Fact]
+    public void AddTrackMarkers_NumbersTheNewMarksAfterTheTracksOwn()
+    {
+        var path = WriteLibrary();
+        var savePath = Path.Combine(_dir, "saved.xml");
+
+        new RekordboxParser().AddTrackMarkers(path, new Dictionary<RekordboxTrack, List<RekordboxHotCue>>
+        {
+            [new RekordboxTrack("1", "First", "")] = [new RekordboxHotCue("Next", "", "5", "")]
+        }, savePath);
+
+        var marks = XDocument.Load(savePath).Descendants("TRACK").First().Elements("POSITION_MARK");
+        Assert.Equal(["2", "3"], marks.Select(x => (string)x.Attribute("Num")));
+    }
+
+    [Fact]
     public void CreateDocumentWithTracks_WritesExistingFilesAndThePlaylist()
     {
         var file = Path.Combine(_dir, "a b.mp3");
@@ -90,5 +105,8 @@ public class RekordboxTests : IDisposable
         Assert.Equal(("7", "Song", "Art"), (track.Id, track.Title, track.Artist));
         Assert.EndsWith("/a%20b.mp3", track.Path);
         Assert.Equal("Mine", Assert.Single(read.Playlists).Title);
+        var document = XDocument.Load(savePath);
+        Assert.Equal("1", (string)document.Descendants("COLLECTION").Single().Attribute("Entries"));
+        Assert.Equal(["7"], document.Descendants("NODE").Last().Elements("TRACK").Select(x => (string)x.Attribute("Key")));
     }
 }

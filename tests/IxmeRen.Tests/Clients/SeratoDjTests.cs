@@ -22,7 +22,7 @@ public class SeratoDjTests
     [Fact]
     public async Task GetTracks_ReadsTheTagsOfEachTrackOfTheDatabase()
     {
-        var track = Chunk("otrk", Text("tsng", "Title").Concat(Text("tart", "Artist"))
+        var track = Chunk("otrk", Text("tsng", "Title\0").Concat(Text("tart", "Artist"))
             .Concat(Text("talb", "Album")).Concat(Text("pfil", "music/a.mp3")).ToArray());
         var path = Path.GetTempFileName();
         await File.WriteAllBytesAsync(path, Text("vrsn", "2.0/Serato Scratch LIVE Database").Concat(track).ToArray());

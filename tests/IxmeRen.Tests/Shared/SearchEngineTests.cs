@@ -77,6 +77,20 @@ public class SearchEngineTests
     }
 
     [Fact]
+    public async Task ExactMatch_WithAlbumsChecked_DropsTheSameSongOfAnotherAlbum()
+    {
+        var settings = new FakeSearchSettings(new ExactTransferPreset(), SettingsOptionType.SkipNotMatchedAlbums);
+        var other = new Track { Title = "Bohemian Rhapsody", Artist = "Queen", Album = "Greatest Hits" };
+        SortPriorityHelper.SetTrackCleanTitleAndAlbum(other);
+        var result = new TrackSearchResult(FakeSearchSettings.Song("Bohemian Rhapsody", "Queen"),
+            new List<ITrack> { other, FakeSearchSettings.Song("Bohemian Rhapsody", "Queen") });
+
+        await new TrackSorter(settings, settings, settings, new SortPriorityHelper(settings)).DeleteNotValidTracksAsync(result, CancellationToken.None);
+
+        Assert.Equal(new[] { "A Night at the Opera" }, result.ResultItems.Select(t => t.Album));
+    }
+
+    [Fact]
     public void FuzzyScores_NearTitleScoresHigherThanFarTitle()
     {
         var near = MusicItemsEquality.CalculateEqualValueBeetweenTwoSongs(

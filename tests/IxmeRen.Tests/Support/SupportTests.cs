@@ -48,6 +48,7 @@ public class SupportTests : IDisposable
     [Theory]
     [InlineData("99.0.0", true)]
     [InlineData(IxmeRenEnvironment.AppVersion, false)]
+    [InlineData(IxmeRenEnvironment.AppVersion + "\n", false)]
     public async Task AnUpdateIsAvailableWhenTheServerHasAnotherVersion(string serverVersion, bool isUpdateAvailable)
     {
         var version = Path.Combine(_folder, "version.txt");

@@ -81,6 +81,18 @@ public class ViewsTests
     }
 
     [AvaloniaFact]
+    public void LimitedNumbersTextBoxMarksAValueOutOfItsRangeAndClearsTheMarkOnceInRange()
+    {
+        var box = new LimitedNumbersTextBox { Minimum = 0, Maximum = 100 };
+        new Window { Content = box }.Show();
+
+        box.Text = "150";
+        Assert.True(DataValidationErrors.GetHasErrors(box));
+        box.Text = "50";
+        Assert.False(DataValidationErrors.GetHasErrors(box));
+    }
+
+    [AvaloniaFact]
     public void NavigationShowsTheRegisteredViewWithItsDataContext()
     {
         var frame = new ContentControl();

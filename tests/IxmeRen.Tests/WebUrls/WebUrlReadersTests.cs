@@ -29,6 +29,20 @@ public class WebUrlReadersTests
     }
 
     [Fact]
+    public async Task Genie_PlaylistPageOfOneTrack_GivesItsHighlightedRow()
+    {
+        using var page = new LocalPage("""
+            <html><body><h2 class="info__title">One</h2><table><tbody>
+            <tr class="list hover"><td><a class="cover"><img src="//img/1.jpg"></a></td><td><a class="title ellipsis">First</a><a class="artist ellipsis">Alice</a></td></tr>
+            </tbody></table></body></html>
+            """);
+
+        var playlist = Assert.Single((await WebUrlReaders.Genie(page.Url + "playlist/2")).Playlists);
+
+        Assert.Equal(("Alice", "First"), Assert.Single(playlist.AllTracks.Select(x => (x.Artist, x.Title))));
+    }
+
+    [Fact]
     public async Task Juno_ProductPage_GivesAnAlbumWhoseTracksCarryItsArtist()
     {
         using var page = new LocalPage("""
