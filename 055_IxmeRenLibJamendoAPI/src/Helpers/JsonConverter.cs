@@ -1,4 +1,5 @@
 using Newtonsoft.Json.Linq;
+using System.Text.Json;
 
 namespace IxmeRen.Lib.JamendoAPI.Helpers
 {

@@ -4,6 +4,9 @@ using IxmeRen.Lib.Anghami.Models;
 
 namespace IxmeRen.Lib.Anghami.Endpoints.Abstractions;
 
+/// <summary>
+/// Artist search, followed artists, and following by artist id.
+/// </summary>
 public partial interface IArtistEndpoint
 {
     Task<IEnumerable<Artist>> SearchArtist(string searchCriteria);

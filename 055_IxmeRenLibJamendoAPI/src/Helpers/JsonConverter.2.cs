@@ -1,8 +1,0 @@
-using System.Text.Json;
-
-namespace IxmeRen.Lib.JamendoAPI.Helpers
-{
-    internal static partial class JsonConverter
-    {
-    }
-}
