@@ -80,13 +80,12 @@ namespace IxmeRen.Lib.Joox.Endpoints
         }
 
         /// <summary>
-        /// The versions sent with the deletion come from the first playlist returned, not one
-        /// picked by id; the favourites id is fixed in the request.
+        /// The versions sent with the deletion are the favourites playlist's, picked by its fixed id.
         /// </summary>
         public async Task DeleteTrack(string id)
         {
             var playlists = await GetPlaylistsData();
-            var requiredPlaylist = playlists.Data.First();
+            var requiredPlaylist = playlists.Data.First(x => x.Id == FavoritesPlaylistId.ToString());
 
             var url = GetUrlWithCreds(DelUrl);
             var requestModel = PlaylistManagementRequestModel.GetTracksManagementInstance(FavoritesPlaylistId,
