@@ -319,10 +319,10 @@ public class TrackSearchAlgorithm : SearchAlgorithmBase<ITrackSearcher, ITrack>
             preparedTrack.Artist = Regex.Replace(track.Artist, regex, string.Empty);
         }
 
-        // A search only runs when the pattern actually changed the title; an unchanged title, or
-        // nothing left to search, gives an empty result.
+        // A search only runs when the pattern actually changed the title or the artist; both
+        // unchanged, or nothing left to search, gives an empty result.
         if (string.IsNullOrWhiteSpace(preparedTrack.Title + track.Artist) ||
-            preparedTrack.Title.Equals(track.Title))
+            (preparedTrack.Title.Equals(track.Title) && (preparedTrack.Artist ?? string.Empty) == (track.Artist ?? string.Empty)))
         {
             return new TrackSearchResult(track);
         }

@@ -26,7 +26,7 @@ public class SortPriorityHelper
         new TrackVersionModel(new List<string> { "explicit version", "explicit" }, TrackKeywords.Explicit, 0, SettingsOptionType.TransferOnlyCleanVersions),
 
         new TrackVersionModel(new List<string> { "remastered", "remaster" }, TrackKeywords.Remastered, 1, SettingsOptionType.NoOriginalFindRemaster),
-        new TrackVersionModel(new List<string> { "mix", "remix" }, TrackKeywords.Remix, 2, SettingsOptionType.NoOriginalFindRemix),
+        new TrackVersionModel(new List<string> { "remix", "mix" }, TrackKeywords.Remix, 2, SettingsOptionType.NoOriginalFindRemix),
         new TrackVersionModel(new List<string> { "acoustic" }, TrackKeywords.Acoustic, 3, SettingsOptionType.NoOriginalFindAcoustic),
         new TrackVersionModel(new List<string> { "live" }, TrackKeywords.Live, 4, SettingsOptionType.NoOriginalFindLive),
         new TrackVersionModel(new List<string> { "radio" }, TrackKeywords.Radio, 5, SettingsOptionType.NoOriginalFindRadio),

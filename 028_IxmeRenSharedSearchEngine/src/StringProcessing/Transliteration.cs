@@ -18,33 +18,8 @@ public static partial class Transliteration
     private static readonly int[][] ArabicUnicodeBlocks = new int[][]
     {
         /* Arabic */
-        new int[] { 0x0080, 0x00FF }, new int[] { 0x0100, 0x017F }, new int[] { 0x0180, 0x024F },
-        new int[] { 0x0250, 0x02AF }, new int[] { 0x02B0, 0x02FF }, new int[] { 0x0300, 0x036F },
-        new int[] { 0x0370, 0x03FF }, new int[] { 0x0400, 0x04FF }, new int[] { 0x0500, 0x052F },
-        new int[] { 0x0530, 0x058F }, new int[] { 0x0590, 0x05FF }, new int[] { 0x0600, 0x06FF },
-        new int[] { 0x0700, 0x074F }, new int[] { 0x0750, 0x077F }, new int[] { 0x0780, 0x07BF },
-        new int[] { 0x07C0, 0x07FF }, new int[] { 0x0900, 0x097F }, new int[] { 0x0980, 0x09FF },
-        new int[] { 0x0A00, 0x0A7F }, new int[] { 0x0A80, 0x0AFF }, new int[] { 0x0B00, 0x0B7F },
-        new int[] { 0x0B80, 0x0BFF }, new int[] { 0x0C00, 0x0C7F }, new int[] { 0x0C80, 0x0CFF },
-        new int[] { 0x0D00, 0x0D7F }, new int[] { 0x0D80, 0x0DFF }, new int[] { 0x0E00, 0x0E7F },
-        new int[] { 0x0E80, 0x0EFF }, new int[] { 0x0F00, 0x0FFF }, new int[] { 0x0D00, 0x109F },
-        new int[] { 0x10A0, 0x10FF }, new int[] { 0x1100, 0x11FF }, new int[] { 0x1680, 0x169F },
-        new int[] { 0x16A0, 0x16FF }, new int[] { 0x1780, 0x17FF }, new int[] { 0x1800, 0x18AF },
-        new int[] { 0x1E00, 0x1EFF }, new int[] { 0x1F00, 0x1FFF }, new int[] { 0x1D00, 0x1D7F },
-        new int[] { 0x1D80, 0x1DBF }, new int[] { 0x1DC0, 0x1DFF }, new int[] { 0x2000, 0x206F },
-        new int[] { 0x2070, 0x209F }, new int[] { 0x20A0, 0x20CF }, new int[] { 0x20D0, 0x20FF },
-        new int[] { 0x2100, 0x214F }, new int[] { 0x2150, 0x218F }, new int[] { 0x2460, 0x24FF },
-        new int[] { 0x2C00, 0x2C5F }, new int[] { 0x2C60, 0x2C7F }, new int[] { 0x2C80, 0x2CFF },
-        new int[] { 0x2D00, 0x2D2F }, new int[] { 0x2D30, 0x2D7F }, new int[] { 0x2D80, 0x2DDF },
-        new int[] { 0x2DE0, 0x2DFF }, new int[] { 0x2E80, 0x2EFF }, new int[] { 0x2FF0, 0x2FFF }, 
-        new int[] { 0x3000, 0x303F }, new int[] { 0x3190, 0x319F }, new int[] { 0x31A0, 0x31BF },
-        new int[] { 0x31C0, 0x31EF }, new int[] { 0x31F0, 0x31FF }, new int[] { 0x3200, 0x32FF },
-        new int[] { 0x3300, 0x33FF }, new int[] { 0x3400, 0x4DBF }, new int[] { 0x4DC0, 0x4DFF },
-        new int[] { 0x4E00, 0x9FFF }, new int[] { 0xA000, 0xA48F }, new int[] { 0xA490, 0xA4CF },
-        new int[] { 0xAC00, 0xD7AF }, new int[] { 0xF900, 0xFAFF }, new int[] { 0xFB00, 0xFB4F },
-        new int[] { 0xFB50, 0xFDFF }, new int[] { 0xFE20, 0xFE2F }, new int[] { 0xFE30, 0xFE4F },
-        new int[] { 0xFE50, 0xFE6F }, new int[] { 0xFE70, 0xFEFF }, new int[] { 0xFF00, 0xFFEF },
-        new int[] { 0xFFF0, 0xFFFF }
+        new int[] { 0x0600, 0x06FF }, new int[] { 0x0750, 0x077F }, new int[] { 0xFB50, 0xFDFF },
+        new int[] { 0xFE70, 0xFEFF }
     };
 
     private static readonly int[][] ChineseUnicodeBlocks = new int[][]
@@ -136,7 +111,7 @@ public static partial class Transliteration
     /// Returns true as soon as any single UTF-16 char lies inside any inclusive [start, end] pair.
     /// Empty input returns false, and null input throws when ToCharArray is called. Each check is
     /// independent of the others. Some ranges appear in several language lists (0x0080–0x00FF is in
-    /// the Arabic, Cyrillic and Greek lists), so one string can report true for more than one
+    /// the Cyrillic and Greek lists), so one string can report true for more than one
     /// language.
     /// </summary>
     private static bool IsInUnicodeBlockRange(string s, int[][] unicodeBlocks)

@@ -3,6 +3,8 @@ using IxmeRen.Shared.SearchEngine.Enums;
 using IxmeRen.Shared.SearchEngine.Helpers;
 using IxmeRen.Shared.SearchEngine.Interfaces;
 using IxmeRen.Shared.SearchEngine.SearchResults;
+using IxmeRen.Shared.SearchEngine.StringProcessing;
+using IxmeRen.Shared.Sentry;
 using IxmeRen.Shared.Settings;
 using IxmeRen.Shared.Settings.Enums;
 using IxmeRen.Shared.Settings.Interfaces;
@@ -100,5 +102,48 @@ public class SearchEngineTests
 
         Assert.InRange(near, 0.8m, 0.99m);
         Assert.True(far < 0.5m, $"far {far}");
+    }
+
+    [Fact]
+    public void CleanTitle_OfARemix_DropsTheWholeWord()
+    {
+        var track = FakeSearchSettings.Song("Bohemian Rhapsody (Remix)", "Queen");
+
+        Assert.Equal("Bohemian Rhapsody ()", track.CleanTitle);
+    }
+
+    [Fact]
+    public void IsArabic_HoldsForArabicLettersAlone()
+    {
+        Assert.True("سلام".IsArabic());
+        Assert.False("Beyoncé".IsArabic());
+        Assert.False("Кино".IsArabic());
+        Assert.False("周杰倫".IsArabic());
+    }
+
+    /// <summary>
+    /// Finds a song only when its artist is asked without the featured one.
+    /// </summary>
+    private sealed class NoFeatSearcher : ITrackSearcher
+    {
+        public Task<IEnumerable<ITrack>> SearchMusicItemAsync(ITrack item, CancellationToken token) =>
+            Task.FromResult<IEnumerable<ITrack>>(item.Artist.Contains("feat")
+                ? new List<ITrack>()
+                : new List<ITrack> { FakeSearchSettings.Song("Hello", "Adele") });
+
+        public Task<IEnumerable<ITrack>> SearchMusicItemAsync(string searchCriteria, CancellationToken token) =>
+            Task.FromResult<IEnumerable<ITrack>>(new List<ITrack>());
+    }
+
+    [Fact]
+    public async Task NoFeatFindOriginal_SearchesAgainWhenOnlyTheArtistNamesAFeaturedOne()
+    {
+        var settings = new FakeSearchSettings(new BroadMatchTransferPreset { TransferAccuracy = 65 }, SettingsOptionType.NoFeatFindOriginal);
+        var algorithm = new TrackSearchAlgorithm(new NoFeatSearcher(), settings, settings, settings, null!,
+            new SortPriorityHelper(settings), IxmeRenLogger.Logger);
+
+        var result = await algorithm.TrackSearchAsync(new Track { Title = "Hello", Artist = "Adele feat. Someone" }, CancellationToken.None);
+
+        Assert.Equal(new[] { "Hello / Adele" }, result.ResultItems.Select(t => t.Title + " / " + t.Artist));
     }
 }
