@@ -11,8 +11,8 @@ public class WriterFactory : IWriterFactory
 {
     private readonly IEnumerable<CsvFormat> _supportedFormats = new List<CsvFormat>
     {
-        new IxmeRenFormat(),
         new IxmeRenDetailFormat(),
+        new IxmeRenFormat(),
         new AppleFormat(),
         new ShazamFormat(),
         new RekordboxFormat()

@@ -36,8 +36,7 @@ public class ShazamFormat : CsvFormat
     public override IWriter Writer => new ShazamWriter(DataFromFile);
 
     /// <summary>
-    /// Throws instead of returning false when there are fewer than two lines, so a short file stops
-    /// the format search entirely.
+    /// A file of fewer than two lines isn't a Shazam export, so the format search goes on.
     /// </summary>
     public override bool IsMatches(IEnumerable<string> stringsFromFile)
     {
@@ -45,7 +44,7 @@ public class ShazamFormat : CsvFormat
 
         if (stringList == null || stringList.Count < 2)
         {
-            throw new EmptyFileException("Empty file");
+            return false;
         }
 
         //header does have some exceptions, we need to ignore those first lines. it it contains needed - then we match the columns from 2nd line

@@ -1,6 +1,9 @@
 using System.Text;
+using IxmeRen.Lib.Csv;
 using IxmeRen.Lib.Csv.Factories;
 using IxmeRen.Lib.Csv.Formats;
+using IxmeRen.Lib.Csv.Parsers;
+using IxmeRen.Lib.Csv.Writers;
 using Xunit;
 
 namespace IxmeRen.Tests.Clients;
@@ -32,6 +35,27 @@ public class CsvTests
         finally
         {
             File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public async Task Factories_PickTheDetailedWriterForAnIsrcHeader_AndTryTheFormatsPastShazamOnAHeaderOnlyFile()
+    {
+        var detailed = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+        var rekordbox = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+        await File.WriteAllTextAsync(detailed, "Title,Artist,ISRC\nOne,A,GBUM71029604\n");
+        await File.WriteAllTextAsync(rekordbox, "#\tTrack Title\tArtist\tAlbum\tTime\n");
+
+        try
+        {
+            Assert.IsType<IxmeRenDetailWriter>(await new WriterFactory().GetWriter(detailed, Encoding.UTF8));
+            Assert.IsType<RekordboxParser>(await new ParserFactory(new CsvFormat[] { new ShazamFormat(), new RekordboxFormat() })
+                .GetParser(rekordbox, Encoding.UTF8));
+        }
+        finally
+        {
+            File.Delete(detailed);
+            File.Delete(rekordbox);
         }
     }
 }
