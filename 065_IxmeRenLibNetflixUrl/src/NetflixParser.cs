@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
@@ -14,12 +15,12 @@ public class NetflixParser : IMovieService
     private static readonly RestClient _httpClient = new();
 
     /// <summary>
-    /// Only 403 responses are retried, with no limit and no delay between attempts; every other
-    /// status is returned unchanged.
+    /// Only 403 responses are retried, three times, three seconds apart; every other status is
+    /// returned unchanged.
     /// </summary>
     private static readonly AsyncRetryPolicy<RestResponse> _retryPolicy = Policy
         .HandleResult<RestResponse>(r => r.StatusCode == HttpStatusCode.Forbidden)
-        .RetryForeverAsync();
+        .WaitAndRetryAsync(3, _ => TimeSpan.FromSeconds(3));
 
     public async Task<string> GetMovieTitleByAddress(string address)
     {
