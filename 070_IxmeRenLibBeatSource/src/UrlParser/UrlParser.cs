@@ -3,6 +3,7 @@ using AngleSharp.Dom;
 using AngleSharp.Html.Dom;
 using AngleSharp.Html.Parser;
 using AngleSharp.Svg.Dom;
+using IxmeRen.Abstractions.Exceptions;
 using IxmeRen.Lib.BeatSource.ClientBase;
 using IxmeRen.Lib.BeatSource.Model;
 using IxmeRen.Lib.BeatSource.Responses;
@@ -45,8 +46,8 @@ namespace IxmeRen.Lib.BeatSource.UrlParser
             var loginUrl = new Uri("/api/auth/login/", UriKind.Relative);
             var loginResponse = await Request.ApiAction<LoginResponse>(loginUrl, Method.Post, content, loginHeaders);
             // Stored token is sent as a Bearer header on every later page request, so LoginAsync
-            // must run before ParseAsync.
-            Token = loginResponse.access_token;
+            // must run before ParseAsync. A failed login comes back as null.
+            Token = (loginResponse ?? throw new AuthorizationException("BeatSource gave no sign-in token.")).access_token;
         }
 
         private async Task<string> GetPageAsync(string url, Dictionary<string, string> parameters)
