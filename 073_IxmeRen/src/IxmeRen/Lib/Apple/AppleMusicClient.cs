@@ -29,8 +29,7 @@ namespace IxmeRen.Lib.Apple
         public static event EventHandler ApiActionExecuting;
 
         /// <summary>
-        /// Shared by every instance; the static constructor of AppleMusicClientApi creates it, and
-        /// disposing any instance disposes it for all.
+        /// Shared by every instance; the static constructor of AppleMusicClientApi creates it.
         /// </summary>
         internal static RestClient Client;
         /// <summary>
@@ -57,9 +56,7 @@ namespace IxmeRen.Lib.Apple
 
         public void Dispose()
         {
-            // Disposes the static client, so later requests from any instance use a disposed
-            // client.
-            Client.Dispose();
+            // The static client is shared by every instance, so one instance leaves it open.
             GC.SuppressFinalize(this);
         }
 
