@@ -29,11 +29,8 @@ public static class AbletonParser
 
     private static XmlDocument GetData(string path, Encoding encoding)
     {
-        var text = File.ReadAllText(path, encoding);
-
-        // The file text is re-encoded to bytes with the same encoding before gzip decompression,
-        // so the bytes only match the file when that encoding round-trips every byte.
-        using var memoryStream = new MemoryStream(encoding.GetBytes(text));
+        // The file's own bytes are decompressed, whatever encoding is given.
+        using var memoryStream = new MemoryStream(File.ReadAllBytes(path));
         using var gZipStream = new GZipStream(memoryStream, CompressionMode.Decompress);
         using var outputStream = new MemoryStream();
 

@@ -12,7 +12,7 @@ public class AbletonTests : IDisposable
 
     public void Dispose() => Directory.Delete(_dir, true);
 
-    // An .als project is gzip-compressed XML; Latin-1 reads every byte back as it is.
+    // An .als project is gzip-compressed XML.
     private string WriteProject(string name, string tracksXml)
     {
         var path = Path.Combine(_dir, name + ".als");
@@ -38,6 +38,7 @@ public class AbletonTests : IDisposable
         Assert.Equal(["/none/intro.wav", "/none/outro.wav"], playlist.Tracks.Select(x => x.FilePath));
         var marker = Assert.Single(playlist.Tracks[0].WarpMarkers);
         Assert.Equal(("0.5", "1"), (marker.SecTime, marker.BeatTime));
+        Assert.Equal(["Intro", "Outro"], AbletonParser.ParsePlaylist(path, Encoding.UTF8, null).Tracks!.Select(x => x.Title));
     }
 
     [Fact]
