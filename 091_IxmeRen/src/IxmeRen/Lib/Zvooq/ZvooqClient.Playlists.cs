@@ -195,10 +195,11 @@ public partial class ZvooqClient
     /// </summary>
     public async Task RemoveTrackFromPlaylist(int playlistId, int trackId)
     {
-        var playlists = await GetPlaylistById(playlistId);
+        // The track ids come from the user's playlist list, as GetPlaylistById leaves PlaylistInfo unset.
+        var playlist = (await GetPlaylists()).Playlists.First(p => p.PlaylistId == playlistId);
         
         // Copies of trackId are all dropped; if the id is absent the list is sent back unchanged.
-        var outVal = playlists.PlaylistInfo.TrackIds.Where(val => val != trackId).ToArray();
+        var outVal = playlist.TrackIds.Where(val => val != trackId).ToArray();
         var timestamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         
         var headers = new Dictionary<string, string>()
