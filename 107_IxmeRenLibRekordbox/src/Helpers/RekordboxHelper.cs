@@ -65,7 +65,9 @@ public static class RekordboxHelper
         var dirPath = Path.GetDirectoryName(path);
         var fileName = Uri.EscapeDataString(Path.GetFileName(path));
 
-        var prefix = string.IsNullOrEmpty(dirPath) ? string.Empty : dirPath.Replace(@"\", "/") + "/";
+        // Each folder name is escaped as the file name is; a drive's colon stays as it is.
+        var prefix = string.IsNullOrEmpty(dirPath) ? string.Empty : string.Join("/", dirPath.Replace(@"\", "/").Split('/')
+            .Select(part => Uri.EscapeDataString(part).Replace("%3A", ":"))) + "/";
 
         return "file://localhost/" + prefix + fileName;
     }

@@ -89,7 +89,7 @@ public class RekordboxTests : IDisposable
     [Fact]
     public void CreateDocumentWithTracks_WritesExistingFilesAndThePlaylist()
     {
-        var file = Path.Combine(_dir, "a b.mp3");
+        var file = Path.Combine(Directory.CreateDirectory(Path.Combine(_dir, "my músic")).FullName, "a b.mp3");
         File.WriteAllText(file, "12345");
         var savePath = Path.Combine(_dir, "new.xml");
         var tracks = new List<RekordboxTrack>
@@ -103,10 +103,27 @@ public class RekordboxTests : IDisposable
         var read = new RekordboxParser().GetCollection(savePath);
         var track = Assert.Single(read.TracksCollection);
         Assert.Equal(("7", "Song", "Art"), (track.Id, track.Title, track.Artist));
-        Assert.EndsWith("/a%20b.mp3", track.Path);
+        Assert.EndsWith("/my%20m%C3%BAsic/a%20b.mp3", track.Path);
         Assert.Equal("Mine", Assert.Single(read.Playlists).Title);
         var document = XDocument.Load(savePath);
         Assert.Equal("1", (string)document.Descendants("COLLECTION").Single().Attribute("Entries"));
         Assert.Equal(["7"], document.Descendants("NODE").Last().Elements("TRACK").Select(x => (string)x.Attribute("Key")));
+    }
+
+    [Fact]
+    public void AddTracksToCollection_GivesEachCallItsOwnResult()
+    {
+        var library = WriteLibrary();
+        var one = Path.Combine(_dir, "one.mp3");
+        var two = Path.Combine(_dir, "two.mp3");
+        File.WriteAllText(one, "1");
+        File.WriteAllText(two, "2");
+        var parser = new RekordboxParser();
+
+        var first = parser.AddTracksToCollection(library, [new("7", "One", one)], library);
+        var second = parser.AddTracksToCollection(library, [new("8", "Two", two)], library);
+
+        Assert.Equal(["7"], first.CollectionTracksIds);
+        Assert.Equal(["8"], second.CollectionTracksIds);
     }
 }

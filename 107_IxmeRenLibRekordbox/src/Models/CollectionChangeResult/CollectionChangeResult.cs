@@ -8,7 +8,7 @@ public class CollectionChangeResult
     public List<string> CollectionTracksIds { get; set; }
     public string CollectionPath { get; set; }
 
-    public static readonly CollectionChangeResult InitialChangeResult = new();
+    public static CollectionChangeResult InitialChangeResult => new();
 
     public CollectionChangeResult(List<string> collectionTracksIds, string collectionPath)
     {
