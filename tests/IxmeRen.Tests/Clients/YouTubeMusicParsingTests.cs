@@ -60,6 +60,14 @@ public class YouTubeMusicParsingTests
     }
 
     [Fact]
+    public void Library_change_reply_reads_its_popup_action()
+    {
+        var reply = Json<Temperatures>("{'responseContext':{'actions':[{'openPopupAction':{'popup':{'notificationActionRenderer':{'responseText':{'runs':[{'text':'Saved to library'}]}}},'popupType':'TOAST'}}]}}");
+
+        Assert.NotNull(Assert.Single(reply.ResponseContext.Actions).OpenPopupAction);
+    }
+
+    [Fact]
     public void Library_albums_browse_page_parses_the_grid_and_gives_its_next_token()
     {
         var tile = "{'musicTwoRowItemRenderer':{'title':{'runs':[{'text':'Album C'}]}," +

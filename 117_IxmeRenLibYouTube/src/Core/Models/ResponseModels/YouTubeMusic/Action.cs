@@ -12,9 +12,9 @@ namespace IxmeRen.Lib.YouTube.Core.Models.ResponseModels.YouTubeMusic
         public MusicLibraryStatusUpdateCommand? MusicLibraryStatusUpdateCommand { get; set; }
 
         /// <summary>
-        /// Mapped as a string, so it only fits responses that send this field as plain text.
+        /// The popup to show, sent as an object.
         /// </summary>
         [Newtonsoft.Json.JsonProperty("openPopupAction")]
-        public string? OpenPopupAction { get; set; }
+        public Newtonsoft.Json.Linq.JObject? OpenPopupAction { get; set; }
     }
 }
