@@ -175,9 +175,8 @@ namespace IxmeRen.Model.MusicService
 
         public override async Task RemoveTracksFromPlaylist(IxmeRenPlayList playList, List<IxmeRenSimpleTrack> track)
         {
-            // Fetches entries from every playlist and matches by TrackID, so a track is removed
-            // from all playlists that contain it, not only from playList.
-            var tracks = (await _googleApi.GetPlaylistEntriesAsync(maximum: 0)).Where(x => track.Any(y => (y.Id == x.TrackID))).ToList();
+            // Entries of every playlist come back, so they are matched by playList's id and TrackID.
+            var tracks = (await _googleApi.GetPlaylistEntriesAsync(maximum: 0)).Where(x => x.PlaylistID == playList.Id && track.Any(y => (y.Id == x.TrackID))).ToList();
             await _googleApi.RemoveFromPlaylistAsync(tracks);
         }
 
