@@ -13,8 +13,8 @@ public class RatingAdapter
     {
         IRatingConverter converter = _factory.GetRatingConverter(ratingMeasurements);
 
-        // The value goes up to the 0–100 scale and is clamped there, then comes down to the target
-        // scale. For example, with BaseTen, 7 becomes 70 and then 7 again.
-        return converter.Convert(converter.ConvertBack(rating.Rating).Rating);
+        // The rating's own scale takes the value up to 0–100, where it is clamped, then it comes
+        // down to the target scale. For example, 70 of BaseHundred stays 70 and becomes 7 of BaseTen.
+        return converter.Convert(_factory.GetRatingConverter(rating.Format.RatingMeasurements).ConvertBack(rating.Rating).Rating);
     }
 }
