@@ -68,8 +68,8 @@ namespace AmazonMusic
 
 		#region HttpAction
 		/// <summary>
-		/// Returns default for a non-OK, non-Created status, for a literal {} body, and for any
-		/// thrown error, including failed deserialization. Callers cannot tell these cases apart.
+		/// Returns default for a non-OK, non-Created status and for a literal {} body. A thrown
+		/// error, a failed deserialization included, reaches the caller.
 		/// </summary>
 		static async Task<T> ApiAction<T>(IRestRequest request)
         {
@@ -111,9 +111,9 @@ namespace AmazonMusic
                     return obj;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                
+                throw;
             }
 
             return default;
