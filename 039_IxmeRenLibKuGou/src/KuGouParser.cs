@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using HtmlAgilityPack;
 using IxmeRen.Lib.KuGou.Model;
@@ -26,22 +27,22 @@ namespace IxmeRen.Lib.KuGou {
 
         private List<Track> GetPlaylistTrack() {
             var tracks = new List<Track>();
-            // Any failure while reading rows is swallowed, so a partly read page returns the
-            // tracks gathered so far, or an empty list.
+            // A row without a hyphen or a time still gives its track, and a page without rows none;
+            // any other failure while reading rows is swallowed.
             try {
                 var songListContainer = _htmlDoc.DocumentNode.SelectSingleNode("//div[contains(@class, 'pc_temp_songlist')]");
                 if (songListContainer != null) {
                     // The XPath starts with "//", so it searches the whole document rather than
                     // only the container.
                     var rawTracks = songListContainer.SelectNodes("//ul//li[@class=' ']");
-                    foreach (var rawTrack in rawTracks) {
-                        // The title attribute is split on every '-': "A-B" gives Artist "A", Title
-                        // "B"; a name with no '-' throws and ends the loop.
-                        var trackTitle = rawTrack.Attributes["title"].Value.Split(new char[] { '-' });
+                    foreach (var rawTrack in rawTracks ?? Enumerable.Empty<HtmlNode>()) {
+                        // The title attribute is split on its first '-': "A - B-C" gives Artist "A",
+                        // Title "B-C"; a name with no '-' is the title alone.
+                        var trackTitle = rawTrack.Attributes["title"].Value.Split(new char[] { '-' }, 2);
                         var track = new Track() {
-                            Title = trackTitle[1],
-                            Duration = rawTrack.SelectSingleNode(".//span[@class='pc_temp_tips_r']//span[@class='pc_temp_time']").InnerText.Trim(),
-                            Artist = trackTitle[0]
+                            Title = trackTitle[^1].Trim(),
+                            Duration = rawTrack.SelectSingleNode(".//span[@class='pc_temp_tips_r']//span[@class='pc_temp_time']")?.InnerText.Trim(),
+                            Artist = trackTitle.Length > 1 ? trackTitle[0].Trim() : null
                         };
                         tracks.Add(track);
                     }

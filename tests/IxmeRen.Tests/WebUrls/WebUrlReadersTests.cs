@@ -119,6 +119,9 @@ public class WebUrlReadersTests
         using var page = new LocalPage("""
             <html><body><div class="pc_temp_title"> Rain </div><div class="pc_temp_songlist"><ul>
             <li class=" " title="Ivy-Drops"><span class="pc_temp_tips_r"><span class="pc_temp_time"> 03:10 </span></span></li>
+            <li class=" " title="Ivy - Dew-Drop"><span class="pc_temp_tips_r"><span class="pc_temp_time">02:00</span></span></li>
+            <li class=" " title="Solo"></li>
+            <li class=" " title="Kai-Last"><span class="pc_temp_tips_r"><span class="pc_temp_time">01:00</span></span></li>
             </ul></div></body></html>
             """);
 
@@ -126,7 +129,8 @@ public class WebUrlReadersTests
 
         var playlist = Assert.Single(content.Playlists);
         Assert.Equal("Rain", playlist.Title);
-        Assert.Equal([("Ivy", "Drops", "03:10")], playlist.AllTracks.Select(x => (x.Artist, x.Title, x.Duration)));
+        Assert.Equal([("Ivy", "Drops", "03:10"), ("Ivy", "Dew-Drop", "02:00"), ("", "Solo", ""), ("Kai", "Last", "01:00")],
+            playlist.AllTracks.Select(x => (x.Artist, x.Title, x.Duration)));
     }
 
     [Fact]
