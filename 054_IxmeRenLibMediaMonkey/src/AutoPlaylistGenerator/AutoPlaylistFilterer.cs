@@ -91,16 +91,17 @@ public static class AutoPlaylistFilterer
     /// </summary>
     private static bool IsMatchByGenres(string songGenre, string requiredGenres, AutoPlaylistSelectionData condition)
     {
-        // "Rock - Pop" becomes ["Rock", "Pop"], and every part must satisfy the operator. With
-        // "=", more than one distinct part can never match a single genre string.
+        // "Rock - Pop" becomes ["Rock", "Pop"], and every part must satisfy the operator. "=" looks
+        // for a part among the song's genres, split the same way.
         var requiredGenresList = requiredGenres?.Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries)
             .Select(g => g.Trim());
+        var songGenres = songGenre?.Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries).Select(g => g.Trim()).ToList();
 
         return requiredGenresList != null && requiredGenresList.All(requiredGenre =>
         {
             return condition.Operator switch
             {
-                "=" => songGenre == requiredGenre,
+                "=" => songGenres?.Contains(requiredGenre) == true,
                 "!=" => songGenre != requiredGenre,
                 "contains" => songGenre?.Contains(requiredGenre) == true,
                 _ => false

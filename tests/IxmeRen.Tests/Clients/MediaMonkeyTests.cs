@@ -37,17 +37,17 @@ public class MediaMonkeyTests
     }
 
     [Fact]
-    public async Task GetPlaylistTracks_OfAnAutoPlaylistOfDaysAgo_ReturnsTheSongsAddedWithinThem()
+    public async Task GetPlaylistTracks_OfAnAutoPlaylistOfDaysAgoAndGenres_ReturnsTheSongsAddedWithinThemOfThoseGenres()
     {
         var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".DB");
         using (var db = new SQLiteConnection(path))
         {
             db.CreateTable<MediaMonkeySong>();
             db.CreateTable<MediaMonkeyPlaylist>();
-            db.Execute("INSERT INTO Songs (ID, SongTitle, Artist, DateAdded) VALUES (1, 'New', 'A', ?), (2, 'Old', 'B', ?)",
-                DateTime.Today.AddDays(-1).ToOADate(), DateTime.Today.AddDays(-400).ToOADate());
+            db.Execute("INSERT INTO Songs (ID, SongTitle, Artist, DateAdded, Genre) VALUES (1, 'New', 'A', ?, 'Rock - Pop'), (2, 'Old', 'B', ?, 'Rock - Pop'), (3, 'Jazz', 'C', ?, 'Jazz')",
+                DateTime.Today.AddDays(-1).ToOADate(), DateTime.Today.AddDays(-400).ToOADate(), DateTime.Today.ToOADate());
             db.Execute("INSERT INTO Playlists (IDPlaylist, PlaylistName, IsAutoPlaylist, QueryDataJSON) VALUES ('8', 'Recent', 1, ?)",
-                """{"conditions":{"data":[{"field":"DateAdded","operator":"< (days ago)","value":"30"}]},"matchAllCriteria":true}""");
+                """{"conditions":{"data":[{"field":"DateAdded","operator":"< (days ago)","value":"30"},{"field":"genre","operator":"=","value":"Rock - Pop"}]},"matchAllCriteria":true}""");
         }
 
         try
