@@ -195,20 +195,19 @@ namespace IxmeRen.ViewModel.Base
                 // Cancellation is checked after the trial counter has already been incremented for
                 // this album.
                 Token.ThrowIfCancellationRequested();
-                // Keys are Title, but de-duplication used NameToSend, so two albums with distinct
-                // NameToSend and the same Title make Add throw ArgumentException, which the catch
-                // in DoWork logs and swallows.
-                AlbumSearchItems.Add(uiItem.Title, new IxmeRenAlbumSearchResult());
-                AlbumFaillItems.Add(uiItem.Title, new List<IxmeRenSimpleTrack>());
+                // Keys are NameToSend, as de-duplication used, so two albums of the same Title both
+                // get their entries.
+                AlbumSearchItems.Add(uiItem.NameToSend, new IxmeRenAlbumSearchResult());
+                AlbumFaillItems.Add(uiItem.NameToSend, new List<IxmeRenSimpleTrack>());
 
                 // search
                 var result = await SearchMetod.Invoke(index, uiItem, _progressReport, Token); // start the task and wait here until it's done.
 
                 // The key was just added, so this matches exactly one entry; it replaces the
                 // placeholder result with the real one.
-                foreach (var du in AlbumSearchItems.Where(t => t.Key == uiItem.Title).ToList())
+                foreach (var du in AlbumSearchItems.Where(t => t.Key == uiItem.NameToSend).ToList())
                     AlbumSearchItems[du.Key] = result;
-                foreach (var du in AlbumFaillItems.Where(t => t.Key == uiItem.Title).ToList())
+                foreach (var du in AlbumFaillItems.Where(t => t.Key == uiItem.NameToSend).ToList())
                 {
                     // An album with no search hits keeps all its tracks in the failure map, and
                     // one with hits is removed, so afterwards AlbumFaillItems holds only failures.
