@@ -62,8 +62,10 @@ namespace IxmeRen.Lib.VirtualDJUrl
                             "//div[contains(@class, 'cloudlisting masonry-wrapper')]//div//div[" + i + "]/span[1]/a")
                         .GetAttributeValue("href", "");
                     
-                    // The href is site-relative, so the host is prefixed before loading.
-                    _htmlDoc = await _web.LoadFromWebAsync("https://www.virtualdj.com" + id);
+                    // The href is site-relative, so the host is prefixed before loading; the
+                    // playlist keeps its own page's address.
+                    _url = "https://www.virtualdj.com" + id;
+                    _htmlDoc = await _web.LoadFromWebAsync(_url);
                     playlists.Add(GetPlaylist());
                 }
             }
