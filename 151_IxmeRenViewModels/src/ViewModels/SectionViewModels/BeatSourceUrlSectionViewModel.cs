@@ -35,7 +35,8 @@ public class BeatSourceUrlSectionViewModel : UnsavedWebUrlSectionViewModel
     /// </summary>
     public Task<ImportedContent> ReadPageAsync(string url) => Read(_account, url);
 
-    protected override LoginViewModelBase CreateLoginForm() => new CredsFormLoginViewModel(Name, AuthorizeAsync);
+    protected override LoginViewModelBase CreateLoginForm() =>
+        new CredsFormLoginViewModel(Name, AuthorizeAsync) { FormClass = "LoginAndPasswordForm", LoginPlaceholder = "User name", PasswordPlaceholder = "Password" };
 
     protected override async Task<string> SignInAsync(AccountInfo accountInfo)
     {
