@@ -25,11 +25,11 @@ public class FlexibleSemaphoreSlim : SemaphoreSlim
 
         lock (_lockObject)
         {
-            // Releases at most the room left below the max, so SemaphoreFullException is never
-            // thrown; with max 10, current 7 and count 5, only 3 are released.
-            if (CurrentCount < _maxCount)
+            // Raises the free count to count, so with 5 free and count 15, 10 are released; count
+            // is never above the max, so SemaphoreFullException is never thrown.
+            if (CurrentCount < count)
             {
-                Release(Math.Min(_maxCount - CurrentCount, count));
+                Release(count - CurrentCount);
             }
         }
     }
