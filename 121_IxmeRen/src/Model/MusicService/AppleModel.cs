@@ -23,9 +23,9 @@ namespace IxmeRen.Model.MusicService
         {
             foreach (var t in (parameters[0] as IxmeRenAlbum).AllTracks)
             {
-                // Each track id of the album is deleted with the album item type, one request at a
+                // Each track of the album is deleted from the library as a song, one request at a
                 // time.
-                await AppleUser.DeleteAppleItem(t.Id, LibApple.Enum.ItemType.ALBUM);
+                await AppleUser.DeleteAppleItem(t.Id, LibApple.Enum.ItemType.SONG);
             }
         }
 
