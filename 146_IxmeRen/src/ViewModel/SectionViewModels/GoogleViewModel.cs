@@ -80,8 +80,8 @@ namespace IxmeRen.ViewModel.SectionViewModels
                 }
 
                 MainViewModel.RaisePropertyChanged("InitialSetup");
-                // All entries come back in one call and are grouped by playlistId below, so a
-                // playlist whose entries are not in this response shows up with no tracks.
+                // Entries come a page at a time and are grouped by playlistId below; each reply's
+                // nextPageToken asks for the next page, until a reply has none.
                 var playlistEntries = _googleApi.GetPlaylistEntries(1000, "");
 
                 if (playlistEntries == null)
@@ -91,9 +91,15 @@ namespace IxmeRen.ViewModel.SectionViewModels
                         "Unable to load playlist entries, please contact support@helpdesk.example");
                     return false;
                 }
+                var entries = playlistEntries.data.items.ToList();
+                for (var page = playlistEntries; !string.IsNullOrEmpty(page.nextPageToken);)
+                {
+                    page = _googleApi.GetPlaylistEntries(1000, page.nextPageToken);
+                    entries.AddRange(page.data.items);
+                }
                 foreach (var playlist in playlistsGoogle.data.items)
                 {
-                    var trackslist = playlistEntries.data.items.Where(s => s.playlistId == playlist.id)
+                    var trackslist = entries.Where(s => s.playlistId == playlist.id)
                                                                .Select(v => new SimpleTrack(v)).ToList();
                     await BeginInvokeOnMainThread(() => MediaItems.Add(new PlayListUiItem
                     {
